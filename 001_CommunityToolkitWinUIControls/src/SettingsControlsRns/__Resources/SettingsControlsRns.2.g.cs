@@ -1,0 +1,427 @@
+#pragma warning disable 219
+#pragma warning disable 657
+#pragma warning disable 414
+#nullable enable
+#pragma warning disable 105
+#nullable disable
+#pragma warning restore 105
+using System;
+using Windows.UI;
+using Windows.Foundation;
+namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
+{
+	partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
+	{
+		private sealed partial class z
+		{
+			internal void uj(global::Microsoft.UI.Xaml.VisualState c227)
+			{
+				{
+					lh.__nameScope.RegisterName("Disabled", c227);
+					__that.Disabled = c227;
+					global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c227, () =>
+					{
+						c227.Name = "Disabled";
+						var storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
+
+						var headerAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+						var headerKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+						{
+							KeyTime = global::System.TimeSpan.FromTicks(0)
+						};
+						var headerKeyFrameHandler = oa;
+						if (headerKeyFrameHandler == null)
+						{
+							oa = headerKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_40 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchHeaderForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						headerAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(headerKeyFrame, headerKeyFrameHandler));
+						var headerAnimationHandler = ob;
+						if (headerAnimationHandler == null)
+						{
+							ob = headerAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "HeaderContentPresenter");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._HeaderContentPresenterSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(headerAnimation, headerAnimationHandler));
+
+						var offContentAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+						var offContentKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+						{
+							KeyTime = global::System.TimeSpan.FromTicks(0)
+						};
+						var offContentKeyFrameHandler = oc;
+						if (offContentKeyFrameHandler == null)
+						{
+							oc = offContentKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_41 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchContentForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						offContentAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(offContentKeyFrame, offContentKeyFrameHandler));
+						var offContentAnimationHandler = od;
+						if (offContentAnimationHandler == null)
+						{
+							od = offContentAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OffContentPresenter");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._OffContentPresenterSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(offContentAnimation, offContentAnimationHandler));
+
+						var onContentAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+						var onContentKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+						{
+							KeyTime = global::System.TimeSpan.FromTicks(0)
+						};
+						var onContentKeyFrameHandler = oe;
+						if (onContentKeyFrameHandler == null)
+						{
+							oe = onContentKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_42 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchContentForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						onContentAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(onContentKeyFrame, onContentKeyFrameHandler));
+						var onContentAnimationHandler = of;
+						if (onContentAnimationHandler == null)
+						{
+							of = onContentAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OnContentPresenter");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._OnContentPresenterSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(onContentAnimation, onContentAnimationHandler));
+
+						var outerStrokeAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
+						var outerStrokeKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection();
+						var outerStrokeKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
+						var outerStrokeKeyFrameHandler = og;
+						if (outerStrokeKeyFrameHandler == null)
+						{
+							og = outerStrokeKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_43 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchStrokeOffDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						outerStrokeKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeKeyFrame, outerStrokeKeyFrameHandler));
+						outerStrokeAnimation.KeyFrames = outerStrokeKeyFrames;
+						var outerStrokeAnimationHandler = oh;
+						if (outerStrokeAnimationHandler == null)
+						{
+							oh = outerStrokeAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Shapes:Shape.Stroke).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeAnimation, outerStrokeAnimationHandler));
+
+						var outerFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
+						var outerFillKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection();
+						var outerFillKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
+						var outerFillKeyFrameHandler = oi;
+						if (outerFillKeyFrameHandler == null)
+						{
+							oi = outerFillKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_44 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchFillOffDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						outerFillKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillKeyFrame, outerFillKeyFrameHandler));
+						outerFillAnimation.KeyFrames = outerFillKeyFrames;
+						var outerFillAnimationHandler = oj;
+						if (outerFillAnimationHandler == null)
+						{
+							oj = outerFillAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Shapes:Shape.Fill).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillAnimation, outerFillAnimationHandler));
+
+						var boundsFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+						var boundsFillKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+						{
+							KeyTime = global::System.TimeSpan.FromTicks(0)
+						};
+						var boundsFillKeyFrameHandler = ok;
+						if (boundsFillKeyFrameHandler == null)
+						{
+							ok = boundsFillKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_45 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchFillOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						boundsFillAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(boundsFillKeyFrame, boundsFillKeyFrameHandler));
+						var boundsFillAnimationHandler = ol;
+						if (boundsFillAnimationHandler == null)
+						{
+							ol = boundsFillAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobBounds");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Fill");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(boundsFillAnimation, boundsFillAnimationHandler));
+
+						var boundsStrokeAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+						var boundsStrokeKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+						{
+							KeyTime = global::System.TimeSpan.FromTicks(0)
+						};
+						var boundsStrokeKeyFrameHandler = om;
+						if (boundsStrokeKeyFrameHandler == null)
+						{
+							om = boundsStrokeKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_46 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchStrokeOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						boundsStrokeAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(boundsStrokeKeyFrame, boundsStrokeKeyFrameHandler));
+						var boundsStrokeAnimationHandler = oo;
+						if (boundsStrokeAnimationHandler == null)
+						{
+							oo = boundsStrokeAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobBounds");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Stroke");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(boundsStrokeAnimation, boundsStrokeAnimationHandler));
+
+						var knobOffFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+						var knobOffFillKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+						{
+							KeyTime = global::System.TimeSpan.FromTicks(0)
+						};
+						var knobOffFillKeyFrameHandler = op;
+						if (knobOffFillKeyFrameHandler == null)
+						{
+							op = knobOffFillKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_47 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOffDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						knobOffFillAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFillKeyFrame, knobOffFillKeyFrameHandler));
+						var knobOffFillAnimationHandler = oq;
+						if (knobOffFillAnimationHandler == null)
+						{
+							oq = knobOffFillAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Fill");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFillAnimation, knobOffFillAnimationHandler));
+
+						var knobOnBackgroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+						var knobOnBackgroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+						{
+							KeyTime = global::System.TimeSpan.FromTicks(0)
+						};
+						var knobOnBackgroundKeyFrameHandler = os;
+						if (knobOnBackgroundKeyFrameHandler == null)
+						{
+							os = knobOnBackgroundKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_48 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						knobOnBackgroundAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnBackgroundKeyFrame, knobOnBackgroundKeyFrameHandler));
+						var knobOnBackgroundAnimationHandler = ot;
+						if (knobOnBackgroundAnimationHandler == null)
+						{
+							ot = knobOnBackgroundAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnBackgroundAnimation, knobOnBackgroundAnimationHandler));
+
+						var areaBackgroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
+						var areaBackgroundKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection();
+						var areaBackgroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
+						var areaBackgroundKeyFrameHandler = ou;
+						if (areaBackgroundKeyFrameHandler == null)
+						{
+							ou = areaBackgroundKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_49 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchContainerBackgroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						areaBackgroundKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(areaBackgroundKeyFrame, areaBackgroundKeyFrameHandler));
+						areaBackgroundAnimation.KeyFrames = areaBackgroundKeyFrames;
+						var areaBackgroundAnimationHandler = ov;
+						if (areaBackgroundAnimationHandler == null)
+						{
+							ov = areaBackgroundAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchAreaGrid");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchAreaGridSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Controls:Panel.Background).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(areaBackgroundAnimation, areaBackgroundAnimationHandler));
+
+						var knobOnWidthAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames
+						{
+							EnableDependentAnimation = true
+						};
+						var knobOnWidthKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame
+						{
+							Value = 12
+						};
+						var knobOnWidthKeyFrameHandler = ow;
+						if (knobOnWidthKeyFrameHandler == null)
+						{
+							ow = knobOnWidthKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_50 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlNormalAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						knobOnWidthAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnWidthKeyFrame, knobOnWidthKeyFrameHandler));
+						var knobOnWidthAnimationHandler = ox;
+						if (knobOnWidthAnimationHandler == null)
+						{
+							ox = knobOnWidthAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Width");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnWidthAnimation, knobOnWidthAnimationHandler));
+
+						var knobOnHeightAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames
+						{
+							EnableDependentAnimation = true
+						};
+						var knobOnHeightKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame
+						{
+							Value = 12
+						};
+						var knobOnHeightKeyFrameHandler = oy;
+						if (knobOnHeightKeyFrameHandler == null)
+						{
+							oy = knobOnHeightKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_51 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlNormalAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						knobOnHeightAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnHeightKeyFrame, knobOnHeightKeyFrameHandler));
+						var knobOnHeightAnimationHandler = oz;
+						if (knobOnHeightAnimationHandler == null)
+						{
+							oz = knobOnHeightAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Height");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnHeightAnimation, knobOnHeightAnimationHandler));
+
+						var knobOffWidthAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames
+						{
+							EnableDependentAnimation = true
+						};
+						var knobOffWidthKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame
+						{
+							Value = 12
+						};
+						var knobOffWidthKeyFrameHandler = pa;
+						if (knobOffWidthKeyFrameHandler == null)
+						{
+							pa = knobOffWidthKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_52 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlNormalAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						knobOffWidthAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffWidthKeyFrame, knobOffWidthKeyFrameHandler));
+						var knobOffWidthAnimationHandler = pb;
+						if (knobOffWidthAnimationHandler == null)
+						{
+							pb = knobOffWidthAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Width");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffWidthAnimation, knobOffWidthAnimationHandler));
+
+						var knobOffHeightAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames
+						{
+							EnableDependentAnimation = true
+						};
+						var knobOffHeightKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame
+						{
+							Value = 12
+						};
+						var knobOffHeightKeyFrameHandler = pc;
+						if (knobOffHeightKeyFrameHandler == null)
+						{
+							pc = knobOffHeightKeyFrameHandler = frame =>
+							{
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_53 = frame, lh.__nameScope);
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlNormalAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
+							};
+						}
+						knobOffHeightAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffHeightKeyFrame, knobOffHeightKeyFrameHandler));
+						var knobOffHeightAnimationHandler = pd;
+						if (knobOffHeightAnimationHandler == null)
+						{
+							pd = knobOffHeightAnimationHandler = animation =>
+							{
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Height");
+							};
+						}
+						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffHeightAnimation, knobOffHeightAnimationHandler));
+
+						c227.Storyboard = storyboard;
+					});
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,158 @@
+namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
+{
+	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
+	{
+		private sealed partial class aw
+		{
+			internal void afy(Microsoft.UI.Xaml.VisualState visualState)
+			{
+				abo.__nameScope.RegisterName("Checked", visualState);
+				__that.Checked = visualState;
+				Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () =>
+				{
+					Microsoft.UI.Xaml.VisualState s = visualState;
+					#region Name
+					s.Name = "Checked";
+					#endregion
+
+					#region Setters
+					s.Setters.Add(new Microsoft.UI.Xaml.Setter
+					{
+						Target = new Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, (Microsoft.UI.Xaml.PropertyPath)("(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")),
+						Value = ("NormalOn")
+					});
+					#endregion
+
+					#region Storyboard
+					s.Storyboard = new Microsoft.UI.Xaml.Media.Animation.Storyboard
+					{
+						Children =
+						{
+							new Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames
+							{
+								KeyFrames =
+								{
+									new Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+									{
+										KeyTime = global::System.TimeSpan.FromTicks(0),
+									}
+									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+										acx ?? (acx = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+											(keyFrame) =>
+											{
+												__that._component_19 = keyFrame;
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_19, abo.__nameScope);
+												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
+											}
+										))
+									)
+								}
+							}
+							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+								acy ?? (acy = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+									(animation) =>
+									{
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ContentPresenterSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
+									}
+								))
+							),
+							new Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames
+							{
+								KeyFrames =
+								{
+									new Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+									{
+										KeyTime = global::System.TimeSpan.FromTicks(0),
+									}
+									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+										acz ?? (acz = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+											(keyFrame) =>
+											{
+												__that._component_20 = keyFrame;
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_20, abo.__nameScope);
+												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
+											}
+										))
+									)
+								}
+							}
+							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+								ada ?? (ada = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+									(animation) =>
+									{
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
+									}
+								))
+							),
+							new Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames
+							{
+								KeyFrames =
+								{
+									new Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+									{
+										KeyTime = global::System.TimeSpan.FromTicks(0),
+									}
+									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+										adb ?? (adb = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+											(keyFrame) =>
+											{
+												__that._component_21 = keyFrame;
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_21, abo.__nameScope);
+												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronBorderBrush", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
+											}
+										))
+									)
+								}
+							}
+							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+								adc ?? (adc = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+									(animation) =>
+									{
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevronBorder");
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronBorderSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "BorderBrush");
+									}
+								))
+							),
+							new Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames
+							{
+								KeyFrames =
+								{
+									new Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
+									{
+										KeyTime = global::System.TimeSpan.FromTicks(0),
+									}
+									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+										ade ?? (ade = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+											(keyFrame) =>
+											{
+												__that._component_22 = keyFrame;
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_22, abo.__nameScope);
+												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronBackground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
+											}
+										))
+									)
+								}
+							}
+							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+								adf ?? (adf = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+									(animation) =>
+									{
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevronBorder");
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronBorderSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
+									}
+								))
+							),
+						}
+					};
+					#endregion
+				});
+			}
+		}
+	}
+}

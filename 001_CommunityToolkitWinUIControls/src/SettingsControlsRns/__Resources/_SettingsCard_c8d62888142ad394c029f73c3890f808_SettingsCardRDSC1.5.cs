@@ -1,0 +1,266 @@
+using System;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Media.Animation;
+namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
+{
+	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+	internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
+	{
+		private sealed partial class z
+		{
+			internal void wt(VisualState state)
+			{
+				lh.__nameScope.RegisterName(@"On", state);
+				__that.On = state;
+				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
+				{
+					state.Name = "On";
+					VisualState visualState = state;
+					Storyboard storyboard = new Storyboard();
+					var children = storyboard.Children;
+					DoubleAnimation knobAnimation = new DoubleAnimation
+					{
+						To = 20,
+					};
+					knobAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
+					var knobTarget = qm;
+					if (knobTarget == null)
+					{
+						knobTarget = qm = animation =>
+						{
+							Storyboard.SetTargetName(animation, "KnobTranslateTransform");
+							Storyboard.SetTarget(animation, lh._KnobTranslateTransformSubject);
+							Storyboard.SetTargetProperty(animation, "X");
+						};
+					}
+					children.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobAnimation, knobTarget));
+					var children0 = storyboard.Children;
+					DoubleAnimationUsingKeyFrames knobBoundsAnimation = new DoubleAnimationUsingKeyFrames();
+					var keyFrames = knobBoundsAnimation.KeyFrames;
+					LinearDoubleKeyFrame knobBoundsFrame = new LinearDoubleKeyFrame
+					{
+						Value = 1,
+					};
+					var knobBoundsFrameSetup = qn;
+					if (knobBoundsFrameSetup == null)
+					{
+						knobBoundsFrameSetup = qn = keyFrame =>
+						{
+							__that._component_65 = keyFrame;
+							NameScope.SetNameScope(__that._component_65, lh.__nameScope);
+							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
+						};
+					}
+					keyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsFrame, knobBoundsFrameSetup));
+					var knobBoundsTarget = qo;
+					if (knobBoundsTarget == null)
+					{
+						knobBoundsTarget = qo = animation =>
+						{
+							Storyboard.SetTargetName(animation, "SwitchKnobBounds");
+							Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+							Storyboard.SetTargetProperty(animation, "Opacity");
+						};
+					}
+					children0.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsAnimation, knobBoundsTarget));
+					var children1 = storyboard.Children;
+					DoubleAnimationUsingKeyFrames outerBorderAnimation = new DoubleAnimationUsingKeyFrames();
+					var keyFrames0 = outerBorderAnimation.KeyFrames;
+					LinearDoubleKeyFrame outerBorderFrame = new LinearDoubleKeyFrame
+					{
+						Value = 0,
+					};
+					var outerBorderFrameSetup = qp;
+					if (outerBorderFrameSetup == null)
+					{
+						outerBorderFrameSetup = qp = keyFrame =>
+						{
+							__that._component_66 = keyFrame;
+							NameScope.SetNameScope(__that._component_66, lh.__nameScope);
+							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
+						};
+					}
+					keyFrames0.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerBorderFrame, outerBorderFrameSetup));
+					var outerBorderTarget = qq;
+					if (outerBorderTarget == null)
+					{
+						outerBorderTarget = qq = animation =>
+						{
+							Storyboard.SetTargetName(animation, "OuterBorder");
+							Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+							Storyboard.SetTargetProperty(animation, "Opacity");
+						};
+					}
+					children1.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerBorderAnimation, outerBorderTarget));
+					var children2 = storyboard.Children;
+					DoubleAnimationUsingKeyFrames knobOnAnimation = new DoubleAnimationUsingKeyFrames();
+					var keyFrames1 = knobOnAnimation.KeyFrames;
+					LinearDoubleKeyFrame knobOnFrame = new LinearDoubleKeyFrame
+					{
+						Value = 1,
+					};
+					var knobOnFrameSetup = qr;
+					if (knobOnFrameSetup == null)
+					{
+						knobOnFrameSetup = qr = keyFrame =>
+						{
+							__that._component_67 = keyFrame;
+							NameScope.SetNameScope(__that._component_67, lh.__nameScope);
+							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
+						};
+					}
+					keyFrames1.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnFrame, knobOnFrameSetup));
+					var knobOnTarget = qs;
+					if (knobOnTarget == null)
+					{
+						knobOnTarget = qs = animation =>
+						{
+							Storyboard.SetTargetName(animation, "SwitchKnobOn");
+							Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+							Storyboard.SetTargetProperty(animation, "Opacity");
+						};
+					}
+					children2.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnAnimation, knobOnTarget));
+					var children3 = storyboard.Children;
+					DoubleAnimationUsingKeyFrames knobOffAnimation = new DoubleAnimationUsingKeyFrames();
+					var keyFrames2 = knobOffAnimation.KeyFrames;
+					LinearDoubleKeyFrame knobOffFrame = new LinearDoubleKeyFrame
+					{
+						Value = 0,
+					};
+					var knobOffFrameSetup = qt;
+					if (knobOffFrameSetup == null)
+					{
+						knobOffFrameSetup = qt = keyFrame =>
+						{
+							__that._component_68 = keyFrame;
+							NameScope.SetNameScope(__that._component_68, lh.__nameScope);
+							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
+						};
+					}
+					keyFrames2.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFrame, knobOffFrameSetup));
+					var knobOffTarget = qu;
+					if (knobOffTarget == null)
+					{
+						knobOffTarget = qu = animation =>
+						{
+							Storyboard.SetTargetName(animation, "SwitchKnobOff");
+							Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+							Storyboard.SetTargetProperty(animation, "Opacity");
+						};
+					}
+					children3.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffAnimation, knobOffTarget));
+					visualState.Storyboard = storyboard;
+				});
+			}
+			internal void xd(VisualStateGroup group)
+			{
+				lh.__nameScope.RegisterName(@"ToggleStates", group);
+				__that.ToggleStates = group;
+			}
+			internal void xe(VisualState state)
+			{
+				lh.__nameScope.RegisterName(@"OffContent", state);
+				__that.OffContent = state;
+				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
+				{
+					state.Name = "OffContent";
+					VisualState visualState = state;
+					Storyboard storyboard = new Storyboard();
+					var children = storyboard.Children;
+					DoubleAnimation opacityAnimation = new DoubleAnimation
+					{
+						To = 1,
+					};
+					opacityAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
+					var opacityTarget = qx;
+					if (opacityTarget == null)
+					{
+						opacityTarget = qx = animation =>
+						{
+							Storyboard.SetTargetName(animation, "OffContentPresenter");
+							Storyboard.SetTarget(animation, lh._OffContentPresenterSubject);
+							Storyboard.SetTargetProperty(animation, "Opacity");
+						};
+					}
+					children.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(opacityAnimation, opacityTarget));
+					var hitTestChildren = storyboard.Children;
+					ObjectAnimationUsingKeyFrames hitTestAnimation = new ObjectAnimationUsingKeyFrames();
+					var hitTestKeyFrames = hitTestAnimation.KeyFrames;
+					DiscreteObjectKeyFrame hitTestVisibleObjectKeyFrame = new DiscreteObjectKeyFrame
+					{
+						KeyTime = TimeSpan.FromTicks(0L),
+						Value = true,
+					};
+					hitTestKeyFrames.Add(hitTestVisibleObjectKeyFrame);
+					var hitTestTarget = qy;
+					if (hitTestTarget == null)
+					{
+						hitTestTarget = qy = animation =>
+						{
+							Storyboard.SetTargetName(animation, "OffContentPresenter");
+							Storyboard.SetTarget(animation, lh._OffContentPresenterSubject);
+							Storyboard.SetTargetProperty(animation, "IsHitTestVisible");
+						};
+					}
+					hitTestChildren.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(hitTestAnimation, hitTestTarget));
+					visualState.Storyboard = storyboard;
+				});
+			}
+			internal void xh(VisualState state)
+			{
+				lh.__nameScope.RegisterName(@"OnContent", state);
+				__that.OnContent = state;
+				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
+				{
+					state.Name = "OnContent";
+					VisualState visualState = state;
+					Storyboard storyboard = new Storyboard();
+					var children = storyboard.Children;
+					DoubleAnimation opacityAnimation = new DoubleAnimation
+					{
+						To = 1,
+					};
+					opacityAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
+					var opacityTarget = ra;
+					if (opacityTarget == null)
+					{
+						opacityTarget = ra = animation =>
+						{
+							Storyboard.SetTargetName(animation, "OnContentPresenter");
+							Storyboard.SetTarget(animation, lh._OnContentPresenterSubject);
+							Storyboard.SetTargetProperty(animation, "Opacity");
+						};
+					}
+					children.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(opacityAnimation, opacityTarget));
+					var hitTestChildren = storyboard.Children;
+					ObjectAnimationUsingKeyFrames hitTestAnimation = new ObjectAnimationUsingKeyFrames();
+					var hitTestKeyFrames = hitTestAnimation.KeyFrames;
+					DiscreteObjectKeyFrame hitTestVisibleObjectKeyFrame0 = new DiscreteObjectKeyFrame
+					{
+						KeyTime = TimeSpan.FromTicks(0L),
+						Value = true,
+					};
+					hitTestKeyFrames.Add(hitTestVisibleObjectKeyFrame0);
+					var hitTestTarget = rb;
+					if (hitTestTarget == null)
+					{
+						hitTestTarget = rb = animation =>
+						{
+							Storyboard.SetTargetName(animation, "OnContentPresenter");
+							Storyboard.SetTarget(animation, lh._OnContentPresenterSubject);
+							Storyboard.SetTargetProperty(animation, "IsHitTestVisible");
+						};
+					}
+					hitTestChildren.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(hitTestAnimation, hitTestTarget));
+					visualState.Storyboard = storyboard;
+				});
+			}
+			internal void xk(VisualStateGroup group)
+			{
+				lh.__nameScope.RegisterName(@"ContentStates", group);
+				__that.ContentStates = group;
+			}
+		}
+	}
+}

@@ -1,0 +1,204 @@
+using System;
+using CommunityToolkit.WinUI.Extensions;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Markup;
+using Microsoft.UI.Xaml.Media.Animation;
+using Uno.UI;
+using Uno.UI.Helpers;
+namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources;
+internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
+{
+    private sealed partial class z
+    {
+        internal void rs(VisualState normalState)
+        {
+            lh.__nameScope.RegisterName("Normal", normalState);
+            __that.Normal = normalState;
+            MarkupHelper.SetVisualStateLazy(normalState, () =>
+            {
+                normalState.Name = "Normal";
+                var storyboard = new Storyboard();
+
+                storyboard.Children.Add(CreateObjectAnimation(
+                    lj ??= keyFrame =>
+                    {
+                        __that._component_6 = keyFrame;
+                        ApplyThemeValue(keyFrame, "ToggleSwitchStrokeOff");
+                    },
+                    lk ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "OuterBorder");
+                        Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+                        Storyboard.SetTargetProperty(animation, "Stroke");
+                    }));
+
+                storyboard.Children.Add(CreateObjectAnimation(
+                    ll ??= keyFrame =>
+                    {
+                        __that._component_8 = keyFrame;
+                        ApplyThemeValue(keyFrame, "ToggleSwitchFillOff");
+                    },
+                    lm ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "OuterBorder");
+                        Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+                        Storyboard.SetTargetProperty(animation, "Fill");
+                    }));
+
+                storyboard.Children.Add(CreateObjectAnimation(
+                    ln ??= keyFrame =>
+                    {
+                        __that._component_9 = keyFrame;
+                        ApplyThemeValue(keyFrame, "ToggleSwitchKnobFillOff");
+                    },
+                    lo ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchKnobOff");
+                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTargetProperty(animation, "Fill");
+                    }));
+
+                storyboard.Children.Add(CreateObjectAnimation(
+                    lp ??= keyFrame =>
+                    {
+                        __that._component_10 = keyFrame;
+                        ApplyThemeValue(keyFrame, "ToggleSwitchKnobFillOn");
+                    },
+                    lq ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchKnobOn");
+                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTargetProperty(animation, "Background");
+                    }));
+
+                storyboard.Children.Add(CreateObjectAnimation(
+                    lr ??= keyFrame =>
+                    {
+                        __that._component_11 = keyFrame;
+                        ApplyThemeValue(keyFrame, "ToggleSwitchFillOn");
+                    },
+                    ls ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchKnobBounds");
+                        Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+                        Storyboard.SetTargetProperty(animation, "Fill");
+                    }));
+
+                storyboard.Children.Add(CreateObjectAnimation(
+                    lt ??= keyFrame =>
+                    {
+                        __that._component_12 = keyFrame;
+                        ApplyThemeValue(keyFrame, "ToggleSwitchStrokeOn");
+                    },
+                    lu ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchKnobBounds");
+                        Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+                        Storyboard.SetTargetProperty(animation, "Stroke");
+                    }));
+
+                storyboard.Children.Add(CreateObjectAnimation(
+                    lv ??= keyFrame =>
+                    {
+                        __that._component_13 = keyFrame;
+                        ApplyThemeValue(keyFrame, "ToggleSwitchContainerBackground");
+                    },
+                    lw ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchAreaGrid");
+                        Storyboard.SetTarget(animation, lh._SwitchAreaGridSubject);
+                        Storyboard.SetTargetProperty(animation, "Background");
+                    }));
+
+                storyboard.Children.Add(CreateSizeAnimation(
+                    lx ??= keyFrame =>
+                    {
+                        __that._component_14 = keyFrame;
+                        ApplyAnimationTiming(keyFrame);
+                    },
+                    ly ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchKnobOn");
+                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTargetProperty(animation, "Width");
+                    }));
+
+                storyboard.Children.Add(CreateSizeAnimation(
+                    lz ??= keyFrame =>
+                    {
+                        __that._component_15 = keyFrame;
+                        ApplyAnimationTiming(keyFrame);
+                    },
+                    ma ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchKnobOn");
+                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTargetProperty(animation, "Height");
+                    }));
+
+                storyboard.Children.Add(CreateSizeAnimation(
+                    mb ??= keyFrame =>
+                    {
+                        __that._component_16 = keyFrame;
+                        ApplyAnimationTiming(keyFrame);
+                    },
+                    mc ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchKnobOff");
+                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTargetProperty(animation, "Width");
+                    }));
+
+                storyboard.Children.Add(CreateSizeAnimation(
+                    md ??= keyFrame =>
+                    {
+                        __that._component_17 = keyFrame;
+                        ApplyAnimationTiming(keyFrame);
+                    },
+                    me ??= animation =>
+                    {
+                        Storyboard.SetTargetName(animation, "SwitchKnobOff");
+                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTargetProperty(animation, "Height");
+                    }));
+
+                normalState.Storyboard = storyboard;
+            });
+        }
+
+        private static ObjectAnimationUsingKeyFrames CreateObjectAnimation(
+            SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler10 applyKeyFrame,
+            SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 applyAnimation)
+        {
+            var animation = new ObjectAnimationUsingKeyFrames();
+            var keyFrame = new DiscreteObjectKeyFrame();
+            keyFrame.KeyTime = (KeyTime)TimeSpan.FromTicks(0L);
+            animation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(keyFrame, applyKeyFrame));
+            return SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(animation, applyAnimation);
+        }
+
+        private static DoubleAnimationUsingKeyFrames CreateSizeAnimation(
+            SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler21 applyKeyFrame,
+            SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 applyAnimation)
+        {
+            var animation = new DoubleAnimationUsingKeyFrames { EnableDependentAnimation = true };
+            var keyFrame = new SplineDoubleKeyFrame();
+            keyFrame.Value = 12d;
+            animation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(keyFrame, applyKeyFrame));
+            return SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(animation, applyAnimation);
+        }
+
+        private void ApplyThemeValue(DiscreteObjectKeyFrame keyFrame, string resourceKey)
+        {
+            NameScope.SetNameScope(keyFrame, (INameScope)lh.__nameScope);
+            ResourceResolverSingleton.Instance.ApplyResource(keyFrame, ObjectKeyFrame.ValueProperty, resourceKey, true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
+        }
+
+        private void ApplyAnimationTiming(SplineDoubleKeyFrame keyFrame)
+        {
+            NameScope.SetNameScope(keyFrame, (INameScope)lh.__nameScope);
+            ResourceResolverSingleton.Instance.ApplyResource(keyFrame, SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
+            ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Diagnostics;
+using TorteFen.Helpers;
+
+namespace TorteFen;
+
+// Starts the exe directly; the launched process is not tracked.
+internal sealed class DesktopProcessLauncher : IProcessLauncher
+{
+    public bool LaunchDetached(string exePath)
+    {
+        try
+        {
+            return Process.Start(new ProcessStartInfo(exePath) { UseShellExecute = false }) is not null;
+        }
+        catch
+        {
+            return false;
+        }
+    }
+}

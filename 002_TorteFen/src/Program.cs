@@ -1,0 +1,88 @@
+using TorteFen.Services;
+using Uno.WinUI.Runtime.Skia;
+
+namespace TorteFen;
+
+/// <summary>
+/// Custom desktop entry point.
+/// </summary>
+class Program
+{
+    /// <summary>
+    /// Download target from the command line (a magnet: link, http(s) URL or a .torrent
+    /// file path), consumed once by <see cref="App.OnLaunched"/> — the Linux equivalent
+    /// of launching with a protocol argument. Empty when started normally.
+    /// </summary>
+    public static string? InitialOpenTarget { get; private set; }
+
+    /// <summary>
+    /// --verbose: extra diagnostic output.
+    /// </summary>
+    public static bool Verbose { get; private set; }
+
+    /// <summary>--add: open the Add Download window on launch (the badge header's add
+    /// button starts a second instance that hands this flag to the running one).</summary>
+    public static bool InitialShowAdd { get; private set; }
+
+    /// <summary>--paste: read the clipboard and build a download on open (badge header).</summary>
+    public static bool InitialPaste { get; private set; }
+
+    /// <summary>--autostart: the XDG autostart entry launched us at login — close
+    /// any restore-session window and keep only the tray (ADR-0004).</summary>
+    public static bool LaunchedAtStartup { get; private set; }
+
+    /// <summary>
+    /// Registers the per-user browser integration: Linux native-messaging
+    /// manifests for the available browsers (ADR-0004) or macOS NMH manifests.
+    /// Idempotent.
+    /// </summary>
+    private static void RegisterBrowsers()
+    {
+        if (OperatingSystem.IsLinux()) LinuxBrowserIntegration.Register();
+        else if (OperatingSystem.IsMacOS()) MacBrowserIntegration.Register();
+    }
+
+    private static void UnregisterBrowsers()
+    {
+        if (OperatingSystem.IsLinux()) LinuxBrowserIntegration.Unregister();
+        else if (OperatingSystem.IsMacOS()) MacBrowserIntegration.Unregister();
+    }
+
+    /// <summary>Apply the General-settings Language override before any UI resource loads.</summary>
+    private static void ApplyLanguageOverride()
+    {
+        try
+        {
+            var language = new SettingsStore().LoadShared().Language;
+            if (string.IsNullOrWhiteSpace(language)) return;
+            var culture = new System.Globalization.CultureInfo(language);
+            System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = culture;
+            System.Globalization.CultureInfo.CurrentUICulture = culture;
+        }
+        catch { /* invalid culture code — keep the system language */ }
+    }
+
+    private static bool HasFlag(string[] args, string flag)
+        => Array.Exists(args, a => string.Equals(a, flag, StringComparison.OrdinalIgnoreCase));
+
+    /// <summary>
+    /// First non-flag argument that looks like a download target — a magnet:, http(s),
+    /// ftp(s) URL or a .torrent file path. A flag name won't match
+    /// any of these prefixes, so "--install-browser" is never captured as a target.
+    /// </summary>
+    private static string? ExtractOpenTarget(string[] args)
+    {
+        foreach (var a in args)
+        {
+            if (string.IsNullOrWhiteSpace(a) || a.StartsWith('-')) continue;
+            if (a.StartsWith("magnet:", StringComparison.OrdinalIgnoreCase)
+                || a.StartsWith("http://", StringComparison.OrdinalIgnoreCase)
+                || a.StartsWith("https://", StringComparison.OrdinalIgnoreCase)
+                || a.StartsWith("ftp://", StringComparison.OrdinalIgnoreCase)
+                || a.StartsWith("ftps://", StringComparison.OrdinalIgnoreCase)
+                || a.EndsWith(".torrent", StringComparison.OrdinalIgnoreCase))
+                return a;
+        }
+        return null;
+    }
+}
