@@ -1,5 +1,7 @@
+using Microsoft.Extensions.Logging;
+using TorteFen.Helpers;
 using TorteFen.Services;
-using Uno.WinUI.Runtime.Skia;
+using Uno.UI.Hosting;
 
 namespace TorteFen;
 
@@ -30,6 +32,47 @@ class Program
     /// <summary>--autostart: the XDG autostart entry launched us at login — close
     /// any restore-session window and keep only the tray (ADR-0004).</summary>
     public static bool LaunchedAtStartup { get; private set; }
+
+    [STAThread]
+    public static void Main(string[] args)
+    {
+        Verbose = HasFlag(args, "--verbose");
+        InitialShowAdd = HasFlag(args, "--add");
+        InitialPaste = HasFlag(args, "--paste");
+        // LinuxStartup writes --startup into the autostart entry.
+        LaunchedAtStartup = HasFlag(args, "--autostart") || HasFlag(args, "--startup");
+        InitialOpenTarget = ExtractOpenTarget(args);
+
+        if (HasFlag(args, "--quit"))
+        {
+            Ipc.TrySendQuit();
+            return;
+        }
+
+        ApplyLanguageOverride();
+        Log.Initialize(new DiagnosticLogProvider(Verbose ? LogLevel.Debug : LogLevel.Information));
+        ProcessLauncher.Initialize(new DesktopProcessLauncher());
+
+        // A second instance hands its request to the running one and exits.
+        if (!LaunchedAtStartup && HandOver())
+        {
+            DesktopCli.Diag("handed over to the running instance");
+            return;
+        }
+        RegisterBrowsers();
+
+        UnoPlatformHostBuilder.Create().App(() => new App()).UseX11().Build().Run();
+    }
+
+    private static bool HandOver()
+    {
+        // No socket file: nothing runs, so skip the connect wait.
+        if (OperatingSystem.IsLinux() && !File.Exists(Ipc.PipeName)) return false;
+        if (InitialOpenTarget is { } target) return Ipc.TrySendJob(target);
+        if (InitialShowAdd) return Ipc.TrySend(Ipc.AddMessage);
+        if (InitialPaste) return Ipc.TrySendPaste();
+        return Ipc.TrySend(Ipc.ActivateMessage);
+    }
 
     /// <summary>
     /// Registers the per-user browser integration: Linux native-messaging

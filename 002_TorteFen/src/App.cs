@@ -1,0 +1,123 @@
+using Microsoft.Extensions.Logging;
+using Microsoft.UI;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Media;
+using TorteFen.Helpers;
+using TorteFen.Models;
+using TorteFen.Services;
+
+namespace TorteFen;
+
+/// <summary>
+/// The application: app-wide resources, the service container, the main window, the tray and the
+/// IPC server that a second instance, a notification action, an agent or a widget talks to.
+/// </summary>
+public sealed partial class App : Application
+{
+    public static IServiceProvider Services { get; private set; } = null!;
+
+    /// <summary>Kept up to date from the main window's Activated event.</summary>
+    public static bool HasForeground { get; private set; }
+
+    /// <summary>The main window's X11 id (Uno reports 1 for every window, so it is looked up through X11).</summary>
+    public static ulong MainWindowId { get; private set; }
+
+    public static Window? MainAppWindow { get; private set; }
+
+    private IpcServer? _ipc;
+    private LinuxTrayIcon? _tray;
+
+    public App()
+    {
+        Resources.MergedDictionaries.Add(new XamlControlsResources());
+        Resources["FileTypeFont"] = new FontFamily("ms-appx:///Assets/Fonts/fa-solid-900.ttf#Font Awesome 6 Free");
+        Resources["BrandFont"] = new FontFamily("ms-appx:///Assets/Fonts/fa-brands-400.ttf#Font Awesome 6 Brands");
+        Resources["AppIconBrush"] = new SolidColorBrush(Color.FromArgb(255, 139, 92, 246));
+        Resources["CriticalActionBrush"] = new SolidColorBrush(Color.FromArgb(255, 196, 43, 28));
+        Resources["ToolbarButtonStyle"] = PlainButtonStyle(new Thickness(10, 6, 10, 6));
+        Resources["IconActionButtonStyle"] = PlainButtonStyle(new Thickness(6));
+    }
+
+    private static Style PlainButtonStyle(Thickness padding) => new(typeof(Button))
+    {
+        Setters =
+        {
+            new Setter(Control.BackgroundProperty, new SolidColorBrush(Colors.Transparent)),
+            new Setter(Control.BorderThicknessProperty, new Thickness(0)),
+            new Setter(Control.PaddingProperty, padding),
+        },
+    };
+
+    protected override void OnLaunched(LaunchActivatedEventArgs args)
+    {
+        // The container captures the UI thread's dispatcher, so it is built here.
+        Services = ServiceConfiguration.Build();
+
+        var window = new Window { Title = "TorteFen" };
+        MainAppWindow = window;
+        window.Activated += (_, e) => HasForeground = e.WindowActivationState != WindowActivationState.Deactivated;
+        window.Content = new Grid();
+
+        _ipc = new IpcServer(OnIpcAsync);
+        _ipc.Start();
+
+        if (Program.LaunchedAtStartup)
+        {
+            // Started by the autostart entry: only the tray.
+            _ = InitTrayAsync();
+        }
+        else
+        {
+            window.Activate();
+        }
+    }
+
+    /// <summary>Runs on the IPC server's thread; the work is done on the UI thread.</summary>
+    private Task<string?> OnIpcAsync(string text, IpcMessage? message)
+    {
+        var done = new TaskCompletionSource<string?>();
+        if (MainAppWindow?.DispatcherQueue.TryEnqueue(() =>
+            {
+                try { done.TrySetResult(HandleIpc(text, message)); }
+                catch (Exception ex) { done.TrySetException(ex); }
+            }) != true)
+        {
+            done.TrySetResult(null);
+        }
+        return done.Task;
+    }
+
+    private string? HandleIpc(string text, IpcMessage? message)
+    {
+        Log.For("ipc").LogDebug("message {Text}", text);
+        switch (text)
+        {
+            case Ipc.QuitMessage:
+                Quit();
+                return null;
+            default:
+                ShowMainWindow();
+                return null;
+        }
+    }
+
+    private void ShowMainWindow() => MainAppWindow?.Activate();
+
+    /// <summary>Creates or removes the tray icon to match KeepRunningOnClose / KeepRunningInTaskbar.</summary>
+    public async Task InitTrayAsync()
+    {
+        if (!OperatingSystem.IsLinux() || _tray is not null) return;
+        _tray = new LinuxTrayIcon(ShowMainWindow, Quit);
+        if (!await _tray.RegisterAsync()) _tray = null;
+    }
+
+    public void RequestAttention() { }
+
+    /// <summary>A full shutdown: the IPC server, the tray and the UI thread.</summary>
+    public void Quit()
+    {
+        _ipc?.Dispose();
+        Exit();
+    }
+}
