@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
 using TorteFen.Controls;
-using TorteFen.Engine;
 using TorteFen.Helpers;
-using TorteFen.Ipc;
 using TorteFen.Models;
 using TorteFen.Services;
 using TorteFen.Theming;
@@ -14,7 +12,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
-using Uno.WinUI.Graphics2DSK;
 using Windows.ApplicationModel.DataTransfer;
 using Windows.Graphics;
 
@@ -111,7 +108,7 @@ public sealed partial class MainPage : Page
         int Px(int logical) => (int)Math.Ceiling(logical * scale);
 
         // Size limits in physical pixels.
-        X11WindowDress.SetSizeLimits(Px(DensityMetrics.WindowMinWidth), Px(DensityMetrics.WindowMinHeight));
+        X11WindowDress.SetSizeLimits(Px(DensityMetrics.WindowMinWidth), Px(DensityMetrics.WindowMinHeight), null);
     }
 
     private void ApplyChromeDensity()

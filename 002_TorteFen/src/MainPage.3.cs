@@ -8,7 +8,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Input;
-using TorteFen.Converters;
 using TorteFen.Helpers;
 using TorteFen.Models;
 using TorteFen.ViewModels;
@@ -22,10 +21,6 @@ namespace TorteFen;
 /// </summary>
 public sealed partial class MainPage : Page
 {
-    private const double GripCorner = 12; // resize-grip corner size (logical px)
-
-    public MainViewModel ViewModel { get; }
-
     private async System.Threading.Tasks.Task EditTagsAsync(DownloadItem item)
     {
         var current = new List<string>(item.Tags);

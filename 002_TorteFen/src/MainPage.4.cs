@@ -11,7 +11,7 @@ namespace TorteFen
 {
     public sealed partial class MainPage : Page
     {
-        private void ApplyAccel(VirtualKey key, VirtualKeyModifiers mods,
+        private void RegisterShortcut(VirtualKey key, VirtualKeyModifiers mods,
             Func<bool> action, bool textGuarded = false)
         {
             var accelerator = new KeyboardAccelerator { Key = key, Modifiers = mods };
@@ -34,7 +34,7 @@ namespace TorteFen
         /// Returns false (handled = false) when the selection has no match, so the page can bubble the
         /// shortcut to the framework — preserving the cross-platform OS behavior.
         /// </summary>
-        private bool ThroughSelected(Func<DownloadItem, bool> applies, Action<DownloadItem> act)
+        private bool WithSelection(Func<DownloadItem, bool> applies, Action<DownloadItem> act)
         {
             var targets = SelectedDownloads().Where(applies).ToList();
             foreach (var d in targets) act(d);
@@ -45,7 +45,7 @@ namespace TorteFen
         /// pane → queue selection. Returning false lets Esc bubble to the framework (cross-platform
         /// OS behavior) once nothing is selected.
         /// </summary>
-        private bool HandleEscape()
+        private bool OnEscapeShortcut()
         {
             if (SetupIsShowing)
             {
@@ -74,7 +74,7 @@ namespace TorteFen
         {
             return (int)Math.Ceiling(logical * scale);
         }
-        private static void AddAnimation(DependencyObject target, string property, double from, double to, Storyboard storyboard)
+        private static void Spring(DependencyObject target, string property, double from, double to, Storyboard storyboard)
         {
             var anim = new DoubleAnimation
             {

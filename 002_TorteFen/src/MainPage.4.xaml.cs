@@ -20,7 +20,7 @@ public sealed partial class MainPage : Page
     // Chip shown for each active filter: label plus a remove button.
     private DataTemplate CreateFilterChipTemplate()
     {
-        return new DataTemplate(() =>
+        return Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) =>
         {
             var label = new TextBlock
             {
@@ -66,7 +66,7 @@ public sealed partial class MainPage : Page
     // Download group: header with chevron and title, followed by the group's cards.
     private DataTemplate CreateDownloadGroupTemplate()
     {
-        return new DataTemplate(() =>
+        return Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) =>
         {
             var header = new Grid
             {

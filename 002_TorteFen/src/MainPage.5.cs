@@ -1,6 +1,3 @@
-using TorteFen.Core;
-using TorteFen.Presentation.Overlays;
-using TorteFen.Presentation.Themes;
 using Microsoft.UI;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Text;
@@ -14,7 +11,6 @@ using Windows.ApplicationModel.DataTransfer;
 using Windows.System;
 using Windows.UI;
 using Windows.UI.ViewManagement;
-using Uno.Toolkit.UI;
 using Windows.Storage.Pickers;
 using WinRT.Interop;
 
@@ -25,7 +21,7 @@ public sealed partial class MainPage : Page
     // Wrapping panel used for the tiles inside each download group.
     private static ItemsPanelTemplate CreateGroupItemsPanelTemplate()
     {
-        return new ItemsPanelTemplate(() => new VariableSizedWrapGrid
+        return Uno.UI.Helpers.MarkupHelper.CreateItemsPanelTemplate(null, (_, _) => new VariableSizedWrapGrid
         {
             Orientation = Orientation.Horizontal,
             ItemWidth = 252d,

@@ -17,7 +17,7 @@ public sealed partial class MainPage : Page
 {
     /// <summary>Asks for confirmation with a "don't ask again" option. Uses the floating dialog
     /// unless modal dialogs are requested or it is unavailable; modal dialogs are serialized.</summary>
-    private async Task<(bool Confirmed, bool DontAskAgain)> ConfirmWithDontAskAsync(string title, string body, string primary)
+    private async Task<(bool Confirmed, bool DontAskAgain)> ConfirmAsync(string title, string body, string primary)
     {
         if (!_settings.ModalDialogs)
         {
@@ -91,9 +91,9 @@ public sealed partial class MainPage : Page
     }
 
     // Clipboard monitoring: on activation, offer a new download link once.
-    private async void OnWindowActivated(object sender, WindowActivatedEventArgs args)
+    private async void OnWindowActivatedCheckClipboard(object sender, WindowActivatedEventArgs args)
     {
-        if (args.WindowActivationState == Windows.UI.Core.CoreWindowActivationState.Deactivated) return;
+        if (args.WindowActivationState == Microsoft.UI.Xaml.WindowActivationState.Deactivated) return;
         if (!_settings.MonitorClipboard || _addDialogOpen || _addFloat != null) return;
 
         await Task.Delay(150);
@@ -118,7 +118,7 @@ public sealed partial class MainPage : Page
     }
 
     // Moves a file into a subfolder suggested by the language model, after the user confirms it.
-    private async Task OrganizeItemAsync(DownloadItem item)
+    private async Task OrganizeAsync(DownloadItem item)
     {
         if (!_llm.IsAvailable)
         {
@@ -155,7 +155,7 @@ public sealed partial class MainPage : Page
     }
 
     // Paste: links only go to the add dialog, any other text to the link grabber.
-    private async Task PasteFromClipboardAsync()
+    private async Task PasteToAddAsync()
     {
         string? text;
         try

@@ -19,7 +19,7 @@ namespace TorteFen;
 
 public sealed partial class MainPage : Page
 {
-    private async Task FindMirrorsAsync(DownloadItem item)
+    private async Task ShowMirrorDiscoveryAsync(DownloadItem item)
     {
         if (!_llm.IsAvailable)
         {
@@ -69,7 +69,7 @@ public sealed partial class MainPage : Page
         }
     }
 
-    private async Task SummarizeAsync(DownloadItem item)
+    private async Task ShowSummaryAsync(DownloadItem item)
     {
         if (!_llm.IsAvailable)
         {
@@ -114,7 +114,7 @@ public sealed partial class MainPage : Page
         await shown;
     }
 
-    private async Task ShowNeedAiAsync(string title, string body)
+    private async Task ShowNoticeAsync(string title, string body)
     {
         ContentDialog dialog = new()
         {

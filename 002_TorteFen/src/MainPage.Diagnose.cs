@@ -2,19 +2,16 @@ using TorteFen.Helpers;
 using TorteFen.Models;
 using TorteFen.Services;
 using TorteFen.Services.Llm;
-using MonoTorrent;
-using MonoTorrent.Client;
 using Microsoft.UI;
 using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using SkiaSharp.Views.Windows;
 
 namespace TorteFen;
 
 public sealed partial class MainPage
 {
-    internal async Task DiagnoseAsync(DownloadItem item)
+    internal async Task ShowDiagnosisAsync(DownloadItem item)
     {
         if (!_llm.IsAvailable) { await ShowNeedAiAsync(Loc.Get("Ctx_Diagnose")); return; }
         var content = new StackPanel { Spacing = 10, Width = 360 };

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using CommunityToolkit.WinUI.Helpers;
 using TorteFen.Helpers;
 using TorteFen.Services;
 using Microsoft.UI;
@@ -67,7 +66,7 @@ public sealed partial class MainPage
     /// <summary>The Add dialog: paste one or more link/magnet lines, choose how the mirror
     /// importer should treat them, add tags, then OK. Shown as a floating window where
     /// possible, else as an in-window dialog. <paramref name="prefill"/> seeds the textbox.</summary>
-    private async Task ShowAddLinksDialogAsync(string prefill)
+    private async Task ShowAddDialogAsync(string? prefill)
     {
         // When the floating Add window already exists, the prefill is appended to its text
         // and the window is brought forward instead of opening a second one.
@@ -234,13 +233,13 @@ public sealed partial class MainPage
 
     /// <summary>Always one dialog: a floating window where supported, else an in-window
     /// ContentDialog.</summary>
-    private async Task<ContentDialogResult> ShowHostDialogAsync(string title, FrameworkElement content,
-        string? primary, string? secondary, string close, Func<bool>? canCommit = null, int width = 0, int height = 0)
+    private async Task<ContentDialogResult> ShowContentAsync(string title, FrameworkElement body,
+        string? primary, string? secondary, string close, int width = 0, int shadow = 0, Func<bool>? canCommit = null)
     {
         // Callers branch on ContentDialogResult, which the floating window's result maps to directly.
         if (!_settings.ModalDialogs)
         {
-            var floating = FloatingDialog.TryShow(_window, title, content, primary, secondary, close, width, height, canCommit is null ? null : () => Task.FromResult<bool>(canCommit()), null);
+            var floating = FloatingDialog.TryShow(_window, title, body, primary, secondary, close, width, shadow, canCommit is null ? null : () => Task.FromResult<bool>(canCommit()), null);
             if (floating != null) return await floating.Result;
         }
         // A ContentDialog allows one open dialog per XamlRoot; a second concurrent ShowAsync
@@ -250,7 +249,7 @@ public sealed partial class MainPage
         {
             var dialog = new ContentDialog
             {
-                Title = title, Content = content, CloseButtonText = close,
+                Title = title, Content = body, CloseButtonText = close,
                 DefaultButton = primary is null ? ContentDialogButton.Close : ContentDialogButton.Primary,
                 XamlRoot = XamlRoot,
             };

@@ -7,7 +7,7 @@ namespace TorteFen;
 
 public sealed partial class MainPage
 {
-    async Task StartFinishTimerAsync(string action)
+    async Task ShowFinishCountdownAsync(string action)
     {
         if (_finishDialogOpen) return;
         _finishDialogOpen = true;

@@ -13,7 +13,7 @@ namespace TorteFen;
 
 public sealed partial class MainPage
 {
-    internal async Task ShowBulkPasteDialogAsync(string? prefill)
+    internal async Task ShowGrabLinksDialogAsync(string? prefill)
     {
         if (_addDialogOpen) return;
         _addDialogOpen = true;

@@ -24,8 +24,6 @@ using TorteFen.Helpers;
 using TorteFen.Services;
 using TorteFen.Services.Browser;
 using TorteFen.Models;
-using MonoTorrent;
-using MonoTorrent.Client;
 
 namespace TorteFen;
 
