@@ -34,6 +34,8 @@ public sealed partial class App : Application
         Resources["FileTypeFont"] = new FontFamily("ms-appx:///Assets/Fonts/fa-solid-900.ttf#Font Awesome 6 Free");
         Resources["BrandFont"] = new FontFamily("ms-appx:///Assets/Fonts/fa-brands-400.ttf#Font Awesome 6 Brands");
         Resources["AppIconBrush"] = new SolidColorBrush(Color.FromArgb(255, 139, 92, 246));
+        Resources["ToolbarIconBrush"] = new SolidColorBrush(Color.FromArgb(255, 139, 92, 246));
+        Resources["IncognitoAccentBrush"] = new SolidColorBrush(Color.FromArgb(255, 219, 39, 119));
         Resources["CriticalActionBrush"] = new SolidColorBrush(Color.FromArgb(255, 196, 43, 28));
         Resources["ToolbarButtonStyle"] = PlainButtonStyle(new Thickness(10, 6, 10, 6));
         Resources["IconActionButtonStyle"] = PlainButtonStyle(new Thickness(6));
