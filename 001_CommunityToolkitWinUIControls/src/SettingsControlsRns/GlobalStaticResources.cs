@@ -59,23 +59,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 			}
 			_initialized = true;
 
-			CommunityToolkit.WinUI.ExtensionsRns.GlobalStaticResources.Initialize();
-			CommunityToolkit.WinUI.HelpersRns.GlobalStaticResources.Initialize();
-			CommunityToolkit.WinUI.TriggersRns.GlobalStaticResources.Initialize();
 			Uno.UI.GlobalStaticResources.Initialize();
-			Uno.UI.Toolkit.GlobalStaticResources.Initialize();
+			Uno.UI.Extras.GlobalStaticResources.Initialize();
 
-			CommunityToolkit.WinUI.ExtensionsRns.GlobalStaticResources.RegisterDefaultStyles();
-			CommunityToolkit.WinUI.HelpersRns.GlobalStaticResources.RegisterDefaultStyles();
-			CommunityToolkit.WinUI.TriggersRns.GlobalStaticResources.RegisterDefaultStyles();
 			Uno.UI.GlobalStaticResources.RegisterDefaultStyles();
-			Uno.UI.Toolkit.GlobalStaticResources.RegisterDefaultStyles();
+			Uno.UI.Extras.GlobalStaticResources.RegisterDefaultStyles();
 
-			CommunityToolkit.WinUI.ExtensionsRns.GlobalStaticResources.RegisterResourceDictionariesBySource();
-			CommunityToolkit.WinUI.HelpersRns.GlobalStaticResources.RegisterResourceDictionariesBySource();
-			CommunityToolkit.WinUI.TriggersRns.GlobalStaticResources.RegisterResourceDictionariesBySource();
 			Uno.UI.GlobalStaticResources.RegisterResourceDictionariesBySource();
-			Uno.UI.Toolkit.GlobalStaticResources.RegisterResourceDictionariesBySource();
+			Uno.UI.Extras.GlobalStaticResources.RegisterResourceDictionariesBySource();
 		}
 
 		public static void RegisterDefaultStyles()
@@ -196,7 +187,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 			{
 				var s = new Style() { TargetType = typeof(global::CommunityToolkit.WinUI.Controls.SettingsCard) };
 				s.Setters.Add(
-					new Setter() { Property = global::Microsoft.UI.Xaml.FrameworkElement.BackgroundProperty }
+					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.BackgroundProperty }
 						.ApplyThemeResourceUpdateValues("SettingsCardBackground", __ParseContext_, true, false).SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
 							c1 =>
 							{
@@ -333,7 +324,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 				) }
 				);
 				s.Setters.Add(
-					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = new global::Microsoft.UI.Xaml.Controls.ControlTemplate(__ResourceOwner_1, __owner => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC0().Build(__owner)) }
+					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = global::Uno.UI.Helpers.MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (__owner, __settings) => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC0().Build(__owner, __settings)) }
 				);
 				return s;
 			}
@@ -344,7 +335,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 				s.Setters.Add( new Setter() { Property = global::Microsoft.UI.Xaml.FrameworkElement.MinWidthProperty, Value = 0d });
 				s.Setters.Add( new Setter() { Property = global::Microsoft.UI.Xaml.FrameworkElement.HeightProperty, Value = 36d });
 				s.Setters.Add( new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.HorizontalContentAlignmentProperty, Value = global::Microsoft.UI.Xaml.HorizontalAlignment.Right });
-				s.Setters.Add( new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = new global::Microsoft.UI.Xaml.Controls.ControlTemplate(__ResourceOwner_1, __owner => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1().Build(__owner)) });
+				s.Setters.Add( new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = global::Uno.UI.Helpers.MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (__owner, __settings) => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1().Build(__owner, __settings)) });
 				return s.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply( c34 =>
 				{
 					c34.BasedOn = (Microsoft.UI.Xaml.Style)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("DefaultToggleSwitchStyle", typeof(global::Microsoft.UI.Xaml.Style), __ParseContext_);
@@ -459,7 +450,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 			{
 				var s = new Style() { TargetType = typeof(global::CommunityToolkit.WinUI.Controls.SettingsExpander) };
 				s.Setters.Add(
-					new Setter() { Property = global::Microsoft.UI.Xaml.FrameworkElement.BackgroundProperty }
+					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.BackgroundProperty }
 						.ApplyThemeResourceUpdateValues("SettingsCardBackground", __ParseContext_, true, false).SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 							c9 =>
 							{
@@ -562,7 +553,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 					new Setter() { Property = global::Microsoft.UI.Xaml.FrameworkElement.FocusVisualMarginProperty, Value = new global::Microsoft.UI.Xaml.Thickness(-3) }
 				);
 				s.Setters.Add(
-					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = new global::Microsoft.UI.Xaml.Controls.ControlTemplate(__ResourceOwner_1, __owner => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC0().Build(__owner)) }
+					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = global::Uno.UI.Helpers.MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (__owner, __settings) => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC0().Build(__owner, __settings)) }
 				);
 				return s;
 			}
@@ -571,7 +562,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 			{
 				var s = new Style() { TargetType = typeof(global::Microsoft.UI.Xaml.Controls.Expander) };
 				s.Setters.Add(
-					new Setter() { Property = global::Microsoft.UI.Xaml.FrameworkElement.BackgroundProperty }
+					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.BackgroundProperty }
 						.ApplyThemeResourceUpdateValues("ExpanderContentBackground", __ParseContext_, true, false).SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 							c30 =>
 							{
@@ -626,9 +617,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 								c39.Value = global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("ControlCornerRadius", typeof(object), __ParseContext_);
 							})
 				);
-				s.Setters.Add(
-					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = new global::Microsoft.UI.Xaml.Controls.ControlTemplate(__ResourceOwner_1, __owner => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC1().Build(__owner)) }
-				);
 				return s;
 			}
 
@@ -645,7 +633,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns
 					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.BackgroundSizingProperty, Value = global::Microsoft.UI.Xaml.Controls.BackgroundSizing.InnerBorderEdge }
 				);
 				s.Setters.Add(
-					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = new global::Microsoft.UI.Xaml.Controls.ControlTemplate(__ResourceOwner_1, __owner => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2().Build(__owner)) }
+					new Setter() { Property = global::Microsoft.UI.Xaml.Controls.Control.TemplateProperty, Value = global::Uno.UI.Helpers.MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (__owner, __settings) => new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2().Build(__owner, __settings)) }
 				);
 				return s;
 			}

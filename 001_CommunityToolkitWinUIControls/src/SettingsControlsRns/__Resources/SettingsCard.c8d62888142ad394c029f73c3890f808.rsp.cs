@@ -10,7 +10,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.@Pressed = pressedState;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(pressedState, () =>
 				{
-					pressedState.@Name = "Pressed";
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(pressedState, "Pressed");
 					pressedState.@Setters.@Add(new global::Microsoft.UI.Xaml.Setter
 					{
 						@Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(templateScope._SwitchKnobOnSubject, "HorizontalAlignment"),
@@ -40,9 +40,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames outerStrokeAnimationTarget = outerStrokeAnimation;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerStrokeKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection
-					{
-					};
+					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerStrokeKeyFrames = outerStrokeAnimationTarget.@KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerStrokeKeyFramesTarget = outerStrokeKeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame outerStrokeKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame
 					{
@@ -56,7 +54,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedOuterStrokeKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)outerStrokeKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeKeyFrameSetup);
 					outerStrokeKeyFramesTarget.@Add(appliedOuterStrokeKeyFrame);
-					outerStrokeAnimationTarget.@KeyFrames = outerStrokeKeyFrames;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 outerStrokeAnimationSetup = animation =>
 					{
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
@@ -70,9 +67,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames outerFillAnimationTarget = outerFillAnimation;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerFillKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection
-					{
-					};
+					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerFillKeyFrames = outerFillAnimationTarget.@KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerFillKeyFramesTarget = outerFillKeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame outerFillKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame
 					{
@@ -86,7 +81,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedOuterFillKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)outerFillKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillKeyFrameSetup);
 					outerFillKeyFramesTarget.@Add(appliedOuterFillKeyFrame);
-					outerFillAnimationTarget.@KeyFrames = outerFillKeyFrames;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 outerFillAnimationSetup = animation =>
 					{
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
@@ -200,9 +194,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames switchAreaAnimationTarget = switchAreaAnimation;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection switchAreaKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection
-					{
-					};
+					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection switchAreaKeyFrames = switchAreaAnimationTarget.@KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection switchAreaKeyFramesTarget = switchAreaKeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame switchAreaKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame
 					{
@@ -216,7 +208,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedSwitchAreaKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)switchAreaKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(switchAreaKeyFrameSetup);
 					switchAreaKeyFramesTarget.@Add(appliedSwitchAreaKeyFrame);
-					switchAreaAnimationTarget.@KeyFrames = switchAreaKeyFrames;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 switchAreaAnimationSetup = animation =>
 					{
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchAreaGrid");

@@ -45,7 +45,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
             {
                 lh.__nameScope.RegisterName("SwitchKnobOn", switchKnobOn);
                 __that.SwitchKnobOn = switchKnobOn;
-                ApplyThemeResource(switchKnobOn, FrameworkElement.BackgroundProperty, "ToggleSwitchKnobFillOn");
+                ApplyThemeResource(switchKnobOn, Border.BackgroundProperty, "ToggleSwitchKnobFillOn");
                 ApplyThemeResource(switchKnobOn, Border.BorderBrushProperty, "ToggleSwitchKnobStrokeOn");
             }
 
@@ -74,20 +74,22 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
             internal void ApplyRootGrid(Grid rootGrid)
             {
-                BindToTemplatedParent(rootGrid, FrameworkElement.BackgroundProperty, "Background");
+                BindToTemplatedParent(rootGrid, Panel.BackgroundProperty, "Background");
                 BindToTemplatedParent(rootGrid, Grid.BorderBrushProperty, "BorderBrush");
                 BindToTemplatedParent(rootGrid, Grid.BorderThicknessProperty, "BorderThickness");
                 Control.SetIsTemplateFocusTarget(rootGrid, true);
                 BindToTemplatedParent(rootGrid, Grid.CornerRadiusProperty, "CornerRadius");
 
-                var commonStates = new VisualStateGroup { Name = "CommonStates" };
+                var commonStates = new VisualStateGroup();
+                global::Uno.UI.Helpers.MarkupHelper.SetXName(commonStates, "CommonStates");
                 commonStates.States.Add(CreateState("Normal", ApplyNormalState));
                 commonStates.States.Add(CreateState("PointerOver", ApplyPointerOverState));
                 commonStates.States.Add(CreateState("Pressed", ApplyPressedState));
                 commonStates.States.Add(CreateState("Disabled", ApplyDisabledState));
                 ApplyCommonStates(commonStates);
 
-                var toggleStates = new VisualStateGroup { Name = "ToggleStates" };
+                var toggleStates = new VisualStateGroup();
+                global::Uno.UI.Helpers.MarkupHelper.SetXName(toggleStates, "ToggleStates");
                 toggleStates.Transitions.Add(CreateTransition("Dragging", "On", ApplyDraggingToOnTransition));
                 toggleStates.Transitions.Add(CreateTransition("On", "Dragging", ApplyOnToDraggingTransition));
                 toggleStates.Transitions.Add(CreateTransition("Dragging", "Off", ApplyDraggingToOffTransition));
@@ -98,7 +100,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
                 toggleStates.States.Add(CreateState("On", ApplyOnState));
                 ApplyToggleStates(toggleStates);
 
-                var contentStates = new VisualStateGroup { Name = "ContentStates" };
+                var contentStates = new VisualStateGroup();
+                global::Uno.UI.Helpers.MarkupHelper.SetXName(contentStates, "ContentStates");
                 contentStates.States.Add(CreateState("OffContent", ApplyOffContentState));
                 contentStates.States.Add(CreateState("OnContent", ApplyOnContentState));
                 ApplyContentStates(contentStates);
@@ -109,7 +112,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
             private static VisualState CreateState(string name, Action<VisualState> apply)
             {
                 var state = new VisualState();
-                state.Name = name;
+                global::Uno.UI.Helpers.MarkupHelper.SetXName(state, name);
                 apply(state);
                 return state;
             }

@@ -13,6 +13,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		private const string __baseUri_prefix_SettingsCard_c8d62888142ad394c029f73c3890f808 = "ms-appx:///CommunityToolkit.WinUI.Controls.SettingsControls/";
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 		private const string __baseUri_SettingsCard_c8d62888142ad394c029f73c3890f808 = "ms-appx:///CommunityToolkit.WinUI.Controls.SettingsControls/SettingsCard/SettingsCard.xaml";
+		// Another version of Build: it leaves out the header presenter and the visual states, so toggles stay hidden. Not built; the one in _SettingsCard_…_SettingsCardRDSC1.Build.cs is.
+#if SETTINGSCARD_XSG_BUILD
 		public global::Microsoft.UI.Xaml.UIElement Build(object __ResourceOwner_1)
 		{
 			var __rootInstance = this;
@@ -154,6 +156,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			}
 			return SettingsCard_c8d62888142ad394c029f73c3890f808;
 		}
+#endif
 		private global::Microsoft.UI.Xaml.Controls.ContentPresenter _component_0 { get => (global::Microsoft.UI.Xaml.Controls.ContentPresenter)_component_0_Holder.Instance; set => _component_0_Holder.Instance = value; }
 		private global::Microsoft.UI.Xaml.Controls.Grid _component_1 { get => (global::Microsoft.UI.Xaml.Controls.Grid)_component_1_Holder.Instance; set => _component_1_Holder.Instance = value; }
 		private global::Microsoft.UI.Xaml.Shapes.Rectangle _component_2 { get => (global::Microsoft.UI.Xaml.Shapes.Rectangle)_component_2_Holder.Instance; set => _component_2_Holder.Instance = value; }

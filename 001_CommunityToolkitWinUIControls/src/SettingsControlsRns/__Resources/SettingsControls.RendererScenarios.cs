@@ -39,7 +39,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.CheckedPointerOver = state;
 				Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
-					state.Name = "CheckedPointerOver";
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "CheckedPointerOver");
 					state.Setters.Add(new Microsoft.UI.Xaml.Setter { Target = new Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "PointerOverOn" });
 
 					var storyboard = new Microsoft.UI.Xaml.Media.Animation.Storyboard();

@@ -21,7 +21,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					__that.Disabled = c227;
 					global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c227, () =>
 					{
-						c227.Name = "Disabled";
+						global::Uno.UI.Helpers.MarkupHelper.SetXName(c227, "Disabled");
 						var storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 
 						var headerAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
@@ -106,7 +106,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(onContentAnimation, onContentAnimationHandler));
 
 						var outerStrokeAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
-						var outerStrokeKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection();
+						var outerStrokeKeyFrames = outerStrokeAnimation.KeyFrames;
 						var outerStrokeKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
 						var outerStrokeKeyFrameHandler = og;
 						if (outerStrokeKeyFrameHandler == null)
@@ -119,7 +119,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						outerStrokeKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeKeyFrame, outerStrokeKeyFrameHandler));
-						outerStrokeAnimation.KeyFrames = outerStrokeKeyFrames;
 						var outerStrokeAnimationHandler = oh;
 						if (outerStrokeAnimationHandler == null)
 						{
@@ -133,7 +132,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeAnimation, outerStrokeAnimationHandler));
 
 						var outerFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
-						var outerFillKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection();
+						var outerFillKeyFrames = outerFillAnimation.KeyFrames;
 						var outerFillKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
 						var outerFillKeyFrameHandler = oi;
 						if (outerFillKeyFrameHandler == null)
@@ -146,7 +145,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						outerFillKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillKeyFrame, outerFillKeyFrameHandler));
-						outerFillAnimation.KeyFrames = outerFillKeyFrames;
 						var outerFillAnimationHandler = oj;
 						if (outerFillAnimationHandler == null)
 						{
@@ -268,7 +266,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						storyboard.Children.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnBackgroundAnimation, knobOnBackgroundAnimationHandler));
 
 						var areaBackgroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
-						var areaBackgroundKeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection();
+						var areaBackgroundKeyFrames = areaBackgroundAnimation.KeyFrames;
 						var areaBackgroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
 						var areaBackgroundKeyFrameHandler = ou;
 						if (areaBackgroundKeyFrameHandler == null)
@@ -281,7 +279,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						areaBackgroundKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(areaBackgroundKeyFrame, areaBackgroundKeyFrameHandler));
-						areaBackgroundAnimation.KeyFrames = areaBackgroundKeyFrames;
 						var areaBackgroundAnimationHandler = ov;
 						if (areaBackgroundAnimationHandler == null)
 						{

@@ -1,6 +1,5 @@
 namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
-	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 	internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 	{
 		private sealed partial class HeaderSwitchTemplateScope
@@ -50,7 +49,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.SwitchAreaGrid = grid;
 				global::Microsoft.UI.Xaml.Controls.Grid.SetRowSpan(grid, 3);
 				global::Microsoft.UI.Xaml.Controls.Grid.SetColumnSpan(grid, 3);
-				global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(grid, global::Microsoft.UI.Xaml.FrameworkElement.BackgroundProperty, "ToggleSwitchContainerBackground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
+				global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(grid, global::Microsoft.UI.Xaml.Controls.Panel.BackgroundProperty, "ToggleSwitchContainerBackground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Grid.CornerRadiusProperty, CreateTemplatedParentBinding("CornerRadius"));
 				global::Uno.UI.FrameworkElementHelper.SetBaseUri(grid, __baseUri_SettingsCard_c8d62888142ad394c029f73c3890f808);
 				grid.CreationComplete();

@@ -12,7 +12,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				{
 					Microsoft.UI.Xaml.VisualState s = visualState;
 					#region Name
-					s.Name = "Checked";
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(s, "Checked");
 					#endregion
 
 					#region Setters

@@ -10,7 +10,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				abo.__nameScope.RegisterName(@"PointerOver", visualState);
 				__that.PointerOver = visualState;
 
-				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => {visualState.Name = "PointerOver";
+				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => {global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "PointerOver");
 
 					visualState.Setters.Add(new global::Microsoft.UI.Xaml.Setter
 					{
@@ -27,19 +27,19 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						var timeline = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 						var objectKeyFrames = timeline.KeyFrames;
 						objectKeyFrames.Add(
-							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},aby ?? (aby = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},aby ?? (aby = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_8 = keyFrame;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_8, abo.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
 						children.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
-							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline,abz ?? (abz = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+								timeline,abz ?? (abz = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ContentPresenterSubject);
@@ -51,19 +51,19 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						var timeline1 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 						var objectKeyFrames1 = timeline1.KeyFrames;
 						objectKeyFrames1.Add(
-							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},aca ?? (aca = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},aca ?? (aca = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_9 = keyFrame;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_9, abo.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
 						children1.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
-							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline1,acb ?? (acb = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+								timeline1,acb ?? (acb = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ToggleButtonGridSubject);
@@ -75,19 +75,19 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						var timeline2 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 						var objectKeyFrames2 = timeline2.KeyFrames;
 						objectKeyFrames2.Add(
-							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},acc ?? (acc = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},acc ?? (acc = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_10 = keyFrame;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_10, abo.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPointerOverForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
 						children2.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
-							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline2,acd ?? (acd = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+								timeline2,acd ?? (acd = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronSubject);
@@ -99,19 +99,19 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						var timeline3 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 						var objectKeyFrames3 = timeline3.KeyFrames;
 						objectKeyFrames3.Add(
-							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},ace ?? (ace = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},ace ?? (ace = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_11 = keyFrame;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_11, abo.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
 						children3.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
-							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline3,acf ?? (acf = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
+								timeline3,acf ?? (acf = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ToggleButtonGridSubject);

@@ -19,7 +19,6 @@ using Windows.Foundation;
 using Windows.Foundation.Collections;
 namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
-	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
 	}

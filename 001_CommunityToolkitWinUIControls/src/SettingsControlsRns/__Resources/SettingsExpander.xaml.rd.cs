@@ -29,7 +29,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			__that.Pressed = c127;
 			global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c127, () =>
 			{
-				c127.Name="Pressed";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(c127, "Pressed");
 				c127.Setters.Add((global::Microsoft.UI.Xaml.SetterBase)new global::Microsoft.UI.Xaml.Setter{Target = (new global::Microsoft.UI.Xaml.TargetPropertyPath(_ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")), Value = (object)"PressedOff"});
 				var s = (global::Microsoft.UI.Xaml.VisualState)c127;
 				var s128 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
@@ -38,77 +38,77 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i = o.KeyFrames;
 				var in1 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in1.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _ach1_W223 ?? (this._ach1_W223 = (c129) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _ach1_W223 ?? (this._ach1_W223 = (c129) =>
 				{
 					__that._component_12 = c129;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_12, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c129, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in1, contentForegroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _aci1_W223 ?? (this._aci1_W223 = (c130) =>
+				i.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in1, contentForegroundFrame));
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _aci1_W223 ?? (this._aci1_W223 = (c130) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c130, "ContentPresenter");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c130, _ContentPresenterSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c130, "Foreground");
 				});
-				by.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o, contentForegroundTarget));
+				by.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o, contentForegroundTarget));
 				var by131 = s128.Children;
 				var o132 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var i133 = o132.KeyFrames;
 				var in2 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in2.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _acj1_W223 ?? (this._acj1_W223 = (c131) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _acj1_W223 ?? (this._acj1_W223 = (c131) =>
 				{
 					__that._component_13 = c131;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_13, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c131, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i133.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in2, borderBrushFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _ack1_W223 ?? (this._ack1_W223 = (c132) =>
+				i133.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in2, borderBrushFrame));
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _ack1_W223 ?? (this._ack1_W223 = (c132) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c132, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c132, _ToggleButtonGridSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c132, "BorderBrush");
 				});
-				by131.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o132, borderBrushTarget));
+				by131.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o132, borderBrushTarget));
 				var by134 = s128.Children;
 				var o135 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var i136 = o135.KeyFrames;
 				var in3 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in3.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _acl1_W223 ?? (this._acl1_W223 = (c133) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _acl1_W223 ?? (this._acl1_W223 = (c133) =>
 				{
 					__that._component_14 = c133;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_14, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c133, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPressedForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i136.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in3, chevronForegroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _acm1_W223 ?? (this._acm1_W223 = (c134) =>
+				i136.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in3, chevronForegroundFrame));
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _acm1_W223 ?? (this._acm1_W223 = (c134) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c134, "ExpandCollapseChevron");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c134, _ExpandCollapseChevronSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c134, "Foreground");
 				});
-				by134.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o135, chevronForegroundTarget));
+				by134.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o135, chevronForegroundTarget));
 				var by137 = s128.Children;
 				var o138 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var i139 = o138.KeyFrames;
 				var in4 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in4.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 backgroundFrame = _acn1_W223 ?? (this._acn1_W223 = (c135) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 backgroundFrame = _acn1_W223 ?? (this._acn1_W223 = (c135) =>
 				{
 					__that._component_15 = c135;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_15, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c135, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i139.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in4, backgroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 backgroundTarget = _aco1_W223 ?? (this._aco1_W223 = (c136) =>
+				i139.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in4, backgroundFrame));
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 backgroundTarget = _aco1_W223 ?? (this._aco1_W223 = (c136) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c136, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c136, _ToggleButtonGridSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c136, "Background");
 				});
-				by137.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o138, backgroundTarget));
+				by137.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o138, backgroundTarget));
 				s.Storyboard = s128;
 			});
 		}
@@ -119,7 +119,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			__that.Disabled = c137;
 			global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c137, () =>
 			{
-				c137.Name="Disabled";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(c137, "Disabled");
 				var s = (global::Microsoft.UI.Xaml.VisualState)c137;
 				var s140 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 				var by = s140.Children;
@@ -127,58 +127,58 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i = o.KeyFrames;
 				var in1 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in1.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _acq1_W224 ?? (this._acq1_W224 = (c138) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _acq1_W224 ?? (this._acq1_W224 = (c138) =>
 				{
 					__that._component_16 = c138;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_16, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c138, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderDisabledForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in1, contentForegroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _acr1_W224 ?? (this._acr1_W224 = (c139) =>
+				i.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in1, contentForegroundFrame));
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _acr1_W224 ?? (this._acr1_W224 = (c139) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c139, "ContentPresenter");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c139, _ContentPresenterSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c139, "Foreground");
 				});
-				by.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o, contentForegroundTarget));
+				by.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o, contentForegroundTarget));
 				var by141 = s140.Children;
 				var o142 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var i143 = o142.KeyFrames;
 				var in2 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in2.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _acs1_W224 ?? (this._acs1_W224 = (c140) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _acs1_W224 ?? (this._acs1_W224 = (c140) =>
 				{
 					__that._component_17 = c140;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_17, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c140, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i143.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in2, borderBrushFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _act1_W224 ?? (this._act1_W224 = (c141) =>
+				i143.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in2, borderBrushFrame));
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _act1_W224 ?? (this._act1_W224 = (c141) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c141, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c141, _ToggleButtonGridSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c141, "BorderBrush");
 				});
-				by141.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o142, borderBrushTarget));
+				by141.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o142, borderBrushTarget));
 				var by144 = s140.Children;
 				var o145 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var i146 = o145.KeyFrames;
 				var in3 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in3.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _acu1_W224 ?? (this._acu1_W224 = (c142) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _acu1_W224 ?? (this._acu1_W224 = (c142) =>
 				{
 					__that._component_18 = c142;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_18, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c142, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderDisabledForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i146.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in3, chevronForegroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _acv1_W224 ?? (this._acv1_W224 = (c143) =>
+				i146.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in3, chevronForegroundFrame));
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _acv1_W224 ?? (this._acv1_W224 = (c143) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c143, "ExpandCollapseChevron");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c143, _ExpandCollapseChevronSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c143, "Foreground");
 				});
-				by144.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o145, chevronForegroundTarget));
+				by144.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o145, chevronForegroundTarget));
 				s.Storyboard = s140;
 			});
 		}

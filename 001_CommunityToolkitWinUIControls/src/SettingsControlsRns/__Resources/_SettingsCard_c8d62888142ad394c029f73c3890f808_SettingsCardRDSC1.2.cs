@@ -25,7 +25,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(
 					c177,
 					() => {
-						c177.Name = "PointerOver";
+						global::Uno.UI.Helpers.MarkupHelper.SetXName(c177, "PointerOver");
 						c177.Storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard
 						{
 							Children = 
@@ -33,7 +33,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
 									new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames
 									{
-										KeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection
+										KeyFrames =
 										{
 											SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
 												new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame(),
@@ -58,7 +58,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
 									new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames
 									{
-										KeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection
+										KeyFrames =
 										{
 											SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
 												new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame(),
@@ -183,7 +183,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
 									new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames
 									{
-										KeyFrames = new global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection
+										KeyFrames =
 										{
 											SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
 												new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame(),

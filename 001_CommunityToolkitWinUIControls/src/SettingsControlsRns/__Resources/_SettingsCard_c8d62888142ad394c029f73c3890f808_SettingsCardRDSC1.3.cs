@@ -3,7 +3,7 @@ using Microsoft.UI.Xaml.Media.Animation;
 using System;
 using Uno.UI;
 using Uno.UI.Helpers;
-using GlobalStaticResources = global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.GlobalStaticResources;
+using GlobalStaticResources = global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.GlobalStaticResources;
 using DependencyObject = global::Microsoft.UI.Xaml.DependencyObject;
 namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {

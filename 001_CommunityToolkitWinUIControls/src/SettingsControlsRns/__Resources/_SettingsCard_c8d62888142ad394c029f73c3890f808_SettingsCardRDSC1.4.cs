@@ -17,7 +17,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection by = (@as.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame @do = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					@do.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = pt;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = pt;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c;
 					if (@is == (null))
 					{
@@ -32,7 +32,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						@is = c;
 					}
 					by.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(@do, @is));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = pu;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = pu;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 d;
 					if (@add == (null))
 					{
@@ -52,7 +52,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aie = (aid.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aif = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aif.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = pv;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = pv;
 					if (aii == (null))
 					{
 						pv = c = (c276) =>
@@ -66,7 +66,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aii = c;
 					}
 					aie.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aif, aii));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = pw;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = pw;
 					if (ail == (null))
 					{
 						pw = d = (c277) =>
@@ -85,7 +85,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aio = (ain.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aip = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aip.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = px;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = px;
 					if (ais == (null))
 					{
 						px = c = (c278) =>
@@ -99,7 +99,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						ais = c;
 					}
 					aio.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aip, ais));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = py;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = py;
 					if (aiv == (null))
 					{
 						py = d = (c279) =>
@@ -144,7 +144,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection by = (@as.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame @do = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					@do.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = qb;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = qb;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c;
 					if (@is == (null))
 					{
@@ -159,7 +159,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						@is = c;
 					}
 					by.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(@do, @is));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = qc;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = qc;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 d;
 					if (@add == (null))
 					{
@@ -179,7 +179,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aie = (aid.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aif = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aif.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = qd;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = qd;
 					if (aii == (null))
 					{
 						qd = c = (c284) =>
@@ -193,7 +193,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aii = c;
 					}
 					aie.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aif, aii));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = qe;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = qe;
 					if (ail == (null))
 					{
 						qe = d = (c285) =>
@@ -212,7 +212,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aio = (ain.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aip = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aip.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = qf;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = qf;
 					if (ais == (null))
 					{
 						qf = c = (c286) =>
@@ -226,7 +226,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						ais = c;
 					}
 					aio.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aip, ais));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = qg;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = qg;
 					if (aiv == (null))
 					{
 						qg = d = (c287) =>
@@ -245,7 +245,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aiy = (aix.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aiz = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aiz.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ajc = qh;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ajc = qh;
 					if (ajc == (null))
 					{
 						qh = c = (c288) =>
@@ -259,7 +259,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						ajc = c;
 					}
 					aiy.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aiz, ajc));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ajf = qi;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ajf = qi;
 					if (ajf == (null))
 					{
 						qi = d = (c289) =>

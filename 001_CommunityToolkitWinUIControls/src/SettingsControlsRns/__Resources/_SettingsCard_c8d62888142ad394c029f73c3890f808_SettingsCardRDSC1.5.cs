@@ -3,7 +3,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media.Animation;
 namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
-	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 	internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 	{
 		private sealed partial class z
@@ -14,7 +13,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.On = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
-					state.Name = "On";
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "On");
 					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;
@@ -164,7 +163,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.OffContent = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
-					state.Name = "OffContent";
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "OffContent");
 					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;
@@ -213,7 +212,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.OnContent = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
-					state.Name = "OnContent";
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "OnContent");
 					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;

@@ -1,5 +1,4 @@
 using System;
-using CommunityToolkit.WinUI.Extensions;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.Media.Animation;
@@ -16,7 +15,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
             __that.Normal = normalState;
             MarkupHelper.SetVisualStateLazy(normalState, () =>
             {
-                normalState.Name = "Normal";
+                global::Uno.UI.Helpers.MarkupHelper.SetXName(normalState, "Normal");
                 var storyboard = new Storyboard();
 
                 storyboard.Children.Add(CreateObjectAnimation(

@@ -23,61 +23,62 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				grid.SetBinding(global::Microsoft.UI.Xaml.FrameworkElement.MinHeightProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "MinHeight", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				grid.SetBinding(global::Microsoft.UI.Xaml.FrameworkElement.MaxWidthProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "MaxWidth", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				grid.SetBinding(global::Microsoft.UI.Xaml.FrameworkElement.HorizontalAlignmentProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "HorizontalAlignment", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
-				grid.SetBinding(global::Microsoft.UI.Xaml.FrameworkElement.BackgroundProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "Background", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
+				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Panel.BackgroundProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "Background", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Grid.BackgroundSizingProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "BackgroundSizing", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(grid, global::Microsoft.UI.Xaml.Controls.Grid.BorderBrushProperty, "ExpanderHeaderBorderBrush", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Grid.BorderThicknessProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "BorderThickness", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Grid.CornerRadiusProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "CornerRadius", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				var _component_17 = grid;
 				var _component_17_Groups = new global::Microsoft.UI.Xaml.VisualStateGroup[1];
-				var _component_17_CommonStates = new global::Microsoft.UI.Xaml.VisualStateGroup() { Name = "CommonStates" };
+				var _component_17_CommonStates = new global::Microsoft.UI.Xaml.VisualStateGroup();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_17_CommonStates, "CommonStates");
 
 				var _component_18_CommonStates_Normal = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_Normal.Name = "Normal";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Normal, "Normal");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Normal, abx ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(aeq)));
 
 				var _component_18_CommonStates_PointerOver = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_PointerOver.Name = "PointerOver";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_PointerOver, "PointerOver");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_PointerOver, acg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(aez)));
 
 				var _component_18_CommonStates_Pressed = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_Pressed.Name = "Pressed";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Pressed, "Pressed");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Pressed, acp ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(afi)));
 
 				var _component_18_CommonStates_Disabled = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_Disabled.Name = "Disabled";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Disabled, "Disabled");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Disabled, acw ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(afr)));
 
 				var _component_18_CommonStates_Checked = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_Checked.Name = "Checked";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Checked, "Checked");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Checked, adg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(afy)));
 
 				var _component_18_CommonStates_CheckedPointerOver = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_CheckedPointerOver.Name = "CheckedPointerOver";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedPointerOver, "CheckedPointerOver");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedPointerOver, adp ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(agh)));
 
 				var _component_18_CommonStates_CheckedPressed = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_CheckedPressed.Name = "CheckedPressed";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedPressed, "CheckedPressed");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedPressed, ady ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(agq)));
 
 				var _component_18_CommonStates_CheckedDisabled = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_CheckedDisabled.Name = "CheckedDisabled";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedDisabled, "CheckedDisabled");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedDisabled, aef ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(agz)));
 
 				var _component_18_CommonStates_Indeterminate = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_Indeterminate.Name = "Indeterminate";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Indeterminate, "Indeterminate");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Indeterminate, aeg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(ahg)));
 
 				var _component_18_CommonStates_IndeterminatePointerOver = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_IndeterminatePointerOver.Name = "IndeterminatePointerOver";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminatePointerOver, "IndeterminatePointerOver");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminatePointerOver, aeh ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(ahh)));
 
 				var _component_18_CommonStates_IndeterminatePressed = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_IndeterminatePressed.Name = "IndeterminatePressed";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminatePressed, "IndeterminatePressed");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminatePressed, aei ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(ahi)));
 
 				var _component_18_CommonStates_IndeterminateDisabled = new global::Microsoft.UI.Xaml.VisualState();
-				_component_18_CommonStates_IndeterminateDisabled.Name = "IndeterminateDisabled";
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminateDisabled, "IndeterminateDisabled");
 				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminateDisabled, aej ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(ahj)));
 
 				_component_17_Groups[0] = SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_17_CommonStates, aek ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler18(ahk));

@@ -13,7 +13,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				// Lazy Initialization of 'VisualState'
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c164, () =>
 				{
-					c164.Name =  "CheckedPressed" ;
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(c164, "CheckedPressed");
 					c164.Setters.Add(new global::Microsoft.UI.Xaml.Setter { Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "PressedOn"});
 					global::Microsoft.UI.Xaml.VisualState s = c164;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard6 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
@@ -22,7 +22,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames19 = objectAnimationUsingKeyFrames19.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame58 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame58.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler187 = adq;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler187 = adq;
 					if (xamlApplyHandler187 == null)
 					{
 						adq = xamlApplyHandler187 = c166 =>
@@ -33,8 +33,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					frames19.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame58, xamlApplyHandler187));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler188 = adr;
+					frames19.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame58, xamlApplyHandler187));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler188 = adr;
 					if (xamlApplyHandler188 == null)
 					{
 						adr = xamlApplyHandler188 = c167 =>
@@ -45,13 +45,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					timelines30.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames19, xamlApplyHandler188));
+					timelines30.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames19, xamlApplyHandler188));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines31 = storyboard6.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames objectAnimationUsingKeyFrames20 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames20 = objectAnimationUsingKeyFrames20.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame59 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame59.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler189 = ads;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler189 = ads;
 					if (xamlApplyHandler189 == null)
 					{
 						ads = xamlApplyHandler189 = c168 =>
@@ -62,8 +62,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					frames20.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame59, xamlApplyHandler189));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler190 = adt;
+					frames20.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame59, xamlApplyHandler189));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler190 = adt;
 					if (xamlApplyHandler190 == null)
 					{
 						adt = xamlApplyHandler190 = c169 =>
@@ -74,13 +74,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					timelines31.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames20, xamlApplyHandler190));
+					timelines31.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames20, xamlApplyHandler190));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines32 = storyboard6.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames objectAnimationUsingKeyFrames21 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames21 = objectAnimationUsingKeyFrames21.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame60 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame60.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler191 = adu;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler191 = adu;
 					if (xamlApplyHandler191 == null)
 					{
 						adu = xamlApplyHandler191 = c170 =>
@@ -91,8 +91,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					frames21.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame60, xamlApplyHandler191));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler192 = adv;
+					frames21.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame60, xamlApplyHandler191));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler192 = adv;
 					if (xamlApplyHandler192 == null)
 					{
 						adv = xamlApplyHandler192 = c171 =>
@@ -103,13 +103,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					timelines32.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames21, xamlApplyHandler192));
+					timelines32.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames21, xamlApplyHandler192));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines33 = storyboard6.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames objectAnimationUsingKeyFrames22 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames22 = objectAnimationUsingKeyFrames22.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame61 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame61.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler193 = adw;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler193 = adw;
 					if (xamlApplyHandler193 == null)
 					{
 						adw = xamlApplyHandler193 = c172 =>
@@ -120,8 +120,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					frames22.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame61, xamlApplyHandler193));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler194 = adx;
+					frames22.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame61, xamlApplyHandler193));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler194 = adx;
 					if (xamlApplyHandler194 == null)
 					{
 						adx = xamlApplyHandler194 = c173 =>
@@ -132,7 +132,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					timelines33.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames22, xamlApplyHandler194));
+					timelines33.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames22, xamlApplyHandler194));
 					s.Storyboard = storyboard6;
 				}
 				);
@@ -146,7 +146,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				// Lazy Initialization of 'VisualState'
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c174, () =>
 				{
-					c174.Name =  "CheckedDisabled" ;
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(c174, "CheckedDisabled");
 					c174.Setters.Add(new global::Microsoft.UI.Xaml.Setter { Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "NormalOn"});
 					global::Microsoft.UI.Xaml.VisualState s = c174;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard7 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
@@ -155,7 +155,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames23 = objectAnimationUsingKeyFrames23.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame62 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame62.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler195 = adz;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler195 = adz;
 					if (xamlApplyHandler195 == null)
 					{
 						adz = xamlApplyHandler195 = c176 =>
@@ -166,8 +166,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					frames23.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame62, xamlApplyHandler195));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler196 = aea;
+					frames23.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame62, xamlApplyHandler195));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler196 = aea;
 					if (xamlApplyHandler196 == null)
 					{
 						aea = xamlApplyHandler196 = c177 =>
@@ -178,13 +178,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					timelines34.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames23, xamlApplyHandler196));
+					timelines34.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames23, xamlApplyHandler196));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines35 = storyboard7.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames objectAnimationUsingKeyFrames24 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames24 = objectAnimationUsingKeyFrames24.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame63 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame63.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler197 = aeb;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler197 = aeb;
 					if (xamlApplyHandler197 == null)
 					{
 						aeb = xamlApplyHandler197 = c178 =>
@@ -195,8 +195,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					frames24.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame63, xamlApplyHandler197));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler198 = aec;
+					frames24.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame63, xamlApplyHandler197));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler198 = aec;
 					if (xamlApplyHandler198 == null)
 					{
 						aec = xamlApplyHandler198 = c179 =>
@@ -207,13 +207,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					timelines35.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames24, xamlApplyHandler198));
+					timelines35.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames24, xamlApplyHandler198));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines36 = storyboard7.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames objectAnimationUsingKeyFrames25 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames25 = objectAnimationUsingKeyFrames25.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame64 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame64.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler199 = aed;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler199 = aed;
 					if (xamlApplyHandler199 == null)
 					{
 						aed = xamlApplyHandler199 = c180 =>
@@ -224,8 +224,8 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					frames25.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame64, xamlApplyHandler199));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler200 = aee;
+					frames25.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame64, xamlApplyHandler199));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler200 = aee;
 					if (xamlApplyHandler200 == null)
 					{
 						aee = xamlApplyHandler200 = c181 =>
@@ -236,7 +236,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}
 						;
 					}
-					timelines36.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames25, xamlApplyHandler200));
+					timelines36.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames25, xamlApplyHandler200));
 					s.Storyboard = storyboard7;
 				}
 				);

@@ -9,13 +9,11 @@ using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.Media;
 using CommunityToolkit.WinUI;
 using CommunityToolkit.WinUI.Controls;
-using CommunityToolkit.WinUI.Helpers;
-using CommunityToolkit.WinUI.Triggers;
+using Uno.UI.Xaml;
 using Microsoft.UI.Xaml.Controls.AnimatedVisuals;
 
 namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
-	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
@@ -586,7 +584,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			}
 		}
 
-		public global::Microsoft.UI.Xaml.UIElement Build(object __ResourceOwner_1)
+		public global::Microsoft.UI.Xaml.UIElement Build(object __ResourceOwner_1, global::Uno.UI.TemplateMaterializationSettings __settings)
 		{
 			var __that = this;
 			var __rootInstance = new global::Microsoft.UI.Xaml.Controls.Grid
@@ -660,6 +658,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.ToggleButtonGrid = c;
 				__that._component_3 = c;
 			}));
+			foreach (var __member in new global::Microsoft.UI.Xaml.DependencyObject[] { __rootInstance, __that.ContentPresenter, __that._component_1, __that._component_2 }) global::Uno.UI.Helpers.MarkupHelper.OnTemplateMemberCreated(__member, __settings);
 			if (__rootInstance is global::Microsoft.UI.Xaml.FrameworkElement __fe)
 			{
 				__fe.Loading += new global::Windows.Foundation.TypedEventHandler<global::Microsoft.UI.Xaml.FrameworkElement, object>((sender, e) =>

@@ -5,7 +5,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	using System;
 	using Microsoft.UI.Xaml;
 	using CommunityToolkit.WinUI.Controls;
-	using CommunityToolkit.WinUI.Controls.CarouselControlRns.__Resources;
 	using Microsoft.UI.Xaml.Markup;
 	using Microsoft.UI.Xaml.Media;
 	using Windows.System;
@@ -19,7 +18,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		{
 			internal void aeq(global::Microsoft.UI.Xaml.VisualState visualState)
 			{
-				abo.__nameScope.RegisterName(@"Normal", (object)visualState); __that.Normal = visualState;global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => { visualState.Name = "Normal";global::Microsoft.UI.Xaml.VisualState _owner = visualState;
+				abo.__nameScope.RegisterName(@"Normal", (object)visualState); __that.Normal = visualState;global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => { global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "Normal");global::Microsoft.UI.Xaml.VisualState _owner = visualState;
 				global::Microsoft.UI.Xaml.Media.Animation.Storyboard _c2 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 				global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection _c3 = _c2.Children;
 				global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames _c4 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
