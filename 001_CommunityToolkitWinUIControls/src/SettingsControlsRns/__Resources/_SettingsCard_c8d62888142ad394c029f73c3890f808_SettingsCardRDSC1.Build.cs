@@ -16,75 +16,16 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources;
 internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 {
 	private NameScope __nameScope = new NameScope();
-	private ComponentHolder _component_0_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_1_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_2_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_3_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_4_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_5_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_6_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_7_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_8_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_9_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_10_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_11_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_12_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_13_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_14_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_15_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_16_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_17_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_18_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_19_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_20_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_21_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_22_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_23_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_24_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_25_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_26_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_27_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_28_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_29_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_30_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_31_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_32_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_33_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_34_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_35_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_36_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_37_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_38_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_39_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_40_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_41_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_42_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_43_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_44_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_45_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_46_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_47_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_48_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_49_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_50_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_51_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_52_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_53_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_54_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_55_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_56_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_57_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_58_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_59_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_60_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_61_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_62_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_63_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_64_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_65_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_66_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_67_Holder = new ComponentHolder(isWeak: true);
-	private ComponentHolder _component_68_Holder = new ComponentHolder(isWeak: true);
+	private ComponentHolder
+		_component_0_Holder = new(isWeak: true), _component_1_Holder = new(isWeak: true), _component_2_Holder = new(isWeak: true), _component_3_Holder = new(isWeak: true), _component_4_Holder = new(isWeak: true), _component_5_Holder = new(isWeak: true), _component_6_Holder = new(isWeak: true), _component_7_Holder = new(isWeak: true),
+		_component_8_Holder = new(isWeak: true), _component_9_Holder = new(isWeak: true), _component_10_Holder = new(isWeak: true), _component_11_Holder = new(isWeak: true), _component_12_Holder = new(isWeak: true), _component_13_Holder = new(isWeak: true), _component_14_Holder = new(isWeak: true), _component_15_Holder = new(isWeak: true),
+		_component_16_Holder = new(isWeak: true), _component_17_Holder = new(isWeak: true), _component_18_Holder = new(isWeak: true), _component_19_Holder = new(isWeak: true), _component_20_Holder = new(isWeak: true), _component_21_Holder = new(isWeak: true), _component_22_Holder = new(isWeak: true), _component_23_Holder = new(isWeak: true),
+		_component_24_Holder = new(isWeak: true), _component_25_Holder = new(isWeak: true), _component_26_Holder = new(isWeak: true), _component_27_Holder = new(isWeak: true), _component_28_Holder = new(isWeak: true), _component_29_Holder = new(isWeak: true), _component_30_Holder = new(isWeak: true), _component_31_Holder = new(isWeak: true),
+		_component_32_Holder = new(isWeak: true), _component_33_Holder = new(isWeak: true), _component_34_Holder = new(isWeak: true), _component_35_Holder = new(isWeak: true), _component_36_Holder = new(isWeak: true), _component_37_Holder = new(isWeak: true), _component_38_Holder = new(isWeak: true), _component_39_Holder = new(isWeak: true),
+		_component_40_Holder = new(isWeak: true), _component_41_Holder = new(isWeak: true), _component_42_Holder = new(isWeak: true), _component_43_Holder = new(isWeak: true), _component_44_Holder = new(isWeak: true), _component_45_Holder = new(isWeak: true), _component_46_Holder = new(isWeak: true), _component_47_Holder = new(isWeak: true),
+		_component_48_Holder = new(isWeak: true), _component_49_Holder = new(isWeak: true), _component_50_Holder = new(isWeak: true), _component_51_Holder = new(isWeak: true), _component_52_Holder = new(isWeak: true), _component_53_Holder = new(isWeak: true), _component_54_Holder = new(isWeak: true), _component_55_Holder = new(isWeak: true),
+		_component_56_Holder = new(isWeak: true), _component_57_Holder = new(isWeak: true), _component_58_Holder = new(isWeak: true), _component_59_Holder = new(isWeak: true), _component_60_Holder = new(isWeak: true), _component_61_Holder = new(isWeak: true), _component_62_Holder = new(isWeak: true), _component_63_Holder = new(isWeak: true),
+		_component_64_Holder = new(isWeak: true), _component_65_Holder = new(isWeak: true), _component_66_Holder = new(isWeak: true), _component_67_Holder = new(isWeak: true), _component_68_Holder = new(isWeak: true);
 	private DiscreteObjectKeyFrame _component_45 { get => (DiscreteObjectKeyFrame)_component_45_Holder.Instance; set => _component_45_Holder.Instance = value; }
 	private DiscreteObjectKeyFrame _component_46 { get => (DiscreteObjectKeyFrame)_component_46_Holder.Instance; set => _component_46_Holder.Instance = value; }
 	private DiscreteObjectKeyFrame _component_47 { get => (DiscreteObjectKeyFrame)_component_47_Holder.Instance; set => _component_47_Holder.Instance = value; }
