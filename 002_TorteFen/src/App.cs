@@ -31,6 +31,10 @@ public sealed partial class App : Application
     public App()
     {
         Resources.MergedDictionaries.Add(new XamlControlsResources());
+        // The settings controls register their default styles with Uno.
+        CommunityToolkit.WinUI.Controls.SettingsControlsRns.GlobalStaticResources.Initialize();
+        CommunityToolkit.WinUI.Controls.SettingsControlsRns.GlobalStaticResources.RegisterDefaultStyles();
+        CommunityToolkit.WinUI.Controls.SettingsControlsRns.GlobalStaticResources.RegisterResourceDictionariesBySource();
         Resources["FileTypeFont"] = new FontFamily("ms-appx:///Assets/Fonts/fa-solid-900.ttf#Font Awesome 6 Free");
         Resources["BrandFont"] = new FontFamily("ms-appx:///Assets/Fonts/fa-brands-400.ttf#Font Awesome 6 Brands");
         Resources["AppIconBrush"] = new SolidColorBrush(Color.FromArgb(255, 139, 92, 246));
