@@ -50,14 +50,14 @@ internal static class GitHubUpdateCheck
                         }
                 }
             }
-            if (newest < 0) return UpdateAvailability.Unavailable;
+            if (newest < 0) return UpdateAvailability.Error;
             if (newestUrl != null) DownloadPageUrl = newestUrl;
             return newest > AppInfo.Version.Build
-                ? UpdateAvailability.UpdateAvailable
+                ? UpdateAvailability.Available
                 : UpdateAvailability.UpToDate;
         } catch (Exception ex) {
             DesktopCli.Diag("update check failed: " + ex.Message);
-            return UpdateAvailability.Unavailable;
+            return UpdateAvailability.Error;
         }
     }
 }

@@ -119,7 +119,7 @@ public sealed class LinuxSettingsPlatform : ISettingsPlatform, IFirstRunPlatform
     /// Updating opens the download page in the user's browser.
     public bool UpdateSupported => true;
     public bool UpdateOpensBrowser => true;
-    public Task<UpdateAvailability?> CheckForUpdateAsync()
+    public Task<UpdateAvailability> CheckForUpdateAsync()
     {
         var http = App.Services.GetRequiredService<HttpDownloadService>();
         return GitHubUpdateCheck.CheckAsync(http.RoutedClient);

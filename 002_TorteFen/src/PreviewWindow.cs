@@ -97,7 +97,7 @@ internal sealed class PreviewWindow : Microsoft.UI.Xaml.Window
         if (category is TorteFen.Helpers.FileCategory.Video or TorteFen.Helpers.FileCategory.Audio)
         {
             // Video and audio both play in the media element when the media player is available.
-            if (TorteFen.Services.MediaSupport.LibVlcAvailable)
+            if (TorteFen.MediaSupport.LibVlcAvailable)
             {
                 try
                 {

@@ -9,5 +9,5 @@ internal sealed class UnoLocalizer : ILocalizer
     private Windows.ApplicationModel.Resources.ResourceLoader? _loader;
 
     public string GetString(string key) =>
-        (_loader ??= Windows.ApplicationModel.Resources.ResourceLoader.GetForViewIndependentUse()).GetString(key) ?? key;
+        (_loader ??= Windows.ApplicationModel.Resources.ResourceLoader.GetForViewIndependentUse()).GetString(key) is { Length: > 0 } text ? text : key;
 }
