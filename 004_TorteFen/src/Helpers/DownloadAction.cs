@@ -35,4 +35,5 @@ public enum DownloadAction
     ResumeAll,
     DeleteSelected,
     MoveToQueue,
+    WhenDone,
 }

@@ -20,6 +20,10 @@ public static class DensityMetrics
     public const int CompactWindowWidth = 700;
     public const int CompactWindowHeight = 640;
 
+    /// <summary>Window size floor in logical px.</summary>
+    public static int WindowMinWidth => MinWindowWidth;
+    public static int WindowMinHeight => MinWindowHeight;
+
     public static bool IsCompact => Current == UiDensity.Compact;
 
     /// <summary>
@@ -39,6 +43,8 @@ public static class DensityMetrics
     public static double RowNameSize => Pick(16, 14);
     public static double RowStatusSize => Pick(13, 12);
     public static double RowSizeSize => Pick(12, 11);
+    /// <summary>Secondary text in lists and dialogs (URLs, sizes).</summary>
+    public static double MetaSize => Pick(12, 11);
     public static double ProgressHeight => Pick(4, 3);
     public static Thickness RowProgressMargin => IsCompact ? new Thickness(0, 1, 0, 1) : new Thickness(0, 2, 0, 2);
     public static Thickness RowTagsMargin => IsCompact ? new Thickness(0, 2, 0, 0) : new Thickness(0, 3, 0, 0);

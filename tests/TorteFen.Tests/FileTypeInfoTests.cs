@@ -1,0 +1,26 @@
+using TorteFen.Helpers;
+using Xunit;
+
+namespace TorteFen.Tests;
+
+public class FileTypeInfoTests
+{
+    [Theory]
+    [InlineData("holiday.JPG", FileCategory.Image)]
+    [InlineData("cat.gif", FileCategory.ImageAnimated)]
+    [InlineData("movie.mkv", FileCategory.Video)]
+    [InlineData("song.flac", FileCategory.Audio)]
+    [InlineData("paper.pdf", FileCategory.Document)]
+    [InlineData("budget.xlsx", FileCategory.Spreadsheet)]
+    [InlineData("deck.pptx", FileCategory.Presentation)]
+    [InlineData("backup.tar.gz", FileCategory.Archive)]
+    [InlineData("setup.exe", FileCategory.Other)]
+    [InlineData("README", FileCategory.Other)]
+    public void The_extension_decides_the_category(string name, FileCategory expected)
+    {
+        var info = FileTypeInfo.ForFileName(name);
+
+        Assert.Equal(expected, info.Category);
+        Assert.Equal(FileTypeInfo.CategoryGlyph(expected), info.Glyph);
+    }
+}
