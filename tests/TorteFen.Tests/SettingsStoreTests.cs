@@ -38,6 +38,7 @@ public class SettingsStoreTests
     {
         using var dir = new TempDir();
         var shared = new SettingsStore(dir.Path).LoadShared();
+        Assert.Same(shared, new SettingsStore(dir.Path).LoadShared());
 
         shared.MaxConcurrentDownloads = 7;
 

@@ -6,17 +6,16 @@ namespace TorteFen.Services;
 /// <summary>
 /// Keeps <see cref="AppSettings"/> in settings.json: in LocalApplicationData/TorteFen, or in
 /// Data beside the executable when a portable.dat marker is there (the file AgentAuthorization
-/// reads). The shared instance is saved shortly after any setting changes.
+/// reads).
 /// </summary>
 public sealed class SettingsStore
 {
     private const string PortableMarkerName = "portable.dat";
     private static readonly TimeSpan SaveDelay = TimeSpan.FromMilliseconds(400);
 
+    private static readonly Dictionary<string, AppSettings> SharedByPath = new(StringComparer.Ordinal);
+
     private readonly string _path;
-    private readonly object _gate = new();
-    private AppSettings? _shared;
-    private Timer? _saveTimer;
 
     public SettingsStore() : this(DefaultDirectory())
     {
@@ -33,18 +32,32 @@ public sealed class SettingsStore
             : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TorteFen");
     }
 
-    /// <summary>This store's one settings instance, loaded on first use and saved as it changes.</summary>
+    /// <summary>
+    /// The process's one settings instance for this file (every store on the same file shares
+    /// it), loaded on first use and saved shortly after each change and at exit.
+    /// </summary>
     public AppSettings LoadShared()
     {
-        lock (_gate)
+        lock (SharedByPath)
         {
-            if (_shared is not null)
-                return _shared;
-            _shared = Load();
-            _saveTimer = new Timer(_ => SaveQuietly(_shared));
-            _shared.PropertyChanged += (_, _) => _saveTimer.Change(SaveDelay, Timeout.InfiniteTimeSpan);
-            AppDomain.CurrentDomain.ProcessExit += (_, _) => SaveQuietly(_shared);
-            return _shared;
+            if (SharedByPath.TryGetValue(_path, out var shared))
+                return shared;
+            shared = Load();
+            var pending = 0;
+            void SaveIfPending()
+            {
+                if (Interlocked.Exchange(ref pending, 0) == 1)
+                    SaveQuietly(shared);
+            }
+            var timer = new Timer(_ => SaveIfPending());
+            shared.PropertyChanged += (_, _) =>
+            {
+                Volatile.Write(ref pending, 1);
+                timer.Change(SaveDelay, Timeout.InfiniteTimeSpan);
+            };
+            AppDomain.CurrentDomain.ProcessExit += (_, _) => SaveIfPending();
+            SharedByPath[_path] = shared;
+            return shared;
         }
     }
 
