@@ -63,12 +63,10 @@ public static class SecureStore
                 return _key = File.ReadAllBytes(path);
             Directory.CreateDirectory(directory);
             var key = RandomNumberGenerator.GetBytes(32);
-            using (var stream = new FileStream(path, new FileStreamOptions
-            {
-                Mode = FileMode.CreateNew,
-                Access = FileAccess.Write,
-                UnixCreateMode = OperatingSystem.IsWindows() ? null : UnixFileMode.UserRead | UnixFileMode.UserWrite,
-            }))
+            var options = new FileStreamOptions { Mode = FileMode.CreateNew, Access = FileAccess.Write };
+            if (!OperatingSystem.IsWindows())
+                options.UnixCreateMode = UnixFileMode.UserRead | UnixFileMode.UserWrite;
+            using (var stream = new FileStream(path, options))
                 stream.Write(key);
             return _key = key;
         }
