@@ -60,6 +60,7 @@ public sealed partial class App : Application
     {
         // The container captures the UI thread's dispatcher, so it is built here.
         Services = ServiceConfiguration.Build();
+        InitPlatformServices();
 
         var window = new Window { Title = "TorteFen" };
         MainAppWindow = window;
@@ -78,6 +79,30 @@ public sealed partial class App : Application
         {
             window.Activate();
         }
+    }
+
+    /// <summary>Hands the desktop implementations to the core's static holders.</summary>
+    private static void InitPlatformServices()
+    {
+        Loc.Initialize(new UnoLocalizer());
+        WindowFocus.Initialize(new UnoWindowFocus());
+        if (OperatingSystem.IsMacOS())
+        {
+            ShellOpener.Initialize(new MacShellOpener());
+            PowerManager.Initialize(new MacPowerManager());
+            Notifier.Initialize(new MacNotifier());
+            FileRecycler.Initialize(new MacFileRecycler());
+            MarkOfTheWeb.Initialize(new MacMarkOfTheWeb());
+            ThumbnailLoader.Initialize(new MacThumbnailLoader());
+            return;
+        }
+        ShellOpener.Initialize(new LinuxShellOpener());
+        PowerManager.Initialize(new LinuxPowerManager());
+        Notifier.Initialize(new LinuxDBusNotifier());
+        FileRecycler.Initialize(new LinuxFileRecycler());
+        MarkOfTheWeb.Initialize(new LinuxMarkOfTheWeb());
+        ThumbnailLoader.Initialize(new LinuxThumbnailLoader());
+        GameDetector.Initialize(new X11GameDetector());
     }
 
     /// <summary>Runs on the IPC server's thread; the work is done on the UI thread.</summary>
