@@ -84,6 +84,9 @@ public sealed partial class App : Application
     /// <summary>Hands the desktop implementations to the core's static holders.</summary>
     private static void InitPlatformServices()
     {
+        // With no App.xaml, the app's own string resources are registered here.
+        Windows.ApplicationModel.Resources.ResourceLoader.DefaultLanguage = "en";
+        Windows.ApplicationModel.Resources.ResourceLoader.AddLookupAssembly(typeof(App).Assembly);
         Loc.Initialize(new UnoLocalizer());
         WindowFocus.Initialize(new UnoWindowFocus());
         if (OperatingSystem.IsMacOS())
