@@ -49,6 +49,25 @@ class Program
             return;
         }
 
+        if (NativeMessagingHost.IsBrowserLaunch(args))
+        {
+            ProcessLauncher.Initialize(new DesktopProcessLauncher());
+            using var stdin = Console.OpenStandardInput();
+            using var stdout = Console.OpenStandardOutput();
+            NativeMessagingHost.RunAsync(stdin, stdout).GetAwaiter().GetResult();
+            return;
+        }
+        if (HasFlag(args, "--install-browser"))
+        {
+            RegisterBrowsers();
+            return;
+        }
+        if (HasFlag(args, "--uninstall-browser"))
+        {
+            UnregisterBrowsers();
+            return;
+        }
+
         ApplyLanguageOverride();
         Log.Initialize(new DiagnosticLogProvider(Verbose ? LogLevel.Debug : LogLevel.Information));
         ProcessLauncher.Initialize(new DesktopProcessLauncher());

@@ -1,0 +1,30 @@
+using System.Text;
+using TorteFen.Services;
+using Xunit;
+
+namespace TorteFen.Tests;
+
+[Collection("ipc")]
+public class DesktopIntegrationTests
+{
+    [Fact]
+    public async Task NativeMessagingHandsEachUrlToTheRunningInstance()
+    {
+        var received = new List<string?>();
+        using var server = new IpcServer((_, message) => { lock (received) received.Add(message?.Url); return Task.FromResult<string?>(null); });
+        server.Start();
+        var input = new MemoryStream();
+        await LengthPrefixedFrame.WriteAsync(input, "{\"url\":\"https://host/a.bin\"}", default);
+        await LengthPrefixedFrame.WriteAsync(input, "{\"nothing\":1}", default);
+        input.Position = 0;
+        var output = new MemoryStream();
+
+        await NativeMessagingHost.RunAsync(input, output);
+
+        output.Position = 0;
+        Assert.Equal("{\"ok\":true}", await LengthPrefixedFrame.ReadAsync(output, 1024, default));
+        Assert.Equal("{\"ok\":false}", await LengthPrefixedFrame.ReadAsync(output, 1024, default));
+        await Task.Delay(200);
+        lock (received) Assert.Equal(new[] { "https://host/a.bin" }, received);
+    }
+}
