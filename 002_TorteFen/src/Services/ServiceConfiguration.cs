@@ -27,6 +27,7 @@ internal static class ServiceConfiguration
             sp.GetRequiredService<Models.AppSettings>(),
             sp.GetRequiredService<Llm.LlmService>(),
             () => sp.GetRequiredService<HttpDownloadService>().RoutedClient));
+        services.AddSingleton(sp => new RssMonitorService(sp.GetRequiredService<Models.AppSettings>(), () => sp.GetRequiredService<HttpDownloadService>().RoutedClient, sp.GetRequiredService<IUiDispatcher>()));
         services.AddSingleton(sp => new TokenBucket(() => sp.GetRequiredService<Models.AppSettings>().EffectiveGlobalBytesPerSecond));
 
         services.AddSingleton<HttpDownloadService>();
