@@ -371,7 +371,8 @@ internal sealed class LinuxDBusNotifier : INotifier
             if (!string.IsNullOrEmpty(replaceKey)) _lastId[replaceKey] = id;
             _active[id] = (path, url, feed);
         }
-        catch { }
+        // A bus without a notification daemon fails here: notify-send still shows it.
+        catch { _fallback.NotifyInfo(summary, body); }
     }
 
     public void NotifyInfo(string title, string body) => Send(title, body, new[] { "default", "" }, null, null);

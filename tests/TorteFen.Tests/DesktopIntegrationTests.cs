@@ -27,4 +27,13 @@ public class DesktopIntegrationTests
         await Task.Delay(200);
         lock (received) Assert.Equal(new[] { "https://host/a.bin" }, received);
     }
+
+    [Fact]
+    public async Task NotificationFallsBackToNotifySendWithoutADaemon()
+    {
+        new LinuxDBusNotifier().NotifyInfo("Title", "Body");
+
+        Assert.Equal("notify-send --app-name=TorteFen --expire-time=5000 --icon=folder-download -- Title Body",
+            await TestEnvironment.CallAsync("notify-send"));
+    }
 }
