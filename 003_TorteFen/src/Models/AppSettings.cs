@@ -159,6 +159,21 @@ public sealed partial class AppSettings : ObservableObject
     [ObservableProperty] private bool _aiEnabled;
     /// <summary>"Off", "Claude", "OpenAiCompatible", "Ollama", "LmStudio", "Gemini" or "OperatingSystem".</summary>
     [ObservableProperty] private string _llmProvider = "Off";
+    // Each provider keeps its own endpoint (base URL), model and key; keys are only ever the
+    // output of SecureStore.ProtectString.
+    [ObservableProperty] private string _claudeEndpoint = "https://api.anthropic.com";
+    [ObservableProperty] private string _claudeApiKey = string.Empty;
+    [ObservableProperty] private string _claudeModel = string.Empty;
+    [ObservableProperty] private string _openAiEndpoint = "https://api.openai.com/v1";
+    [ObservableProperty] private string _openAiApiKey = string.Empty;
+    [ObservableProperty] private string _openAiModel = string.Empty;
+    [ObservableProperty] private string _ollamaEndpoint = "http://localhost:11434";
+    [ObservableProperty] private string _ollamaModel = string.Empty;
+    [ObservableProperty] private string _lmStudioEndpoint = "http://localhost:1234/v1";
+    [ObservableProperty] private string _lmStudioModel = string.Empty;
+    [ObservableProperty] private string _geminiEndpoint = "https://generativelanguage.googleapis.com";
+    [ObservableProperty] private string _geminiApiKey = string.Empty;
+    [ObservableProperty] private string _geminiModel = string.Empty;
     [ObservableProperty] private bool _aiDiagnoseFailures = true;
     [ObservableProperty] private bool _aiFindMirrors = true;
     [ObservableProperty] private bool _aiSmartRename = true;
