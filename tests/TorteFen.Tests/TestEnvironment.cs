@@ -31,6 +31,8 @@ internal static class TestEnvironment
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, ".local", "share"));
         Environment.SetEnvironmentVariable("XDG_CACHE_HOME", Path.Combine(Home, ".cache"));
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
+        // LocalApplicationData is "" until its folder exists.
+        Directory.CreateDirectory(Path.Combine(Home, ".local", "share"));
         // Fakes of the desktop tools the app runs: each records its arguments in Calls.
         var bin = Path.Combine(Home, "bin");
         Directory.CreateDirectory(bin);
