@@ -1,3 +1,4 @@
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI;
 using Windows.UI;
@@ -22,7 +23,7 @@ public sealed partial class App : Application
     public static bool HasForeground { get; private set; }
 
     /// <summary>The main window's X11 id (Uno reports 1 for every window, so it is looked up through X11).</summary>
-    public static ulong MainWindowId { get; private set; }
+    public static ulong MainWindowId => X11WindowDress.MainWindow;
 
     public static Window? MainAppWindow { get; private set; }
 
@@ -65,20 +66,22 @@ public sealed partial class App : Application
         var window = new Window { Title = "TorteFen" };
         MainAppWindow = window;
         window.Activated += (_, e) => HasForeground = e.WindowActivationState != WindowActivationState.Deactivated;
+        // Closing the window keeps the app in the tray when the settings say so.
+        window.AppWindow.Closing += (_, e) =>
+        {
+            if (!Services.GetRequiredService<AppSettings>().KeepRunningOnClose || _tray is null) return;
+            e.Cancel = true;
+            X11WindowDress.HideAll();
+        };
+        X11WindowDress.CustomFrame = OperatingSystem.IsLinux();
         window.Content = new Grid();
 
         _ipc = new IpcServer(OnIpcAsync);
         _ipc.Start();
 
-        if (Program.LaunchedAtStartup)
-        {
-            // Started by the autostart entry: only the tray.
-            _ = InitTrayAsync();
-        }
-        else
-        {
-            window.Activate();
-        }
+        _ = InitTrayAsync();
+        // Started by the autostart entry: only the tray.
+        if (!Program.LaunchedAtStartup) ShowMainWindow();
     }
 
     /// <summary>Hands the desktop implementations to the core's static holders.</summary>
@@ -137,22 +140,48 @@ public sealed partial class App : Application
         }
     }
 
-    private void ShowMainWindow() => MainAppWindow?.Activate();
+    private void ShowMainWindow()
+    {
+        if (MainAppWindow is not { } window) return;
+        var first = !_shown;
+        _shown = true;
+        X11WindowDress.ShowAll();
+        window.Activate();
+        if (!first) return;
+        X11WindowDress.Apply();
+        X11FirstPaint.Nudge(window);
+    }
+
+    private bool _shown;
 
     /// <summary>Creates or removes the tray icon to match KeepRunningOnClose / KeepRunningInTaskbar.</summary>
     public async Task InitTrayAsync()
     {
-        if (!OperatingSystem.IsLinux() || _tray is not null) return;
-        _tray = new LinuxTrayIcon(ShowMainWindow, Quit);
-        if (!await _tray.RegisterAsync()) _tray = null;
+        if (!OperatingSystem.IsLinux()) return;
+        var settings = Services.GetRequiredService<AppSettings>();
+        var wanted = settings.KeepRunningOnClose || settings.KeepRunningInTaskbar || Program.LaunchedAtStartup;
+        if (!wanted)
+        {
+            _tray?.Unregister();
+            _tray = null;
+            return;
+        }
+        if (_tray is not null) return;
+        var tray = new LinuxTrayIcon(() => MainAppWindow?.DispatcherQueue.TryEnqueue(ShowMainWindow), () => MainAppWindow?.DispatcherQueue.TryEnqueue(Quit));
+        _tray = tray;
+        if (!await tray.RegisterAsync() && _tray == tray) _tray = null;
     }
 
-    public void RequestAttention() { }
+    /// <summary>Flashes the main window's taskbar entry.</summary>
+    public void RequestAttention() => X11WindowDress.DemandAttention(MainWindowId);
 
     /// <summary>A full shutdown: the IPC server, the tray and the UI thread.</summary>
     public void Quit()
     {
         _ipc?.Dispose();
+        _tray?.Unregister();
+        PowerManager.KeepAwake(false);
+        Services?.GetService<IUiDispatcher>()?.Shutdown();
         Exit();
     }
 }

@@ -18,6 +18,8 @@ internal static class X11WindowDress
     private const int Unsorted = 0;
 
     private static nint _mainWindow;
+    /// <summary>The main window's X11 id once it has been found; 0 before.</summary>
+    public static ulong MainWindow => (ulong)_mainWindow;
     private static (int MinWidth, int MinHeight, int? MaxWidth)? _sizeLimits;
     private const long PMinSize = 1L << 4;
     private const long PMaxSize = 1L << 5;
