@@ -57,6 +57,12 @@ class Program
             NativeMessagingHost.RunAsync(stdin, stdout).GetAwaiter().GetResult();
             return;
         }
+        if (HasFlag(args, "--open-folder"))
+        {
+            // The desktop entry's "open folder" action: the download folder, in the file manager.
+            DesktopCli.Run("xdg-open", new SettingsStore().LoadShared().DownloadFolder);
+            return;
+        }
         if (HasFlag(args, "--install-browser"))
         {
             RegisterBrowsers();
