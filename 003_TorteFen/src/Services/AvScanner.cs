@@ -15,7 +15,8 @@ public static class AvScanner
 
     public static async Task<ScanState> ScanAsync(AppSettings settings, string file, CancellationToken ct = default)
     {
-        var info = new ProcessStartInfo(settings.ScannerPath.Trim())
+        // No path: the default scanner, ClamAV (exit code 1 = a threat found).
+        var info = new ProcessStartInfo(string.IsNullOrWhiteSpace(settings.ScannerPath) ? "clamscan" : settings.ScannerPath.Trim())
         {
             RedirectStandardOutput = true,
             RedirectStandardError = true,
