@@ -317,15 +317,15 @@ public sealed class DownloadDetailsView : UserControl
         _torrentFiles.ItemsSource = any ? files!.ToArray() : null;
     }
 
-    sealed class FileRowFactory : IElementFactory
+    sealed class FileRowFactory : IElementFactoryShim
     {
         readonly Stack<Grid> _pool = new();
         static string[]? _priorityOptions;
 
-        public UIElement GetElement(ElementFactoryGetArgs args) =>
+        public UIElement GetElement(Microsoft.UI.Xaml.Controls.ElementFactoryGetArgs args) =>
             GetRow(args.Data);
 
-        public void RecycleElement(ElementFactoryRecycleArgs args) =>
+        public void RecycleElement(Microsoft.UI.Xaml.Controls.ElementFactoryRecycleArgs args) =>
             RecycleRow(args.Element);
 
         /// <summary>

@@ -8,6 +8,8 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Documents;
 using Microsoft.UI.Xaml.Media;
 using Windows.UI.Text;
+using Block = Markdig.Syntax.Block;
+using Inline = Microsoft.UI.Xaml.Documents.Inline;
 
 namespace TorteFen.Controls;
 
@@ -264,7 +266,7 @@ public static class MarkdownRichText
         return paragraph;
     }
 
-    private static void AddInline(Inline inline, InlineCollection target, bool bold = false, bool italic = false)
+    private static void AddInline(Markdig.Syntax.Inlines.Inline inline, InlineCollection target, bool bold = false, bool italic = false)
     {
         switch (inline)
         {
