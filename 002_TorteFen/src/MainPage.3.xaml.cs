@@ -239,7 +239,7 @@ public sealed partial class MainPage : Page
         }
 
         foreach (var (action, button) in buttons)
-            button.Visibility = configured.Contains(action)
+            button.Visibility = ActionCatalog.Parse(_settings.ToolbarActions).Contains(action)
                 && ToolbarActions.State(action, ViewModel.VisibleDownloads.ToList(), _selectedCategory is not null).Enabled
                     ? Visibility.Visible : Visibility.Collapsed;
     }
