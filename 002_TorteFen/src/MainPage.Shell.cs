@@ -318,7 +318,9 @@ public sealed partial class MainPage
         {
             return;
         }
-        _activeView = ViewModel.AddSavedView(name.Text.Trim(), icon.SelectedIcon);
+        var view = new SavedView { Name = name.Text.Trim(), Icon = icon.SelectedIcon, Filters = ViewModel.ActiveFilterKeys.ToList() };
+        _activeView = view;
+        ViewModel.SavedViews.Add(view);
         BuildFilterMenu();
         UpdateFilterBar();
         SyncRail();
@@ -347,9 +349,9 @@ public sealed partial class MainPage
         }
         view.Name = name.Text.Trim();
         view.Icon = icon.SelectedIcon;
-        ViewModel.RenameSavedView(view);
-        _viewsRail.Rebuild();
-        SyncRail();
+        // Replacing the entry with itself stores the list and rebuilds the rail.
+        var index = ViewModel.SavedViews.IndexOf(view);
+        if (index >= 0) ViewModel.SavedViews[index] = view;
     }
 
     // ----- Confirmations -----
