@@ -7,6 +7,7 @@ using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using TorteFen.Controls;
 using TorteFen.Models;
+using TorteFen.Services;
 using TorteFen.Services.Llm;
 using TorteFen.ViewModels;
 using TorteFen.Helpers;
