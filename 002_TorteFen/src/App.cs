@@ -1,5 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using System.Text.Json;
 using Microsoft.UI;
 using Windows.UI;
 using Microsoft.UI.Xaml;
@@ -8,6 +9,7 @@ using Microsoft.UI.Xaml.Media;
 using TorteFen.Helpers;
 using TorteFen.Models;
 using TorteFen.Services;
+using TorteFen.ViewModels;
 
 namespace TorteFen;
 
@@ -29,6 +31,9 @@ public sealed partial class App : Application
 
     private IpcServer? _ipc;
     private LinuxTrayIcon? _tray;
+    private LinuxTaskbarBadge? _badge;
+    private MainPage? _page;
+    private MainViewModel _vm = null!;
 
     public App()
     {
@@ -74,14 +79,27 @@ public sealed partial class App : Application
             X11WindowDress.HideAll();
         };
         X11WindowDress.CustomFrame = OperatingSystem.IsLinux();
-        window.Content = new Grid();
+        _page = new MainPage(window);
+        window.Content = _page;
+        _vm = Services.GetRequiredService<MainViewModel>();
+
+        // Feed matches in download mode (and accepted entries) go to the list, into the feed's folder.
+        var feeds = Services.GetRequiredService<RssMonitorService>();
+        feeds.DownloadRequested += (url, folder, _) => _vm.AddToFolder(url, folder);
+        feeds.Start();
+        if (OperatingSystem.IsLinux()) _badge = new LinuxTaskbarBadge(_vm, window.DispatcherQueue);
 
         _ipc = new IpcServer(OnIpcAsync);
         _ipc.Start();
 
         _ = InitTrayAsync();
         // Started by the autostart entry: only the tray.
-        if (!Program.LaunchedAtStartup) ShowMainWindow();
+        if (Program.LaunchedAtStartup) return;
+        ShowMainWindow();
+        // The start's own request, consumed once.
+        if (Program.InitialOpenTarget is { } target) _ = _page.AddFromExternalAsync(target);
+        else if (Program.InitialShowAdd) _ = _page.ShowAddDialogExternalAsync();
+        else if (Program.InitialPaste) _ = _page.PasteToAddAsync();
     }
 
     /// <summary>Hands the desktop implementations to the core's static holders.</summary>
@@ -115,9 +133,9 @@ public sealed partial class App : Application
     private Task<string?> OnIpcAsync(string text, IpcMessage? message)
     {
         var done = new TaskCompletionSource<string?>();
-        if (MainAppWindow?.DispatcherQueue.TryEnqueue(() =>
+        if (MainAppWindow?.DispatcherQueue.TryEnqueue(async () =>
             {
-                try { done.TrySetResult(HandleIpc(text, message)); }
+                try { done.TrySetResult(await HandleIpcAsync(text, message)); }
                 catch (Exception ex) { done.TrySetException(ex); }
             }) != true)
         {
@@ -126,17 +144,63 @@ public sealed partial class App : Application
         return done.Task;
     }
 
-    private string? HandleIpc(string text, IpcMessage? message)
+    private async Task<string?> HandleIpcAsync(string text, IpcMessage? message)
     {
         Log.For("ipc").LogDebug("message {Text}", text);
-        switch (text)
+        if (text == Ipc.QuitMessage)
         {
-            case Ipc.QuitMessage:
-                Quit();
-                return null;
-            default:
+            Quit();
+            return null;
+        }
+        if (message?.Agent is { } agent)
+            return JsonSerializer.Serialize(await AgentHandler.HandleAsync(_vm, agent), IpcJson.Default.AgentReply);
+        if (message?.Widget is { } widget)
+            return JsonSerializer.Serialize(WidgetSnapshot.From(_vm.Downloads, widget.MaxItems), IpcJson.Default.WidgetSnapshot);
+        if (message?.NotifAction is { } action)
+        {
+            HandleNotificationAction(action, message);
+            return null;
+        }
+        ShowMainWindow();
+        if (_page is null) return null;
+        if (text == Ipc.AddMessage) await _page.ShowAddDialogExternalAsync();
+        else if (text == Ipc.PasteMessage) await _page.PasteToAddAsync();
+        else if (message?.Url is { } url) await _page.AddFromExternalAsync(url);
+        else if (message?.AddUrl is { } addUrl) await _page.ShowAddDialogAsync(addUrl);
+        return null;
+    }
+
+    /// <summary>A button of a notification, sent back by the notifier over IPC.</summary>
+    private void HandleNotificationAction(string action, IpcMessage message)
+    {
+        var item = _vm.Downloads.FirstOrDefault(d => (message.NotifPath is { } p && d.DestinationPath == p) || (message.NotifUrl is { } u && d.Url == u));
+        var feeds = Services.GetRequiredService<RssMonitorService>();
+        var feed = feeds.Feeds.FirstOrDefault(f => f.Id == message.NotifFeed);
+        switch (action)
+        {
+            case "open" when message.NotifPath is { } path:
+                ShellOpener.Open(path);
+                break;
+            case "show" when message.NotifPath is { } path:
+                ShellOpener.Reveal(path);
+                break;
+            case "retry" when item is not null:
+                _vm.RetryCommand.Execute(item);
+                break;
+            case "openWhenDone" when item is not null:
+                item.OpenWhenDone = true;
+                _vm.Persist();
+                break;
+            case "rename" when item is not null && _vm.RenameRequested is { } rename:
                 ShowMainWindow();
-                return null;
+                _ = rename(item);
+                break;
+            case "feed-download" when feed is not null:
+                feeds.AcceptAll(feed);
+                break;
+            case "feed-skip" when feed is not null:
+                feeds.DismissAll(feed);
+                break;
         }
     }
 
@@ -180,6 +244,8 @@ public sealed partial class App : Application
     {
         _ipc?.Dispose();
         _tray?.Unregister();
+        _badge?.Dispose();
+        _vm?.Persist();
         PowerManager.KeepAwake(false);
         Services?.GetService<IUiDispatcher>()?.Shutdown();
         Exit();

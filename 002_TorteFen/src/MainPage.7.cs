@@ -155,7 +155,7 @@ public sealed partial class MainPage : Page
     }
 
     // Paste: links only go to the add dialog, any other text to the link grabber.
-    private async Task PasteToAddAsync()
+    internal async Task PasteToAddAsync()
     {
         string? text;
         try

@@ -66,7 +66,7 @@ public sealed partial class MainPage
     /// <summary>The Add dialog: paste one or more link/magnet lines, choose how the mirror
     /// importer should treat them, add tags, then OK. Shown as a floating window where
     /// possible, else as an in-window dialog. <paramref name="prefill"/> seeds the textbox.</summary>
-    private async Task ShowAddDialogAsync(string? prefill)
+    internal async Task ShowAddDialogAsync(string? prefill)
     {
         // When the floating Add window already exists, the prefill is appended to its text
         // and the window is brought forward instead of opening a second one.
