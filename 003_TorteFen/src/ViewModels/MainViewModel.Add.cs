@@ -1,5 +1,6 @@
 using TorteFen.Helpers;
 using TorteFen.Models;
+using TorteFen.Services;
 
 namespace TorteFen.ViewModels;
 
@@ -118,7 +119,7 @@ public sealed partial class MainViewModel
         if (interactive && (Settings.ConfirmEachDownload || duplicate) && ConfirmDownloadPrompt is { } confirm)
         {
             var warning = duplicate ? Loc.Get("Add_DuplicateWarning") : null;
-            if (!await confirm(text, item.FileName, Settings.DownloadFolder, item.IsTorrent, !item.IsTorrent, warning))
+            if (!await confirm(text, item.FileName, SaveLocations.FolderFor(Settings, item.FileName, text), item.IsTorrent, !item.IsTorrent, warning))
                 return null;
         }
 

@@ -55,10 +55,19 @@ public sealed partial class MainViewModel
         await RemoveQuietlyAsync(item, deleteFile: true);
     }
 
+    /// <summary>A failed download starts again (from its partial data); a finished one whose file is gone downloads anew.</summary>
     [RelayCommand]
     private void Retry(DownloadItem? item)
     {
-        if (item is not null)
+        if (item is null)
+            return;
+        if (item.IsFileMissing)
+        {
+            item.BytesReceived = 0;
+            item.Status = DownloadStatus.Paused;
+            Queue.Resume(item);
+        }
+        else
             Queue.Retry(item);
     }
 

@@ -24,22 +24,17 @@ public sealed partial class MainViewModel : ObservableObject
     private int _refreshQueued;
 
     public MainViewModel(AppSettings settings, DownloadStore store, ISavedViewStore viewStore,
-        IDownloadService engine, IUiDispatcher ui, Func<MagnetDownloadService> magnet)
+        IDownloadService engine, IUiDispatcher ui, Func<MagnetDownloadService> magnet, LinkValidator? validator = null)
     {
         Settings = settings;
         _store = store;
         _viewStore = viewStore;
         _ui = ui;
         _magnet = magnet;
-        Queue = new DownloadQueue(settings, engine, ui);
+        Queue = new DownloadQueue(settings, engine, ui, validator);
 
         foreach (var item in store.Load())
-        {
-            // A transfer cut off by the last exit continues, or waits for the user.
-            if (item.Status == DownloadStatus.Downloading)
-                item.Status = settings.ResumeInterruptedOnStart ? DownloadStatus.Queued : DownloadStatus.Paused;
             Queue.Add(item);
-        }
         foreach (var item in Downloads)
             item.PropertyChanged += OnItemChanged;
         Downloads.CollectionChanged += OnDownloadsChanged;
