@@ -33,8 +33,7 @@ public sealed class EngineTests : IDisposable
         var bucket = new TokenBucket(() => s.EffectiveGlobalBytesPerSecond);
         var http = new HttpDownloadService(s, bucket, ui);
         var magnet = new MagnetDownloadService(s, ui);
-        return new DownloadQueue(s, new CompositeDownloadService(http, new FtpDownloadService(s, bucket, ui), () => magnet), ui,
-            new LinkValidator(s, null!, () => http.RoutedClient));
+        return new DownloadQueue(s, new CompositeDownloadService(http, new FtpDownloadService(s, bucket, ui), () => magnet), ui);
     }
 
     /// <summary>Serves _data at /file (ranges unless told), 404 at /missing; 16 KB writes, each after <paramref name="delayMs"/>.</summary>
@@ -186,6 +185,20 @@ public sealed class EngineTests : IDisposable
         queue.Start();
         await Until(() => item.Status == DownloadStatus.Failed);
         Assert.Empty(_ranges);
+    }
+
+    [Fact]
+    public async Task Small_download_is_skipped_after_a_head_request()
+    {
+        using var server = Serve();
+        var s = Settings();
+        (s.SkipSmallDownloads, s.SmallDownloadKB) = (true, 2048);
+        var item = new DownloadItem { Url = server.Url + "/file" };
+        var queue = Queue(s);
+        queue.Add(item);
+        queue.Start();
+        await Until(() => item.Status == DownloadStatus.Failed);
+        Assert.Equal(["/file "], _ranges);
     }
 
     [Fact]

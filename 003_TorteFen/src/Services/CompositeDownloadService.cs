@@ -6,6 +6,9 @@ namespace TorteFen.Services;
 /// <summary>Hands each item to the service of its protocol: torrents and magnets, FTP(S), HTTP(S).</summary>
 public sealed class CompositeDownloadService(HttpDownloadService http, FtpDownloadService ftp, Func<MagnetDownloadService> magnet) : IDownloadService
 {
+    /// <summary>The HTTP service, whose RoutedClient the other fetches use.</summary>
+    public HttpDownloadService Http => http;
+
     /// <summary>The torrent engine's service (created on first use).</summary>
     public MagnetDownloadService Torrents => magnet();
 

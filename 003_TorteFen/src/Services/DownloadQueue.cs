@@ -43,7 +43,9 @@ public sealed class DownloadQueue
 
     public DownloadQueue(AppSettings settings, IDownloadService engine, IUiDispatcher ui, LinkValidator? validator = null)
     {
-        (_settings, _engine, _ui, _validator) = (settings, engine, ui, validator);
+        (_settings, _engine, _ui) = (settings, engine, ui);
+        _validator = validator ?? (engine is CompositeDownloadService composite
+            ? new LinkValidator(settings, null, () => composite.Http.RoutedClient) : null);
     }
 
     /// <summary>Every download.</summary>

@@ -80,7 +80,7 @@ public sealed partial class HttpDownloadService : IDownloadService
         var statePath = dest + ".part.state";
         _ui.Run(() => item.TotalBytes = total);
 
-        Segment[] segments = ranges ? LoadState(statePath, partPath, total, validator) ?? Split(total, _settings.MaxParts) : [new Segment(0, total)];
+        Segment[] segments = ranges ? LoadState(statePath, partPath, total, validator) ?? Split(total, PartsFor(dest)) : [new Segment(0, total)];
         try
         {
             using (var file = File.OpenHandle(partPath, ranges ? FileMode.OpenOrCreate : FileMode.Create, FileAccess.ReadWrite, FileShare.Read))
@@ -123,6 +123,10 @@ public sealed partial class HttpDownloadService : IDownloadService
         var size = new FileInfo(dest).Length;
         _ui.Run(() => { item.TotalBytes = size; item.BytesReceived = size; });
     }
+
+    /// <summary>MaxParts; one part (an in-order stream, playable while it loads) for a video under StreamableVideoDownloads.</summary>
+    private int PartsFor(string path) =>
+        _settings.StreamableVideoDownloads && FileTypeInfo.ForFileName(path).Category == FileCategory.Video ? 1 : _settings.MaxParts;
 
     /// <summary>The item's own limit in bytes per second, else the per-download default; 0 = none.</summary>
     private static long LimitOf(DownloadItem item, AppSettings settings) =>

@@ -9,7 +9,7 @@ namespace TorteFen.Services;
 /// (for the small-download skip): an HTTP(S) link must answer HEAD (or a one-byte GET) without
 /// an error; a magnet link must parse; a .torrent file must exist.
 /// </summary>
-public sealed class LinkValidator(AppSettings settings, Llm.LlmService llm, Func<HttpClient> http)
+public sealed class LinkValidator(AppSettings settings, Llm.LlmService? llm, Func<HttpClient> http)
 {
     /// <summary>The size the server announces (-1 when unknown); throws DownloadFailedException for a dead link.</summary>
     public async Task<long> CheckAsync(DownloadItem item, CancellationToken ct)
