@@ -499,6 +499,11 @@ public sealed class DownloadQueue
             {
                 if (!File.Exists(file))
                     return;
+                // Taken once its size stops changing: it may still be being written.
+                var size = new FileInfo(file).Length;
+                await Task.Delay(300);
+                if (!File.Exists(file) || size == 0 || new FileInfo(file).Length != size)
+                    continue;
                 var taken = file + ".added";
                 File.Move(file, taken, overwrite: true);
                 if (extension == ".torrent")
@@ -515,7 +520,7 @@ public sealed class DownloadQueue
             }
             catch (IOException)
             {
-                await Task.Delay(250); // still being written
+                await Task.Delay(250); // still open elsewhere, or taken meanwhile
             }
         }
     }
