@@ -43,7 +43,9 @@ public sealed class DownloadQueue
 
     public DownloadQueue(AppSettings settings, IDownloadService engine, IUiDispatcher ui, LinkValidator? validator = null)
     {
-        (_settings, _engine, _ui, _validator) = (settings, engine, ui, validator);
+        (_settings, _engine, _ui) = (settings, engine, ui);
+        _validator = validator ?? (engine is CompositeDownloadService composite
+            ? new LinkValidator(settings, null, () => composite.Http.RoutedClient) : null);
     }
 
     /// <summary>Every download.</summary>
@@ -497,6 +499,11 @@ public sealed class DownloadQueue
             {
                 if (!File.Exists(file))
                     return;
+                // Taken once its size stops changing: it may still be being written.
+                var size = new FileInfo(file).Length;
+                await Task.Delay(300);
+                if (!File.Exists(file) || size == 0 || new FileInfo(file).Length != size)
+                    continue;
                 var taken = file + ".added";
                 File.Move(file, taken, overwrite: true);
                 if (extension == ".torrent")
@@ -513,7 +520,7 @@ public sealed class DownloadQueue
             }
             catch (IOException)
             {
-                await Task.Delay(250); // still being written
+                await Task.Delay(250); // still open elsewhere, or taken meanwhile
             }
         }
     }
