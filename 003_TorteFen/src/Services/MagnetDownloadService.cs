@@ -25,8 +25,6 @@ public sealed class MagnetDownloadService : IDownloadService
         settings.PropertyChanged += (_, _) => _engine.Settings = EngineSettingsOf(settings);
     }
 
-    internal ClientEngine Engine => _engine;
-
     private static EngineSettings EngineSettingsOf(AppSettings s) => new()
     {
         ListenPort = Math.Clamp(s.TorrentListenPort, 0, 65535),
@@ -53,7 +51,7 @@ public sealed class MagnetDownloadService : IDownloadService
     }
 
     /// <summary>Adds the item's torrent to the engine (once) and fills its name, size, files and trackers.</summary>
-    public TorrentManager Attach(DownloadItem item)
+    private TorrentManager Attach(DownloadItem item)
     {
         lock (_managers)
             if (_managers.TryGetValue(item, out var known))
