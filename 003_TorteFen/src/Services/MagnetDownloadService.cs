@@ -51,7 +51,7 @@ public sealed class MagnetDownloadService : IDownloadService
     }
 
     /// <summary>Adds the item's torrent to the engine (once) and fills its name, size, files and trackers.</summary>
-    private TorrentManager Attach(DownloadItem item)
+    public TorrentManager Attach(DownloadItem item)
     {
         lock (_managers)
             if (_managers.TryGetValue(item, out var known))
