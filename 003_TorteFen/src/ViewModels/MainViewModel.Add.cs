@@ -67,8 +67,15 @@ public sealed partial class MainViewModel
     /// A download handed over by the browser extension. With <paramref name="interactive"/> the
     /// prompts may ask the user; the result tells whether it was added.
     /// </summary>
-    public async Task<bool> AddDownloadAsync(DownloadRequest request, bool interactive) =>
-        !string.IsNullOrWhiteSpace(request.Url) && await AddCoreAsync(request.Url, null, interactive) is not null;
+    public async Task<bool> AddDownloadAsync(DownloadRequest request, bool interactive)
+    {
+        if (string.IsNullOrWhiteSpace(request.Url) || await AddCoreAsync(request.Url, null, interactive) is not { } item)
+            return false;
+        // Handed over from the browser: the toast offers "open when done" and "rename".
+        if (!item.Incognito)
+            Notifier.NotifyAdded(item);
+        return true;
+    }
 
     private async Task<DownloadItem?> AddCoreAsync(string urlOrPath, string? referer, bool interactive)
     {
