@@ -34,7 +34,7 @@ public class MainViewModelTests : IDisposable
         var bucket = new TokenBucket(() => 0);
         var magnet = new MagnetDownloadService(_settings, ui);
         var engine = new CompositeDownloadService(new HttpDownloadService(_settings, bucket, ui), new FtpDownloadService(_settings, bucket, ui), () => magnet);
-        return new MainViewModel(_settings, new DownloadStore(_dir.Path), new SavedViewStore(_dir.Path), engine, ui, () => magnet);
+        return new MainViewModel(_settings, new DownloadQueue(_settings, engine, ui), new DownloadStore(_dir.Path), new SavedViewStore(_dir.Path), ui, () => magnet);
     }
 
     /// <summary>Four stored downloads that do not start (their links go nowhere): a.iso (done, tag linux), b.mp4 (paused), c (paused torrent), d.jpg (failed, FTP).</summary>
@@ -233,5 +233,26 @@ public class MainViewModelTests : IDisposable
         Assert.True(vm.Downloads.Single(d => d.FileName == "secret.zip").Incognito);
         Assert.DoesNotContain(new DownloadStore(_dir.Path).Load(), d => d.FileName == "secret.zip");
         vm.PauseAllCommand.Execute(null);
+    }
+
+    [Fact]
+    public async Task A_dropped_torrent_file_seeds_its_data_and_takes_the_torrent_tools()
+    {
+        var data = Path.Combine(_settings.DownloadFolder, "payload.bin");
+        File.WriteAllBytes(data, new byte[70000]);
+        var torrent = Services.Torrent.TorrentCreator.Create(data, [["http://localhost:9/announce"]], 0, false, null);
+        var vm = NewVm();
+
+        vm.AddDownload(torrent);
+        var item = Assert.Single(vm.Downloads);
+        await Until(() => item.IsCompleted);
+
+        vm.AddTorrentTracker(item, "http://localhost:9/two");
+        Assert.Equal(["http://localhost:9/announce", "http://localhost:9/two"], item.Torrent!.Trackers.Select(t => t.Url));
+        vm.RemoveTorrentTracker(item, "http://localhost:9/announce");
+        Assert.Single(item.Torrent.Trackers);
+        var copy = Path.Combine(_dir.Path, "copy.torrent");
+        vm.SaveTorrentFile(item, copy);
+        Assert.Equal(File.ReadAllBytes(torrent), File.ReadAllBytes(copy));
     }
 }

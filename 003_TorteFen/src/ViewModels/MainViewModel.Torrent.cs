@@ -46,21 +46,8 @@ public sealed partial class MainViewModel
         item.BytesReceived = (long)(manager.Size * manager.Progress / 100);
     }
 
-    /// <summary>The engine's manager of the torrent, added to the engine when it was not yet; null when the torrent cannot be read.</summary>
-    private TorrentManager? Torrent(DownloadItem item)
-    {
-        if (!item.IsTorrent)
-            return null;
-        var torrents = _magnet();
-        try
-        {
-            return torrents.ManagerOf(item) ?? torrents.Attach(item);
-        }
-        catch (DownloadFailedException)
-        {
-            return null;
-        }
-    }
+    /// <summary>The engine's manager of the torrent; null until the torrent was first started.</summary>
+    private TorrentManager? Torrent(DownloadItem item) => item.IsTorrent ? _magnet().ManagerOf(item) : null;
 
     private void WithTorrent(DownloadItem item, Action<TorrentManager> action)
     {

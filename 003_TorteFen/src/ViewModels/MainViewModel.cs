@@ -23,15 +23,15 @@ public sealed partial class MainViewModel : ObservableObject
     private string _search = string.Empty;
     private int _refreshQueued;
 
-    public MainViewModel(AppSettings settings, DownloadStore store, ISavedViewStore viewStore,
-        IDownloadService engine, IUiDispatcher ui, Func<MagnetDownloadService> magnet, LinkValidator? validator = null)
+    public MainViewModel(AppSettings settings, DownloadQueue queue, DownloadStore store, ISavedViewStore viewStore,
+        IUiDispatcher ui, Func<MagnetDownloadService> magnet)
     {
         Settings = settings;
+        Queue = queue;
         _store = store;
         _viewStore = viewStore;
         _ui = ui;
         _magnet = magnet;
-        Queue = new DownloadQueue(settings, engine, ui, validator);
 
         foreach (var item in store.Load())
             Queue.Add(item);
@@ -50,7 +50,7 @@ public sealed partial class MainViewModel : ObservableObject
 
     public AppSettings Settings { get; }
 
-    /// <summary>The download engine's queue (add, pause, resume, remove, verify).</summary>
+    /// <summary>The download engine's queue (add, pause, resume, remove, verify); the view model loads it and starts it.</summary>
     public DownloadQueue Queue { get; }
 
     /// <summary>Every download, in the order added.</summary>
