@@ -38,7 +38,7 @@ public class AgentTests : IDisposable
         var bucket = new TokenBucket(() => 0);
         var magnet = new MagnetDownloadService(settings, ui);
         var engine = new CompositeDownloadService(new HttpDownloadService(settings, bucket, ui), new FtpDownloadService(settings, bucket, ui), () => magnet);
-        _vm = new MainViewModel(settings, new DownloadStore(_dir.Path), new SavedViewStore(_dir.Path), engine, ui, () => magnet);
+        _vm = new MainViewModel(settings, new DownloadQueue(settings, engine, ui), new DownloadStore(_dir.Path), new SavedViewStore(_dir.Path), ui, () => magnet);
         _server = new IpcServer(async (_, message) =>
             message?.Agent is { } agent ? JsonSerializer.Serialize(await AgentHandler.HandleAsync(_vm, agent), IpcJson.Default.AgentReply)
             : message?.Widget is { } widget ? JsonSerializer.Serialize(WidgetSnapshot.From(_vm.Downloads, widget.MaxItems), IpcJson.Default.WidgetSnapshot)

@@ -36,6 +36,8 @@ internal static class ServiceConfiguration
         services.AddSingleton<Func<MagnetDownloadService>>(sp => () => sp.GetRequiredService<MagnetDownloadService>());
         services.AddSingleton<CompositeDownloadService>();
         services.AddSingleton<IDownloadService>(sp => sp.GetRequiredService<CompositeDownloadService>());
+        services.AddSingleton(sp => new DownloadQueue(sp.GetRequiredService<Models.AppSettings>(), sp.GetRequiredService<IDownloadService>(),
+            sp.GetRequiredService<IUiDispatcher>(), sp.GetRequiredService<LinkValidator>()));
 
         services.AddSingleton<ViewModels.MainViewModel>();
 
