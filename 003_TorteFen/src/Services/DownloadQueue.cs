@@ -303,6 +303,10 @@ public sealed class DownloadQueue
         {
             await PreStartAsync(item, ct);
             await _engine.DownloadAsync(item, ct);
+            // The engine reports the file's path through the UI thread: wait until that has run.
+            var reported = new TaskCompletionSource();
+            _ui.Run(() => reported.TrySetResult());
+            await reported.Task;
             var scan = await AfterDownloadAsync(item);
             _ui.Run(() =>
             {
