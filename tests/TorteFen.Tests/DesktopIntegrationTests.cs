@@ -36,4 +36,23 @@ public class DesktopIntegrationTests
         Assert.Equal("notify-send --app-name=TorteFen --expire-time=5000 --icon=folder-download -- Title Body",
             await TestEnvironment.CallAsync("notify-send"));
     }
+
+    [Fact]
+    public void ManifestsPointBrowsersAtThisProgramAndAreRemovedAgain()
+    {
+        var chrome = Path.Combine(TestEnvironment.Home, ".config", "google-chrome");
+        Directory.CreateDirectory(chrome);
+        Directory.CreateDirectory(Path.Combine(TestEnvironment.Home, ".mozilla"));
+
+        LinuxBrowserIntegration.Register();
+
+        var firefox = System.Text.Json.JsonDocument.Parse(File.ReadAllText(Path.Combine(TestEnvironment.Home, ".mozilla", "native-messaging-hosts", "com.tortefen.host.json"))).RootElement;
+        Assert.Equal(Environment.ProcessPath, firefox.GetProperty("path").GetString());
+        Assert.Equal("tortefen@tortefen.app", firefox.GetProperty("allowed_extensions")[0].GetString());
+        var chromium = Path.Combine(chrome, "NativeMessagingHosts", "com.tortefen.host.json");
+        Assert.Contains("allowed_origins", File.ReadAllText(chromium));
+
+        LinuxBrowserIntegration.Unregister();
+        Assert.False(File.Exists(chromium));
+    }
 }
