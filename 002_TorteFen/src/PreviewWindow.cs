@@ -185,7 +185,7 @@ internal sealed class PreviewWindow : Microsoft.UI.Xaml.Window
             {
                 if (category == TorteFen.Helpers.FileCategory.Document)
                     surface = await DesktopPdfPreview.TryBuildAsync(item.DestinationPath);
-                else surface = await TorteFen.Controls.DocumentPreview.TryBuildAsync(item.DestinationPath, category);
+                surface ??= await TorteFen.Controls.DocumentPreview.TryBuildAsync(item.DestinationPath, category);
             }
             catch (Exception ex) { DesktopCli.Diag("document preview failed: " + ex.Message); }
             host.Children.Clear();
