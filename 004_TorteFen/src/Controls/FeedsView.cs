@@ -99,11 +99,20 @@ public sealed class FeedsView : UserControl
         panel.Children.Add(_empty);
         Content = panel;
 
-        _monitor.Feeds.CollectionChanged += OnFeedsChanged;
-        _monitor.Pending.CollectionChanged += OnPendingChanged;
-        _monitor.Changed += OnPolled;
         // Handlers on the long-lived monitor are removed on Unload. Without this, the service
-        // would keep the page alive and rebuild controls that are no longer in the tree.
+        // would keep the page alive and rebuild controls that are no longer in the tree. The host
+        // keeps this page and shows it again, so Load hooks them back and catches up.
+        Loaded += (_, _) =>
+        {
+            _monitor.Feeds.CollectionChanged -= OnFeedsChanged;
+            _monitor.Pending.CollectionChanged -= OnPendingChanged;
+            _monitor.Changed -= OnPolled;
+            _monitor.Feeds.CollectionChanged += OnFeedsChanged;
+            _monitor.Pending.CollectionChanged += OnPendingChanged;
+            _monitor.Changed += OnPolled;
+            RebuildFeeds();
+            RebuildReview();
+        };
         Unloaded += (_, _) =>
         {
             _monitor.Feeds.CollectionChanged -= OnFeedsChanged;
