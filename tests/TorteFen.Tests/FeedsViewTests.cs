@@ -1,0 +1,59 @@
+using System.Net.Http;
+using CommunityToolkit.WinUI.Controls;
+using Microsoft.UI;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Media;
+using TorteFen.Controls;
+using TorteFen.Models;
+using TorteFen.Services;
+using Xunit;
+
+namespace TorteFen.Tests;
+
+public class FeedsViewTests
+{
+    [Fact]
+    public async Task The_feeds_page_shown_again_follows_the_monitor()
+    {
+        using var dir = new TempDir();
+        var monitor = new RssMonitorService(dir.Path, new AppSettings { DownloadFolder = dir.Path }, () => new HttpClient(), null);
+
+        var headers = await UiHost.Instance.RunAsync(async window =>
+        {
+            var resources = Application.Current.Resources;
+            resources["AppIconBrush"] = resources["CriticalActionBrush"] = new SolidColorBrush(Colors.Purple);
+            resources["FileTypeFont"] = new FontFamily("Sans");
+            resources["IconActionButtonStyle"] = new Style(typeof(Button));
+            var view = new FeedsView(monitor);
+            // The host keeps the page while another view takes the pane, then shows it again.
+            window.Content = view;
+            await UiHost.UntilAsync(() => view.IsLoaded);
+            window.Content = new Grid();
+            await UiHost.UntilAsync(() => !view.IsLoaded);
+            window.Content = view;
+            await UiHost.UntilAsync(() => view.IsLoaded);
+
+            monitor.Feeds.Add(new RssFeed { Name = "Added later" });
+            await UiHost.UntilAsync(() => Headers(view).Contains("Added later"));
+            return Headers(view);
+        });
+
+        Assert.Contains("Added later", headers);
+    }
+
+    private static List<string> Headers(DependencyObject root)
+    {
+        var found = new List<string>();
+        var pending = new Stack<DependencyObject>([root]);
+        while (pending.Count > 0)
+        {
+            var element = pending.Pop();
+            if (element is SettingsExpander { Header: string header })
+                found.Add(header);
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
+                pending.Push(VisualTreeHelper.GetChild(element, i));
+        }
+        return found;
+    }
+}
