@@ -12,8 +12,7 @@ namespace TorteFen;
 internal static class GitHubUpdateCheck
 {
     private const string Repo = "lorrelor/TorteFen";
-    private const string ApiUrl =
-        $"https://api.github.com/repos/{Repo}/releases?per_page=15";
+    private const string ApiPath = $"/repos/{Repo}/releases?per_page=15";
 
     private static readonly System.Text.RegularExpressions.Regex VersionToken =
         new(@"\b1\.\d+\.(\d{4,5})\.\d+\b", System.Text.RegularExpressions.RegexOptions.Compiled);
@@ -22,12 +21,13 @@ internal static class GitHubUpdateCheck
     public static string DownloadPageUrl { get; private set; } =
         $"https://github.com/{Repo}/releases";
 
-    public static async Task<UpdateAvailability> CheckAsync(HttpClient routed)
+    /// <param name="serverUrl">The release server (AppSettings.UpdateServerUrl), e.g. https://api.github.com.</param>
+    public static async Task<UpdateAvailability> CheckAsync(HttpClient routed, string serverUrl)
     {
         try
         {
             var bytes = await RoutedFetch.GetBytesAsync(
-                routed, ApiUrl, TimeSpan.FromSeconds(10), 4L * 1024 * 1024,
+                routed, serverUrl.TrimEnd('/') + ApiPath, TimeSpan.FromSeconds(10), 4L * 1024 * 1024,
                 req => {
                     req.Headers.UserAgent.Add(new ProductInfoHeaderValue("TorteFen", "1.0"));
                     req.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/vnd.github+json"));

@@ -122,7 +122,7 @@ public sealed class LinuxSettingsPlatform : ISettingsPlatform, IFirstRunPlatform
     public Task<UpdateAvailability> CheckForUpdateAsync()
     {
         var http = App.Services.GetRequiredService<HttpDownloadService>();
-        return GitHubUpdateCheck.CheckAsync(http.RoutedClient);
+        return GitHubUpdateCheck.CheckAsync(http.RoutedClient, App.Services.GetRequiredService<Models.AppSettings>().UpdateServerUrl);
     }
 
     public Task<bool> RunUpdateAsync()

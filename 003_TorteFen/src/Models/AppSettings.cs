@@ -38,6 +38,8 @@ public sealed partial class AppSettings : ObservableObject
     [ObservableProperty] private bool _monitorClipboard;
     [ObservableProperty] private bool _confirmDelete = true;
     [ObservableProperty] private bool _isIncognito;
+    /// <summary>The release server the update check asks (GitHub's API; a local stand-in for trials).</summary>
+    [ObservableProperty] private string _updateServerUrl = "https://api.github.com";
     /// <summary>Comma-joined DownloadAction names shown in the list toolbar.</summary>
     [ObservableProperty] private string _toolbarActions = "ClearCompleted,WhenDone,PauseAll,ResumeAll,DeleteSelected";
     /// <summary>Comma-joined DownloadAction names offered on each row, in order.</summary>

@@ -244,6 +244,7 @@ public sealed partial class SettingsView : UserControl {
         checkBanner.Children.Add(getUpdate);
         checkBanner.Children.Add(status);
         panel.Children.Add(checkBanner);
+        _getUpdate = getUpdate; _checkUpdate = checkBtn; _updateStatus = status;
         // Runs once while building so the update banner shows the current state before the user
         // presses check.
         UpdatePanelUI();

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using TorteFen.Contracts;
 using TorteFen.Helpers;
 using TorteFen.Models;
 using TorteFen.Services;
@@ -288,9 +287,10 @@ public sealed partial class SettingsView : UserControl
             Header = Loc.Get("Settings_LoginsHeader"),
             Description = Loc.Get("Settings_LoginsCaption"),
             Content = new Button { Content = Loc.Get("Settings_LoginAdd") }
-                .WithClick(() => { settings.AddLogin(); RefreshLogins(); }),
+                .WithClick(() => { loginStore.Items.Add(new SiteLogin()); RefreshLogins(); }),
             IsExpanded = loginStore.Items.Count > 0,
         };
+        _loginsExpander = loginsExpander;
         RefreshLogins();
         panel.Children.Add(loginsExpander);
 
@@ -318,7 +318,7 @@ public sealed partial class SettingsView : UserControl
             // at least one feed exists. A null feed manager counts as having no feeds.
             if (!string.IsNullOrWhiteSpace(settings.FeedsRootFolder)
                 || settings.DismissedFeedFolderPrompt
-                || !(V.FeedManager?.All.Count > 0))
+                || !(App.Services?.GetService(typeof(RssMonitorService)) is RssMonitorService { Feeds.Count: > 0 }))
             {
                 return;
             }
@@ -339,14 +339,14 @@ public sealed partial class SettingsView : UserControl
                 {
                     return;
                 }
-                string? folder = await BrowserTarget.PickFolderAsync(V.MainWindow, settings.Folder);
+                string? folder = await _platform.PickFolderAsync();
                 if (folder == null)
                 {
                     return;
                 }
                 settings.FeedsRootFolder = folder;
                 rootCard.Description = folder;
-                V.FeedManager?.BackfillRoot(folder);
+                // Feeds without a folder of their own follow FeedFolders.RootFor, so they move with it.
             };
             // Fire-and-forget so that building the section does not wait on the dialog.
             _ = ask.ShowAsync();

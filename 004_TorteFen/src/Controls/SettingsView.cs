@@ -374,7 +374,7 @@ public sealed partial class SettingsView : UserControl
     {
         var root = new StackPanel { Spacing = 4 };
         root.Children.Add(Hint(Loc.Get("Settings_CustomRulesCaption")));
-        var list = new StackPanel { Spacing = 4 };
+        list = new StackPanel { Spacing = 4 };
         root.Children.Add(list);
 
         void Add(string? typeValue, string domain, string folder)
@@ -391,6 +391,7 @@ public sealed partial class SettingsView : UserControl
                         list.Children.RemoveAt(i);
                     }
                 }
+                UpdateSettingsState();
             });
             list.Children.Add(item);
         }
