@@ -1,0 +1,163 @@
+using System.Globalization;
+using CommunityToolkit.WinUI.Controls;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Automation.Peers;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Controls.Primitives;
+using Microsoft.UI.Xaml.Media;
+using TorteFen.Controls;
+using TorteFen.Models;
+using TorteFen.Services;
+using TorteFen.Services.Llm;
+using TorteFen.UI;
+using Xunit;
+
+namespace TorteFen.Tests;
+
+public class SettingsViewTests
+{
+    [Fact]
+    public async Task UpdateCheckReportsAvailableFromTheConfiguredServer()
+    {
+        using var server = new LocalHttp(c => LocalHttp.WriteAsync(c.Response,
+            c.Request.Url!.AbsolutePath == "/repos/lorrelor/TorteFen/releases"
+                ? """[{"draft":false,"tag_name":"v1.0.9999.0","html_url":"http://127.0.0.1/r"}]""" : "[]"));
+        Assert.Equal(UpdateAvailability.Available, await GitHubUpdateCheck.CheckAsync(new HttpClient(), server.Url));
+    }
+
+    [Fact]
+    public async Task PresetSetsItsSwitchesAndChangingOneMakesItCustom()
+    {
+        var settings = new AppSettings();
+        await OnPage(settings, "Privacy", page =>
+        {
+            var strict = Walk(page).OfType<ToggleButton>().Single(b => Microsoft.UI.Xaml.Automation.AutomationProperties.GetName(b) == "Privacy_Strict");
+            new ToggleButtonAutomationPeer(strict).Toggle();
+            Assert.Equal((PrivacyLevel.Strict, true, "HttpsOnly"), (settings.PrivacyLevel, settings.AntiFingerprintEnabled, settings.SecureTransport));
+
+            Switch(page, "Settings_AntiFingerprint").IsOn = false;
+            Assert.Equal((PrivacyLevel.Custom, false, "HttpsOnly"), (settings.PrivacyLevel, settings.AntiFingerprintEnabled, settings.SecureTransport));
+        });
+    }
+
+    [Fact]
+    public async Task RoutingRulesLoadAndAreWrittenBackWithoutBlankRows()
+    {
+        var settings = new AppSettings { SaveLocationMode = "Custom", CustomRoutes = "type:Video = /v\nexample.com=/e\nbroken\n=/x" };
+        await OnPage(settings, "General", page =>
+        {
+            var rows = Walk(page).OfType<CustomRuleItem>().ToList();
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(["type:video=/v", "example.com=/e"], rows.Select(r => r.Rule));
+
+            rows[0].Children.OfType<TextBox>().Last().Text = "/videos";
+            Assert.Equal("type:video=/videos\nexample.com=/e", settings.CustomRoutes);
+
+            foreach (var box in rows[1].Children.OfType<TextBox>())
+            {
+                box.Text = "";
+            }
+            Assert.Single(Walk(page).OfType<CustomRuleItem>());
+            Assert.Equal("type:video=/videos", settings.CustomRoutes);
+        });
+    }
+
+    [Fact]
+    public async Task WeekdayButtonsSetAndClearOnlyTheirOwnBit()
+    {
+        var settings = new AppSettings { DownloadWindowDays = 0b0000011 };
+        var names = CultureInfo.CurrentCulture.DateTimeFormat.ShortestDayNames;
+        await OnPage(settings, "General", page =>
+        {
+            var days = Walk(page).OfType<ToggleButton>().Where(b => b.GetType() == typeof(ToggleButton)).ToList();
+            Assert.Equal(names, days.Select(d => (string)d.Content));
+            days[6].IsChecked = true;
+            days[0].IsChecked = false;
+            Assert.Equal(0b1000010, settings.DownloadWindowDays);
+        });
+    }
+
+    [Fact]
+    public async Task BlankOrOutOfRangeNumbersAreRefused()
+    {
+        var settings = new AppSettings { TorrentListenPort = 6881 };
+        await OnPage(settings, "Torrents", page =>
+        {
+            var port = Walk(page).OfType<SettingsCard>().Single(c => (string)c.Header == "Settings_TorrentListenPort").Content as Microsoft.UI.Xaml.Controls.NumberBox;
+            port!.Value = 70000;
+            Assert.Equal((6881, 6881.0), (settings.TorrentListenPort, port.Value));
+            port.Value = double.NaN;
+            Assert.Equal((6881, 6881.0), (settings.TorrentListenPort, port.Value));
+            port.Value = 65535;
+            Assert.Equal(65535, settings.TorrentListenPort);
+        });
+    }
+
+    /// <summary>Builds the view in the test window, opens one page and runs the checks there.</summary>
+    private static Task OnPage(AppSettings settings, string key, Action<UIElement> check) =>
+        UiHost.Instance.RunAsync(async window =>
+        {
+            Application.Current.Resources["BrandFont"] = new FontFamily("Arial");
+            Application.Current.Resources["FileTypeFont"] = new FontFamily("Arial");
+            var llm = new LlmService(settings, () => new HttpClient());
+            var view = new SettingsView(settings, new FakePlatform(), llm, new SiteLoginStore(new TempDir().Path));
+            window.Content = view;
+            var nav = (NavigationView)view.Content;
+            nav.SelectedItem = nav.MenuItems.OfType<NavigationViewItem>().Single(i => (string)i.Tag == key);
+            await UiHost.UntilAsync(() => view.ActualHeight > 0);
+            check((UIElement)((ScrollViewer)nav.Content).Content);
+            return true;
+        });
+
+    private static ToggleSwitch Switch(UIElement page, string header) =>
+        (ToggleSwitch)Walk(page).OfType<SettingsCard>().Single(c => (string)c.Header == header).Content;
+
+    /// <summary>Every control the page holds, shown or not (expander items included).</summary>
+    private static IEnumerable<object> Walk(object? root)
+    {
+        if (root is null)
+        {
+            yield break;
+        }
+        yield return root;
+        IEnumerable<object?> children = root switch
+        {
+            Panel p => p.Children,
+            SettingsExpander e => e.Items.Prepend(e.Content),
+            ContentControl c => [c.Content],
+            Border b => [b.Child],
+            _ => [],
+        };
+        foreach (var child in children)
+        {
+            foreach (var item in Walk(child))
+            {
+                yield return item;
+            }
+        }
+    }
+
+    private sealed class FakePlatform : ISettingsPlatform
+    {
+        public bool IsPackaged => false;
+        public bool BrowserRegistrationIntact => true;
+        public bool LaunchPackagedBrowserRegistration() => true;
+        public void RegisterBrowserBridge() { }
+        public void OpenDefaultAppsSettings() { }
+        public void SetRunOnStartup(bool on) { }
+        public Task<string?> PickFolderAsync() => Task.FromResult<string?>(null);
+        public Task<string?> PickExecutableAsync() => Task.FromResult<string?>(null);
+        public IReadOnlyList<string> FontChoices => [];
+        public bool RestartApp() => false;
+        public bool UpdateSupported => true;
+        public bool UpdateOpensBrowser => true;
+        public Task<UpdateAvailability> CheckForUpdateAsync() => Task.FromResult(UpdateAvailability.UpToDate);
+        public Task<bool> RunUpdateAsync() => Task.FromResult(true);
+        public Task ShowPanelAsync(string title, FrameworkElement content, int width, int height) => Task.CompletedTask;
+        public IReadOnlyList<BrowserTarget> Browsers => [];
+        public bool BrowserSetupPromptShown { get; set; }
+        public string BrowserSetupFile => "";
+        public void RevealBrowserSetupFile() { }
+        public Task OpenBrowserStoreAsync(BrowserTarget target) => Task.CompletedTask;
+    }
+}
