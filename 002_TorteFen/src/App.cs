@@ -1,4 +1,6 @@
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using System.Text.Json;
 using Microsoft.UI;
 using Windows.UI;
 using Microsoft.UI.Xaml;
@@ -7,6 +9,7 @@ using Microsoft.UI.Xaml.Media;
 using TorteFen.Helpers;
 using TorteFen.Models;
 using TorteFen.Services;
+using TorteFen.ViewModels;
 
 namespace TorteFen;
 
@@ -22,12 +25,15 @@ public sealed partial class App : Application
     public static bool HasForeground { get; private set; }
 
     /// <summary>The main window's X11 id (Uno reports 1 for every window, so it is looked up through X11).</summary>
-    public static ulong MainWindowId { get; private set; }
+    public static ulong MainWindowId => X11WindowDress.MainWindow;
 
     public static Window? MainAppWindow { get; private set; }
 
     private IpcServer? _ipc;
     private LinuxTrayIcon? _tray;
+    private LinuxTaskbarBadge? _badge;
+    private MainPage? _page;
+    private MainViewModel _vm = null!;
 
     public App()
     {
@@ -65,20 +71,35 @@ public sealed partial class App : Application
         var window = new Window { Title = "TorteFen" };
         MainAppWindow = window;
         window.Activated += (_, e) => HasForeground = e.WindowActivationState != WindowActivationState.Deactivated;
-        window.Content = new Grid();
+        // Closing the window keeps the app in the tray when the settings say so.
+        window.AppWindow.Closing += (_, e) =>
+        {
+            if (!Services.GetRequiredService<AppSettings>().KeepRunningOnClose || _tray is null) return;
+            e.Cancel = true;
+            X11WindowDress.HideAll();
+        };
+        X11WindowDress.CustomFrame = OperatingSystem.IsLinux();
+        _page = new MainPage(window);
+        window.Content = _page;
+        _vm = Services.GetRequiredService<MainViewModel>();
+
+        // Feed matches in download mode (and accepted entries) go to the list, into the feed's folder.
+        var feeds = Services.GetRequiredService<RssMonitorService>();
+        feeds.DownloadRequested += (url, folder, _) => _vm.AddToFolder(url, folder);
+        feeds.Start();
+        if (OperatingSystem.IsLinux()) _badge = new LinuxTaskbarBadge(_vm, window.DispatcherQueue);
 
         _ipc = new IpcServer(OnIpcAsync);
         _ipc.Start();
 
-        if (Program.LaunchedAtStartup)
-        {
-            // Started by the autostart entry: only the tray.
-            _ = InitTrayAsync();
-        }
-        else
-        {
-            window.Activate();
-        }
+        _ = InitTrayAsync();
+        // Started by the autostart entry: only the tray.
+        if (Program.LaunchedAtStartup) return;
+        ShowMainWindow();
+        // The start's own request, consumed once.
+        if (Program.InitialOpenTarget is { } target) _ = _page.AddFromExternalAsync(target);
+        else if (Program.InitialShowAdd) _ = _page.ShowAddDialogExternalAsync();
+        else if (Program.InitialPaste) _ = _page.PasteToAddAsync();
     }
 
     /// <summary>Hands the desktop implementations to the core's static holders.</summary>
@@ -112,9 +133,9 @@ public sealed partial class App : Application
     private Task<string?> OnIpcAsync(string text, IpcMessage? message)
     {
         var done = new TaskCompletionSource<string?>();
-        if (MainAppWindow?.DispatcherQueue.TryEnqueue(() =>
+        if (MainAppWindow?.DispatcherQueue.TryEnqueue(async () =>
             {
-                try { done.TrySetResult(HandleIpc(text, message)); }
+                try { done.TrySetResult(await HandleIpcAsync(text, message)); }
                 catch (Exception ex) { done.TrySetException(ex); }
             }) != true)
         {
@@ -123,36 +144,110 @@ public sealed partial class App : Application
         return done.Task;
     }
 
-    private string? HandleIpc(string text, IpcMessage? message)
+    private async Task<string?> HandleIpcAsync(string text, IpcMessage? message)
     {
         Log.For("ipc").LogDebug("message {Text}", text);
-        switch (text)
+        if (text == Ipc.QuitMessage)
         {
-            case Ipc.QuitMessage:
-                Quit();
-                return null;
-            default:
+            Quit();
+            return null;
+        }
+        if (message?.Agent is { } agent)
+            return JsonSerializer.Serialize(await AgentHandler.HandleAsync(_vm, agent), IpcJson.Default.AgentReply);
+        if (message?.Widget is { } widget)
+            return JsonSerializer.Serialize(WidgetSnapshot.From(_vm.Downloads, widget.MaxItems), IpcJson.Default.WidgetSnapshot);
+        if (message?.NotifAction is { } action)
+        {
+            HandleNotificationAction(action, message);
+            return null;
+        }
+        ShowMainWindow();
+        if (_page is null) return null;
+        if (text == Ipc.AddMessage) await _page.ShowAddDialogExternalAsync();
+        else if (text == Ipc.PasteMessage) await _page.PasteToAddAsync();
+        else if (message?.Url is { } url) await _page.AddFromExternalAsync(url);
+        else if (message?.AddUrl is { } addUrl) await _page.ShowAddDialogAsync(addUrl);
+        return null;
+    }
+
+    /// <summary>A button of a notification, sent back by the notifier over IPC.</summary>
+    private void HandleNotificationAction(string action, IpcMessage message)
+    {
+        var item = _vm.Downloads.FirstOrDefault(d => (message.NotifPath is { } p && d.DestinationPath == p) || (message.NotifUrl is { } u && d.Url == u));
+        var feeds = Services.GetRequiredService<RssMonitorService>();
+        var feed = feeds.Feeds.FirstOrDefault(f => f.Id == message.NotifFeed);
+        switch (action)
+        {
+            case "open" when message.NotifPath is { } path:
+                ShellOpener.Open(path);
+                break;
+            case "show" when message.NotifPath is { } path:
+                ShellOpener.Reveal(path);
+                break;
+            case "retry" when item is not null:
+                _vm.RetryCommand.Execute(item);
+                break;
+            case "openWhenDone" when item is not null:
+                item.OpenWhenDone = true;
+                _vm.Persist();
+                break;
+            case "rename" when item is not null && _vm.RenameRequested is { } rename:
                 ShowMainWindow();
-                return null;
+                _ = rename(item);
+                break;
+            case "feed-download" when feed is not null:
+                feeds.AcceptAll(feed);
+                break;
+            case "feed-skip" when feed is not null:
+                feeds.DismissAll(feed);
+                break;
         }
     }
 
-    private void ShowMainWindow() => MainAppWindow?.Activate();
+    private void ShowMainWindow()
+    {
+        if (MainAppWindow is not { } window) return;
+        var first = !_shown;
+        _shown = true;
+        X11WindowDress.ShowAll();
+        window.Activate();
+        if (!first) return;
+        X11WindowDress.Apply();
+        X11FirstPaint.Nudge(window);
+    }
+
+    private bool _shown;
 
     /// <summary>Creates or removes the tray icon to match KeepRunningOnClose / KeepRunningInTaskbar.</summary>
     public async Task InitTrayAsync()
     {
-        if (!OperatingSystem.IsLinux() || _tray is not null) return;
-        _tray = new LinuxTrayIcon(ShowMainWindow, Quit);
-        if (!await _tray.RegisterAsync()) _tray = null;
+        if (!OperatingSystem.IsLinux()) return;
+        var settings = Services.GetRequiredService<AppSettings>();
+        var wanted = settings.KeepRunningOnClose || settings.KeepRunningInTaskbar || Program.LaunchedAtStartup;
+        if (!wanted)
+        {
+            _tray?.Unregister();
+            _tray = null;
+            return;
+        }
+        if (_tray is not null) return;
+        var tray = new LinuxTrayIcon(() => MainAppWindow?.DispatcherQueue.TryEnqueue(ShowMainWindow), () => MainAppWindow?.DispatcherQueue.TryEnqueue(Quit));
+        _tray = tray;
+        if (!await tray.RegisterAsync() && _tray == tray) _tray = null;
     }
 
-    public void RequestAttention() { }
+    /// <summary>Flashes the main window's taskbar entry.</summary>
+    public void RequestAttention() => X11WindowDress.DemandAttention(MainWindowId);
 
     /// <summary>A full shutdown: the IPC server, the tray and the UI thread.</summary>
     public void Quit()
     {
         _ipc?.Dispose();
+        _tray?.Unregister();
+        _badge?.Dispose();
+        _vm?.Persist();
+        PowerManager.KeepAwake(false);
+        Services?.GetService<IUiDispatcher>()?.Shutdown();
         Exit();
     }
 }

@@ -7,6 +7,7 @@ using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using TorteFen.Controls;
 using TorteFen.Models;
+using TorteFen.Services;
 using TorteFen.Services.Llm;
 using TorteFen.ViewModels;
 using TorteFen.Helpers;
@@ -239,7 +240,7 @@ public sealed partial class MainPage : Page
         }
 
         foreach (var (action, button) in buttons)
-            button.Visibility = configured.Contains(action)
+            button.Visibility = ActionCatalog.Parse(_settings.ToolbarActions).Contains(action)
                 && ToolbarActions.State(action, ViewModel.VisibleDownloads.ToList(), _selectedCategory is not null).Enabled
                     ? Visibility.Visible : Visibility.Collapsed;
     }

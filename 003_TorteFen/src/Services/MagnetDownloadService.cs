@@ -25,8 +25,6 @@ public sealed class MagnetDownloadService : IDownloadService
         settings.PropertyChanged += (_, _) => _engine.Settings = EngineSettingsOf(settings);
     }
 
-    internal ClientEngine Engine => _engine;
-
     private static EngineSettings EngineSettingsOf(AppSettings s) => new()
     {
         ListenPort = Math.Clamp(s.TorrentListenPort, 0, 65535),
