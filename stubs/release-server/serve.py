@@ -22,7 +22,7 @@ class Releases(BaseHTTPRequestHandler):
             return
         body = json.dumps([{
             "draft": False,
-            "tag_name": "v" + VERSION,
+            "tag_name": VERSION,
             "name": "TorteFen " + VERSION,
             "body": "Stand-in release.",
             "html_url": f"http://127.0.0.1:{PORT}/release/{VERSION}",

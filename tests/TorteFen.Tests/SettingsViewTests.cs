@@ -21,7 +21,7 @@ public class SettingsViewTests
     {
         using var server = new LocalHttp(c => LocalHttp.WriteAsync(c.Response,
             c.Request.Url!.AbsolutePath == "/repos/lorrelor/TorteFen/releases"
-                ? """[{"draft":false,"tag_name":"v1.0.9999.0","html_url":"http://127.0.0.1/r"}]""" : "[]"));
+                ? """[{"draft":false,"tag_name":"1.0.9999.0","html_url":"http://127.0.0.1/r"}]""" : "[]"));
         Assert.Equal(UpdateAvailability.Available, await GitHubUpdateCheck.CheckAsync(new HttpClient(), server.Url));
     }
 
@@ -29,7 +29,7 @@ public class SettingsViewTests
     public async Task PresetSetsItsSwitchesAndChangingOneMakesItCustom()
     {
         var settings = new AppSettings();
-        await OnPage(settings, "Privacy", page =>
+        await OnPage(settings, "Privacy", async page =>
         {
             var strict = Walk(page).OfType<ToggleButton>().Single(b => Microsoft.UI.Xaml.Automation.AutomationProperties.GetName(b) == "Privacy_Strict");
             new ToggleButtonAutomationPeer(strict).Toggle();
@@ -44,19 +44,21 @@ public class SettingsViewTests
     public async Task RoutingRulesLoadAndAreWrittenBackWithoutBlankRows()
     {
         var settings = new AppSettings { SaveLocationMode = "Custom", CustomRoutes = "type:Video = /v\nexample.com=/e\nbroken\n=/x" };
-        await OnPage(settings, "General", page =>
+        await OnPage(settings, "General", async page =>
         {
             var rows = Walk(page).OfType<CustomRuleItem>().ToList();
             Assert.Equal(2, rows.Count);
             Assert.Equal(["type:video=/v", "example.com=/e"], rows.Select(r => r.Rule));
 
             rows[0].Children.OfType<TextBox>().Last().Text = "/videos";
+            await UiHost.UntilAsync(() => settings.CustomRoutes!.Contains("/videos"));
             Assert.Equal("type:video=/videos\nexample.com=/e", settings.CustomRoutes);
 
             foreach (var box in rows[1].Children.OfType<TextBox>())
             {
                 box.Text = "";
             }
+            await UiHost.UntilAsync(() => !Walk(page).OfType<CustomRuleItem>().Skip(1).Any());
             Assert.Single(Walk(page).OfType<CustomRuleItem>());
             Assert.Equal("type:video=/videos", settings.CustomRoutes);
         });
@@ -67,7 +69,7 @@ public class SettingsViewTests
     {
         var settings = new AppSettings { DownloadWindowDays = 0b0000011 };
         var names = CultureInfo.CurrentCulture.DateTimeFormat.ShortestDayNames;
-        await OnPage(settings, "General", page =>
+        await OnPage(settings, "General", async page =>
         {
             var days = Walk(page).OfType<ToggleButton>().Where(b => b.GetType() == typeof(ToggleButton)).ToList();
             Assert.Equal(names, days.Select(d => (string)d.Content));
@@ -81,7 +83,7 @@ public class SettingsViewTests
     public async Task BlankOrOutOfRangeNumbersAreRefused()
     {
         var settings = new AppSettings { TorrentListenPort = 6881 };
-        await OnPage(settings, "Torrents", page =>
+        await OnPage(settings, "Torrents", async page =>
         {
             var port = Walk(page).OfType<SettingsCard>().Single(c => (string)c.Header == "Settings_TorrentListenPort").Content as Microsoft.UI.Xaml.Controls.NumberBox;
             port!.Value = 70000;
@@ -94,7 +96,7 @@ public class SettingsViewTests
     }
 
     /// <summary>Builds the view in the test window, opens one page and runs the checks there.</summary>
-    private static Task OnPage(AppSettings settings, string key, Action<UIElement> check) =>
+    private static Task OnPage(AppSettings settings, string key, Func<UIElement, Task> check) =>
         UiHost.Instance.RunAsync(async window =>
         {
             Application.Current.Resources["BrandFont"] = new FontFamily("Arial");
@@ -105,7 +107,7 @@ public class SettingsViewTests
             var nav = (NavigationView)view.Content;
             nav.SelectedItem = nav.MenuItems.OfType<NavigationViewItem>().Single(i => (string)i.Tag == key);
             await UiHost.UntilAsync(() => view.ActualHeight > 0);
-            check((UIElement)((ScrollViewer)nav.Content).Content);
+            await check((UIElement)((ScrollViewer)nav.Content).Content);
             return true;
         });
 
