@@ -12,6 +12,8 @@ public static class AgentHandler
     public static async Task<AgentReply> HandleAsync(MainViewModel vm, AgentRequest request)
     {
         vm.LastAgentActivity = DateTimeOffset.Now;
+        if (vm.Settings.AgentLogEnabled)
+            AgentActivityLog.Shared.Record(request.Op, request.Url ?? request.Id ?? request.Status ?? string.Empty);
         var visible = vm.Downloads.Where(d => !d.Incognito).ToList();
         DownloadItem? item = request.Id is { } id ? visible.FirstOrDefault(d => d.Id == id) : null;
         switch (request.Op)
