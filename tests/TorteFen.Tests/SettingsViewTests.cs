@@ -95,6 +95,20 @@ public class SettingsViewTests
         });
     }
 
+    [Fact]
+    public async Task OpenLogShowsTheDiagnosticLogInTheFileManager()
+    {
+        TorteFen.Helpers.ShellOpener.Initialize(new LinuxShellOpener());
+        await OnPage(new AppSettings(), "Advanced", async page =>
+        {
+            var open = Walk(page).OfType<Button>().Single(b => b.Content as string == "Settings_OpenLog");
+            new ButtonAutomationPeer(open).Invoke();
+        });
+        var folder = Path.GetDirectoryName(TorteFen.Helpers.DiagnosticLog.FilePath)!;
+        // No file manager on the test session bus: the folder opens instead of the item being selected.
+        Assert.NotNull(await TestEnvironment.CallAsync("xdg-open " + folder));
+    }
+
     /// <summary>Builds the view in the test window, opens one page and runs the checks there.</summary>
     private static Task OnPage(AppSettings settings, string key, Func<UIElement, Task> check) =>
         UiHost.Instance.RunAsync(async window =>
