@@ -389,17 +389,16 @@ public sealed partial class SettingsView : UserControl
         }
     }
 
+    /// <summary>An expandable card with a Markdown text (plain text when nothing renders).</summary>
     private SettingsExpander AboutDetailCard(string title, string body)
     {
-        var expander = new SettingsExpander { Header = title };
-        expander.Items.Add(new TextBlock
+        var text = new RichTextBlock { TextWrapping = TextWrapping.Wrap, IsTextSelectionEnabled = true, Margin = new Thickness(16, 8, 16, 8) };
+        if (!MarkdownRichText.Render(body, text))
         {
-            Text = body,
-            TextWrapping = TextWrapping.Wrap,
-            IsTextSelectionEnabled = true,
-            FontSize = 12,
-            Margin = new Thickness(16, 8, 16, 8),
-        });
+            text.Blocks.Add(new Microsoft.UI.Xaml.Documents.Paragraph { Inlines = { new Microsoft.UI.Xaml.Documents.Run { Text = body } } });
+        }
+        var expander = new SettingsExpander { Header = title };
+        expander.Items.Add(text);
         return expander;
     }
 
