@@ -237,8 +237,7 @@ public sealed partial class MainPage
             SetOverlayPane(false);
             return;
         }
-        // LEAD: create the settings page here once SettingsView*.cs are in the build:
-        // _settingsView ??= new SettingsView(...);
+        _settingsView ??= new SettingsView(_settings, SettingsPlatform(), _llm, _logins);
         SettingsTitle.Text = Loc.Get("Settings_TabHeader");
         SettingsHost.Content = _settingsView;
         OverlayCommandHost.Content = null;
