@@ -11,6 +11,7 @@ using Xunit;
 
 namespace TorteFen.Tests;
 
+[Collection("ui")]
 public class FeedsViewTests
 {
     [Fact]

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace TorteFen.Tests;
 
+[Collection("ui")]
 public class MarkdownRenderTests
 {
     private const string Doc = "# Title\n\nSome **bold**, *it*, `code` and [link](https://example.org).\n\n- one\n  1. nested\n\n> quoted\n\n---\n\n```\nfenced\n```\n";

@@ -14,6 +14,7 @@ using Xunit;
 
 namespace TorteFen.Tests;
 
+[Collection("ui")]
 public class SettingsViewTests
 {
     [Fact]
