@@ -10,13 +10,6 @@ namespace TorteFen.Tests;
 [Collection("ipc")]
 public class AgentTests : IDisposable
 {
-    private sealed class InlineUi : IUiDispatcher
-    {
-        public bool HasThreadAccess => true;
-        public bool TryEnqueue(Action action) { action(); return true; }
-        public void Shutdown() { }
-        public IUiTimer CreateTimer() => throw new NotSupportedException();
-    }
 
     private readonly TempDir _dir = new();
     private readonly string _sharedSettings = Path.Combine(SettingsStore.DefaultDirectory(), "settings.json");

@@ -15,13 +15,6 @@ public sealed class EngineTests : IDisposable
     private readonly byte[] _data = RandomNumberGenerator.GetBytes(1 << 20);
     private readonly List<string> _ranges = [];
 
-    private sealed class InlineUi : IUiDispatcher
-    {
-        public bool HasThreadAccess => true;
-        public bool TryEnqueue(Action action) { action(); return true; }
-        public void Shutdown() { }
-        public IUiTimer CreateTimer() => throw new NotSupportedException();
-    }
 
     public void Dispose() => _dir.Dispose();
 

@@ -8,14 +8,6 @@ namespace TorteFen.Tests;
 
 public class MainViewModelTests : IDisposable
 {
-    /// <summary>Runs UI work at once on the calling thread.</summary>
-    private sealed class InlineUi : IUiDispatcher
-    {
-        public bool HasThreadAccess => true;
-        public bool TryEnqueue(Action action) { action(); return true; }
-        public void Shutdown() { }
-        public IUiTimer CreateTimer() => throw new NotSupportedException();
-    }
 
     private readonly TempDir _dir = new();
     private readonly AppSettings _settings;
