@@ -60,6 +60,9 @@ public static class RowCommandFlyout
             Icon = FaIcon("\uF625"),
             Flyout = SpeedFlyout(item, ctx),
         });
+        // A command closes the whole flyout (Uno leaves the primary bar open otherwise).
+        foreach (var b in flyout.PrimaryCommands.Concat(flyout.SecondaryCommands).OfType<AppBarButton>().Where(b => b.Flyout is null))
+            b.Click += (_, _) => flyout.Hide();
 
         ICommandBarElement MakeButton(DownloadAction a)
         {
