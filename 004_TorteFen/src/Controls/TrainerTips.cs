@@ -66,7 +66,7 @@ public static class TrainerTips
                 Padding = new Thickness(16),
                 CornerRadius = new CornerRadius(8),
                 BorderThickness = new Thickness(1),
-                Background = (Brush)Application.Current.Resources["AcrylicInAppFillColorDefaultBrush"],
+                Background = (Brush)Application.Current.Resources["SolidBackgroundFillColorBaseBrush"],
                 BorderBrush = (Brush)Application.Current.Resources["AccentFillColorDefaultBrush"],
                 Child = new StackPanel { Spacing = 8, Children = { title, body, footer } },
             };
