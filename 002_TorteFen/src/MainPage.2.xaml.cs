@@ -439,6 +439,7 @@ public sealed partial class MainPage : Page
             }
             else
             {
+                loading.Visibility = Visibility.Collapsed;
                 Populate(urls);
             }
 
