@@ -279,25 +279,7 @@ public sealed partial class MainPage
         return item;
     }
 
-    private static string FilterLabel(string key) => key switch
-    {
-        "st:downloading" => Loc.Get("TState_Downloading"),
-        "st:paused" => Loc.Get("TState_Paused"),
-        "st:scheduled" => Loc.Get("TState_Scheduled"),
-        "st:completed" => Loc.Get("TState_Completed"),
-        "st:failed" => Loc.Get("TState_Failed"),
-        "kind:http" => "HTTP",
-        "kind:ftp" => "FTP",
-        "kind:torrent" => Loc.Get("Filter_Torrent"),
-        "file:image" => Loc.Get("Settings_Images"),
-        "file:video" => Loc.Get("Settings_Video"),
-        "file:audio" => Loc.Get("Settings_Audio"),
-        "file:document" => Loc.Get("Settings_Documents"),
-        "file:archive" => Loc.Get("Filter_Archives"),
-        "file:other" => Loc.Get("Filter_Other"),
-        _ when key.StartsWith("tag:", StringComparison.OrdinalIgnoreCase) => key[4..],
-        _ => key,
-    };
+    private static string FilterLabel(string key) => new ViewModels.FilterChip(key).Label;
 
     /// <summary>Saves the current filters as a new view, or updates the active one.</summary>
     private async void OnSaveViewClick(object sender, RoutedEventArgs e)
