@@ -373,7 +373,7 @@ public sealed partial class MainPage : Page
     // download with mirrors, then tags the newly added items.
     private async Task SubmitAddAsync(TextBox urls, CheckBox mirrorMode, List<string> tags)
     {
-        var lines = (urls.Text ?? string.Empty).Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
+        var lines = (urls.Text ?? string.Empty).Split('\n', '\r').Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
         if (lines.Count == 0)
         {
             return;

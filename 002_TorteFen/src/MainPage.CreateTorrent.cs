@@ -74,7 +74,7 @@ public sealed partial class MainPage
                 { status.Text = Loc.Get("CreateTorrent_NoSource"); return false; }
                 try
                 {
-                    var lines = (trackers.Text ?? string.Empty).Split('\n')
+                    var lines = (trackers.Text ?? string.Empty).Split('\n', '\r')
                         .Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
                     status.Opacity = 1; status.Text = Loc.Get("CreateTorrent_Working");
                     var path = await Task.Run(() => TorrentCreator.Create(sourcePath!,

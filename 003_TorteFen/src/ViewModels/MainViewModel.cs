@@ -195,13 +195,14 @@ public sealed partial class MainViewModel : ObservableObject
     [
         nameof(DownloadItem.Status), nameof(DownloadItem.FileName), nameof(DownloadItem.Url), nameof(DownloadItem.Tags),
         nameof(DownloadItem.ScheduledStart), nameof(DownloadItem.IsTorrent), nameof(DownloadItem.TotalBytes),
+        nameof(DownloadItem.DestinationPath),
     ];
 
     private void OnItemChanged(object? sender, PropertyChangedEventArgs e)
     {
         if (e.PropertyName is not { } name || !ListProperties.Contains(name))
             return;
-        if (name is nameof(DownloadItem.Status) or nameof(DownloadItem.FileName) or nameof(DownloadItem.Tags))
+        if (name is nameof(DownloadItem.Status) or nameof(DownloadItem.FileName) or nameof(DownloadItem.Tags) or nameof(DownloadItem.DestinationPath))
             Persist();
         QueueRefresh();
     }
