@@ -13,11 +13,11 @@ public sealed class GroupHeaderChevronConverter : Microsoft.UI.Xaml.Data.IValueC
         => throw new System.NotSupportedException();
 }
 
-/// <summary>The title of a group header: the group's key.</summary>
+/// <summary>The title of a group header: the group's label.</summary>
 public sealed class GroupHeaderTextConverter : Microsoft.UI.Xaml.Data.IValueConverter
 {
     public object Convert(object value, System.Type targetType, object? parameter, string? language)
-        => GroupHeaderContext.Resolve(value)?.Key ?? string.Empty;
+        => GroupHeaderContext.Resolve(value)?.Label ?? string.Empty;
 
     public object ConvertBack(object value, System.Type targetType, object? parameter, string? language)
         => throw new System.NotSupportedException();
