@@ -255,4 +255,24 @@ public class MainViewModelTests : IDisposable
         vm.SaveTorrentFile(item, copy);
         Assert.Equal(File.ReadAllBytes(torrent), File.ReadAllBytes(copy));
     }
+
+    [Fact]
+    public void TheChosenPathIsStoredAtOnceSoARestartResumesItsPartialFile()
+    {
+        var vm = SeededVm();
+        var item = vm.Downloads.Single(d => d.FileName == "b.mp4");
+        item.DestinationPath = Path.Combine(_settings.DownloadFolder, "b.mp4");
+        Assert.Equal(item.DestinationPath, new DownloadStore(_dir.Path).Load().Single(d => d.FileName == "b.mp4").DestinationPath);
+    }
+
+    [Fact]
+    public void GroupedByStatusAStatusChangeRebuildsTheListEvenWhenTheOrderStays()
+    {
+        _settings.GroupKey = DownloadGroupKey.Status;
+        var vm = SeededVm();
+        var raised = 0;
+        vm.VisibleListChanged += () => raised++;
+        vm.Downloads.Single(d => d.FileName == "d.jpg").Status = DownloadStatus.Paused;
+        Assert.Equal(1, raised);
+    }
 }

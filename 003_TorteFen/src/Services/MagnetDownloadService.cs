@@ -107,6 +107,10 @@ public sealed class MagnetDownloadService : IDownloadService
     public async Task DownloadAsync(DownloadItem item, CancellationToken ct)
     {
         var manager = Attach(item);
+        // Attach hands the item its details through the UI thread: take them once that has run.
+        var attached = new TaskCompletionSource();
+        _ui.Run(() => attached.TrySetResult());
+        await attached.Task;
         var details = item.Torrent ?? new TorrentDetails();
         await manager.StartAsync();
         try

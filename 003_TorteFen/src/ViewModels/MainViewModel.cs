@@ -22,6 +22,7 @@ public sealed partial class MainViewModel : ObservableObject
     private readonly List<string> _filters = [];
     private string _search = string.Empty;
     private int _refreshQueued;
+    private bool _regroup; // an item moved to another group: the grouped list is rebuilt even when the order stayed
 
     public MainViewModel(AppSettings settings, DownloadQueue queue, DownloadStore store, ISavedViewStore viewStore,
         IUiDispatcher ui, Func<MagnetDownloadService> magnet)
@@ -151,8 +152,9 @@ public sealed partial class MainViewModel : ObservableObject
                 VisibleDownloads.Insert(i, target[i]);
             changed = true;
         }
-        if (changed)
+        if (changed || _regroup)
             VisibleListChanged?.Invoke();
+        _regroup = false;
     }
 
     /// <summary>Refreshes on the UI thread, once for a burst of changes from any thread.</summary>
@@ -204,6 +206,8 @@ public sealed partial class MainViewModel : ObservableObject
             return;
         if (name is nameof(DownloadItem.Status) or nameof(DownloadItem.FileName) or nameof(DownloadItem.Tags) or nameof(DownloadItem.DestinationPath))
             Persist();
+        if (name is nameof(DownloadItem.Status) or nameof(DownloadItem.FileName) && Settings.GroupKey != DownloadGroupKey.None)
+            _regroup = true;
         QueueRefresh();
     }
 
