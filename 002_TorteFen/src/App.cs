@@ -72,10 +72,10 @@ public sealed partial class App : Application
         MainAppWindow = window;
         window.Activated += (_, e) => HasForeground = e.WindowActivationState != WindowActivationState.Deactivated;
         // Closing the window keeps the app in the tray when the settings say so.
-        window.AppWindow.Closing += (_, e) =>
+        window.Closed += (_, e) =>
         {
             if (!Services.GetRequiredService<AppSettings>().KeepRunningOnClose || _tray is null) return;
-            e.Cancel = true;
+            e.Handled = true;
             X11WindowDress.HideAll();
         };
         X11WindowDress.CustomFrame = OperatingSystem.IsLinux();
