@@ -246,6 +246,15 @@ public class MainViewModelTests : IDisposable
         var copy = Path.Combine(_dir.Path, "copy.torrent");
         vm.SaveTorrentFile(item, copy);
         Assert.Equal(File.ReadAllBytes(torrent), File.ReadAllBytes(copy));
+
+        // A file's priority set in the details pane is kept across a restart.
+        item.Torrent.Files[0].PriorityIndex = 3;
+        vm.Queue.Pause(item);
+        var restarted = NewVm();
+        var again = Assert.Single(restarted.Downloads);
+        restarted.ForceAnnounceTracker(again);
+        await Until(() => again.Torrent is not null);
+        Assert.Equal(3, again.Torrent!.Files[0].PriorityIndex);
     }
 
     [Fact]

@@ -61,6 +61,8 @@ public sealed partial class DownloadItem : ObservableObject
     [ObservableProperty][property: JsonIgnore] private bool _isSelected;
     /// <summary>An ImageSource set by the thumbnail loader.</summary>
     [ObservableProperty][property: JsonIgnore] private object? _thumbnail;
+    /// <summary>A torrent's per-file priorities set in the details pane (path → 0 skip … 3 high), kept across restarts.</summary>
+    [ObservableProperty] private IReadOnlyDictionary<string, int>? _filePriorities;
     /// <summary>Live torrent state while the torrent engine holds it.</summary>
     [ObservableProperty][property: JsonIgnore] private TorrentDetails? _torrent;
 

@@ -82,12 +82,16 @@ public sealed class MagnetDownloadService : IDownloadService
             details.Trackers.Add(new TorrentTrackerItem(t.Url, TrackerLine(t)));
         foreach (var f in manager.Files)
         {
+            if (item.FilePriorities?.TryGetValue(f.Path, out var saved) == true)
+                f.Priority = (Priority)Math.Clamp(saved, 0, 3);
             var file = new TorrentFileItem(f.Path, f.Length) { FullPath = f.FullPath, PriorityIndex = (int)f.Priority };
             var mf = f;
             file.PropertyChanged += (_, e) =>
             {
-                if (e.PropertyName == nameof(TorrentFileItem.PriorityIndex))
-                    mf.Priority = (Priority)Math.Clamp(file.PriorityIndex, 0, 3);
+                if (e.PropertyName != nameof(TorrentFileItem.PriorityIndex))
+                    return;
+                mf.Priority = (Priority)Math.Clamp(file.PriorityIndex, 0, 3);
+                _ui.Run(() => item.FilePriorities = details.Files.ToDictionary(x => x.Path, x => x.PriorityIndex));
             };
             details.Files.Add(file);
         }

@@ -46,8 +46,20 @@ public sealed partial class MainViewModel
         item.BytesReceived = (long)(manager.Size * manager.Progress / 100);
     }
 
-    /// <summary>The engine's manager of the torrent; null until the torrent was first started.</summary>
-    private TorrentManager? Torrent(DownloadItem item) => item.IsTorrent ? _magnet().ManagerOf(item) : null;
+    /// <summary>The engine's manager of the torrent, handed to the engine first after a restart; null when its metainfo can't be read.</summary>
+    private TorrentManager? Torrent(DownloadItem item)
+    {
+        if (!item.IsTorrent)
+            return null;
+        try
+        {
+            return _magnet().ManagerOf(item) ?? _magnet().Attach(item);
+        }
+        catch (DownloadFailedException)
+        {
+            return null;
+        }
+    }
 
     private void WithTorrent(DownloadItem item, Action<TorrentManager> action)
     {

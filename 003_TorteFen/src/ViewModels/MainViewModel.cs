@@ -197,14 +197,15 @@ public sealed partial class MainViewModel : ObservableObject
     [
         nameof(DownloadItem.Status), nameof(DownloadItem.FileName), nameof(DownloadItem.Url), nameof(DownloadItem.Tags),
         nameof(DownloadItem.ScheduledStart), nameof(DownloadItem.IsTorrent), nameof(DownloadItem.TotalBytes),
-        nameof(DownloadItem.DestinationPath),
+        nameof(DownloadItem.DestinationPath), nameof(DownloadItem.FilePriorities),
     ];
 
     private void OnItemChanged(object? sender, PropertyChangedEventArgs e)
     {
         if (e.PropertyName is not { } name || !ListProperties.Contains(name))
             return;
-        if (name is nameof(DownloadItem.Status) or nameof(DownloadItem.FileName) or nameof(DownloadItem.Tags) or nameof(DownloadItem.DestinationPath))
+        if (name is nameof(DownloadItem.Status) or nameof(DownloadItem.FileName) or nameof(DownloadItem.Tags) or nameof(DownloadItem.DestinationPath)
+            or nameof(DownloadItem.FilePriorities))
             Persist();
         if (name is nameof(DownloadItem.Status) or nameof(DownloadItem.FileName) && Settings.GroupKey != DownloadGroupKey.None)
             _regroup = true;
