@@ -38,7 +38,9 @@ public sealed partial class MainPage : Page
             var flow = new HalfWidthPanel { Spacing = 6 };
             foreach (var tag in current)
             {
-                flow.Children.Add(new TagChip(forRemove: true) { Label = tag });
+                var chip = new TagChip(forRemove: true) { Label = tag };
+                chip.Click += (_, _) => { current.Remove(tag); RefreshChips(); };
+                flow.Children.Add(chip);
             }
             list.Children.Clear();
             list.Children.Add(flow);
