@@ -77,7 +77,10 @@ public sealed partial class MainViewModel
         return true;
     }
 
-    private async Task<DownloadItem?> AddCoreAsync(string urlOrPath, string? referer, bool interactive)
+    /// <summary>A feed's download (RssMonitorService.DownloadRequested): no prompts, saved in the feed's folder.</summary>
+    public void AddToFolder(string url, string folder) => _ = AddCoreAsync(url, null, interactive: false, folder);
+
+    private async Task<DownloadItem?> AddCoreAsync(string urlOrPath, string? referer, bool interactive, string? folder = null)
     {
         var text = (urlOrPath ?? string.Empty).Trim();
         if (text.Length == 0)
@@ -98,12 +101,14 @@ public sealed partial class MainViewModel
         if (!isMagnet && (!Uri.TryCreate(text, UriKind.Absolute, out var uri) || uri.Scheme is not ("http" or "https" or "ftp" or "ftps")))
             return null;
 
+        var name = NameFromUrl(text);
         var item = new DownloadItem
         {
             Url = text,
-            FileName = NameFromUrl(text),
-            IsTorrent = isMagnet || Path.GetExtension(NameFromUrl(text)).Equals(".torrent", StringComparison.OrdinalIgnoreCase),
+            FileName = name,
+            IsTorrent = isMagnet || Path.GetExtension(name).Equals(".torrent", StringComparison.OrdinalIgnoreCase),
             Incognito = Settings.IsIncognito,
+            DestinationPath = folder is null ? null : SaveLocations.UniquePath(folder, SaveLocations.SafeName(name)),
         };
 
         if (interactive && !item.IsTorrent && MirrorOfferPrompt is { } offer
@@ -145,13 +150,7 @@ public sealed partial class MainViewModel
     private static string NameFromUrl(string url)
     {
         if (url.StartsWith("magnet:", StringComparison.OrdinalIgnoreCase))
-        {
-            var query = url.IndexOf('?') is var q and >= 0 ? url[(q + 1)..] : string.Empty;
-            foreach (var part in query.Split('&'))
-                if (part.StartsWith("dn=", StringComparison.OrdinalIgnoreCase))
-                    return Uri.UnescapeDataString(part[3..].Replace('+', ' '));
-            return "magnet";
-        }
+            return MonoTorrent.MagnetLink.TryParse(url, out var link) && link!.Name is { Length: > 0 } dn ? dn : "magnet";
         if (!Uri.TryCreate(url, UriKind.Absolute, out var uri))
             return url;
         var name = Uri.UnescapeDataString(uri.Segments.LastOrDefault() ?? string.Empty).Trim('/');
