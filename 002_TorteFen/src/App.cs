@@ -34,6 +34,7 @@ public sealed partial class App : Application
     private LinuxTaskbarBadge? _badge;
     private MainPage? _page;
     private MainViewModel _vm = null!;
+    private bool _shown;
 
     public App()
     {
@@ -215,8 +216,6 @@ public sealed partial class App : Application
         X11WindowDress.Apply();
         X11FirstPaint.Nudge(window);
     }
-
-    private bool _shown;
 
     /// <summary>Creates or removes the tray icon to match KeepRunningOnClose / KeepRunningInTaskbar.</summary>
     public async Task InitTrayAsync()
