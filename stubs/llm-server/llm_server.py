@@ -10,9 +10,7 @@ Speaks the OpenAI-compatible API on 127.0.0.1:
                               explanations are sentences taken from the input, links are the
                               URLs in the input; mirror lists swap 127.0.0.1 and localhost in
                               those URLs, so a local file server can play a mirror.
-  GET/HEAD /files/<name>      with --files DIR: the files of DIR, with byte ranges (a download
-                              and "mirror" source for trying mirror discovery).
-Usage: python3 llm_server.py PORT [--models a,b] [--files DIR]
+Usage: python3 llm_server.py PORT [--models a,b]
 """
 import json
 import os
@@ -139,7 +137,6 @@ def value(schema, text, key="", used=None):
 
 class Handler(BaseHTTPRequestHandler):
     models = ["standin-echo"]
-    files = None
 
     def send_json(self, code, obj):
         data = json.dumps(obj).encode()
@@ -154,49 +151,8 @@ class Handler(BaseHTTPRequestHandler):
         if path in ("/v1/models", "/models"):
             self.send_json(200, {"object": "list", "data": [
                 {"id": m, "object": "model", "owned_by": "stand-in"} for m in self.models]})
-        elif path.startswith("/files/") and self.files:
-            self.serve_file(unquote(path[len("/files/"):]))
         else:
             self.send_json(404, {"error": {"message": "no such path: " + path}})
-
-    do_HEAD = do_GET
-
-    def serve_file(self, name):
-        full = os.path.realpath(os.path.join(self.files, name))
-        if not full.startswith(os.path.realpath(self.files) + os.sep) or not os.path.isfile(full):
-            self.send_json(404, {"error": {"message": "no such file"}})
-            return
-        size = os.path.getsize(full)
-        start, end = 0, size - 1
-        m = re.fullmatch(r"bytes=(\d*)-(\d*)", self.headers.get("Range", ""))
-        if m and (m.group(1) or m.group(2)):
-            if m.group(1):
-                start, end = int(m.group(1)), min(int(m.group(2) or end), end)
-            else:
-                start = max(0, size - int(m.group(2)))
-            if start > end:
-                self.send_response(416)
-                self.send_header("Content-Range", "bytes */%d" % size)
-                self.end_headers()
-                return
-            self.send_response(206)
-            self.send_header("Content-Range", "bytes %d-%d/%d" % (start, end, size))
-        else:
-            self.send_response(200)
-        self.send_header("Accept-Ranges", "bytes")
-        self.send_header("Content-Length", str(end - start + 1))
-        self.send_header("Content-Type", "application/octet-stream")
-        self.end_headers()
-        if self.command == "GET":
-            with open(full, "rb") as f:
-                f.seek(start)
-                left = end - start + 1
-                while left > 0:
-                    chunk = f.read(min(left, 65536))
-                    if not chunk:
-                        break
-                    self.wfile.write(chunk)
-                    left -= len(chunk)
 
     def do_POST(self):
         path = urlsplit(self.path).path
@@ -233,8 +189,6 @@ def main(argv):
     args = argv[2:]
     if "--models" in args:
         Handler.models = [m for m in args[args.index("--models") + 1].split(",") if m]
-    if "--files" in args:
-        Handler.files = os.path.abspath(args[args.index("--files") + 1])
     server = ThreadingHTTPServer(("127.0.0.1", int(argv[1])), Handler)
     print("llm stand-in on http://127.0.0.1:%s/v1" % argv[1], file=sys.stderr, flush=True)
     server.serve_forever()

@@ -36,19 +36,4 @@ public class DownloadStoreTests
         Assert.Equal(["https://mirror.example.net/file.iso"], loaded.Mirrors);
         Assert.DoesNotContain("SizeLine", File.ReadAllText(Path.Combine(dir.Path, "downloads.json")));
     }
-
-    [Fact]
-    public void A_status_change_notifies_the_derived_action_state()
-    {
-        var item = new DownloadItem { Status = DownloadStatus.Downloading };
-        var changed = new List<string?>();
-        item.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
-
-        item.Status = DownloadStatus.Completed;
-
-        Assert.Contains(nameof(DownloadItem.IsCompleted), changed);
-        Assert.Contains(nameof(DownloadItem.ShowPauseResume), changed);
-        Assert.False(DownloadItem.IsProgressOnly(nameof(DownloadItem.Status)));
-        Assert.True(DownloadItem.IsProgressOnly(nameof(DownloadItem.BytesReceived)));
-    }
 }

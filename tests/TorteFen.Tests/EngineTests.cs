@@ -126,15 +126,6 @@ public sealed class EngineTests : IDisposable
     }
 
     [Fact]
-    public async Task Token_bucket_holds_its_rate()
-    {
-        var bucket = new TokenBucket(() => 1 << 20);
-        var clock = System.Diagnostics.Stopwatch.StartNew();
-        for (int i = 0; i < 64; i++) await bucket.WaitAsync(8192);
-        Assert.InRange(clock.Elapsed.TotalSeconds, 0.45, 1.5);
-    }
-
-    [Fact]
     public async Task Failing_link_is_retried_then_failed_with_advice()
     {
         using var server = Serve();

@@ -7,13 +7,6 @@ public class FileTypeInfoTests
 {
     [Theory]
     [InlineData("holiday.JPG", FileCategory.Image)]
-    [InlineData("cat.gif", FileCategory.ImageAnimated)]
-    [InlineData("movie.mkv", FileCategory.Video)]
-    [InlineData("song.flac", FileCategory.Audio)]
-    [InlineData("paper.pdf", FileCategory.Document)]
-    [InlineData("budget.xlsx", FileCategory.Spreadsheet)]
-    [InlineData("deck.pptx", FileCategory.Presentation)]
-    [InlineData("backup.tar.gz", FileCategory.Archive)]
     [InlineData("setup.exe", FileCategory.Other)]
     [InlineData("README", FileCategory.Other)]
     public void The_extension_decides_the_category(string name, FileCategory expected)

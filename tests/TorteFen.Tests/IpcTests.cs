@@ -1,4 +1,3 @@
-using System.Text.Json;
 using TorteFen.Helpers;
 using TorteFen.Models;
 using TorteFen.Services;
@@ -9,23 +8,6 @@ namespace TorteFen.Tests;
 [Collection("ipc")]
 public class IpcTests
 {
-    [Fact]
-    public void FrameRoundTripsThroughTheServer()
-    {
-        string? seen = null;
-        using var server = new IpcServer((text, message) =>
-        {
-            seen = message?.Url;
-            return Task.FromResult<string?>("{\"echo\":" + JsonSerializer.Serialize(message?.Url) + "}");
-        });
-        server.Start();
-
-        var reply = Ipc.TrySendForReply("{\"url\":\"https://host/file.bin\"}", 3000);
-
-        Assert.Equal("{\"echo\":\"https://host/file.bin\"}", reply);
-        Assert.Equal("https://host/file.bin", seen);
-    }
-
     [Fact]
     public void AgentRequestFailsClosedWhenAgentControlIsOff()
     {

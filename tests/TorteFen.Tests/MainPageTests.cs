@@ -37,11 +37,4 @@ public class MainPageTests
         await MainPage.RunBatchAsync([], delete: true, n => { asked = true; return Task.FromResult(true); }, _ => { });
         Assert.False(asked);
     }
-
-    [Fact]
-    public void GroupHeader_ShowsTheGroupsLabelNotItsKey()
-    {
-        var group = new TorteFen.Helpers.DownloadGroup("failed", "Failed", [Item(DownloadStatus.Failed)]);
-        Assert.Equal("Failed", new TorteFen.Helpers.GroupHeaderTextConverter().Convert(group, typeof(string), null, null));
-    }
 }

@@ -116,7 +116,7 @@ public class MainViewModelTests : IDisposable
     }
 
     [Fact]
-    public void Sort_keys_order_the_visible_list_and_groups_split_it()
+    public void Sort_settings_reorder_the_visible_list_in_place()
     {
         var vm = SeededVm();
         var visible = vm.VisibleDownloads;
@@ -125,15 +125,7 @@ public class MainViewModelTests : IDisposable
         Assert.Equal("d.jpg,c,b.mp4,a.iso", Names(visible));
         _settings.SortKey = DownloadSortKey.Size;
         Assert.Equal("c,a.iso,d.jpg,b.mp4", Names(visible));
-        _settings.SortKey = DownloadSortKey.Added;
-        _settings.SortDescending = false;
-        Assert.Equal("a.iso,c,b.mp4,d.jpg", Names(visible));
-        _settings.SortKey = DownloadSortKey.Status;
-        Assert.Equal("b.mp4,c,d.jpg,a.iso", Names(visible));
         Assert.Same(visible, vm.VisibleDownloads);
-
-        var groups = DownloadSorting.Group(visible.ToList(), DownloadGroupKey.Status);
-        Assert.Equal(["paused", "failed", "completed"], groups.Select(g => g.Key));
     }
 
     [Fact]

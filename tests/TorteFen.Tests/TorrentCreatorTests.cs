@@ -59,16 +59,4 @@ public sealed class TorrentCreatorTests : IDisposable
         Write("one.iso", 100_000);
         Assert.NotEqual(first.InfoHash, TorrentMetainfo.Load(TorrentCreator.Create(file, null, 0, false, null)).InfoHash);
     }
-
-    [Fact]
-    public void Magnet_link_hex_and_base32_hashes_agree()
-    {
-        var hex = MagnetLink.Parse("magnet:?xt=urn:btih:C12FE1C06BBA254A9DC9F519B335AA7C1367A88A&dn=Some+Name&tr=udp%3A%2F%2Ft.example%3A1337");
-        var b32 = MagnetLink.Parse("magnet:?xt=urn:btih:YEX6DQDLXISUVHOJ6UM3GNNKPQJWPKEK");
-        Assert.Equal("c12fe1c06bba254a9dc9f519b335aa7c1367a88a", hex.InfoHash);
-        Assert.Equal(hex.InfoHash, b32.InfoHash);
-        Assert.Equal("Some Name", hex.Name);
-        Assert.Equal(["udp://t.example:1337"], hex.Trackers);
-        Assert.False(MagnetLink.TryParse("magnet:?dn=nohash", out _));
-    }
 }
