@@ -173,7 +173,10 @@ public sealed partial class SettingsView : UserControl
         };
         row.Children.Add(addBlocked);
         row.Children.Add(addOff);
-        panel.Children.Add(Card(Loc.Get("Settings_ExceptionAdd"), Loc.Get("Settings_ExceptionAddCaption"), row));
+        // The box and its two buttons are wider than the header leaves at the default window size: they go below it.
+        SettingsCard add = Card(Loc.Get("Settings_ExceptionAdd"), Loc.Get("Settings_ExceptionAddCaption"), row);
+        add.ContentAlignment = ContentAlignment.Vertical;
+        panel.Children.Add(add);
         RefreshList();
         panel.Children.Add(list);
 
