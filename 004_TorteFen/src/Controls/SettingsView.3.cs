@@ -118,67 +118,24 @@ public sealed partial class SettingsView : UserControl
     {
         StackPanel panel = new() { Spacing = 4 };
         panel.Children.Add(Caption(Loc.Get("Settings_ExceptionsCaption")));
-        StackPanel list = new() { Spacing = 4 };
-        SettingsCard empty = Card(Loc.Get("Settings_ExceptionsEmpty"), null, null);
-        TextBox siteBox = new() { PlaceholderText = "example.com", Width = 240 };
-        // Rebuilds the whole list from settings each time, sorted case-insensitively in the
-        // current culture; an empty set shows the placeholder card instead of an expander.
-        void RefreshList()
-        {
-            list.Children.Clear();
-            string[] sites = settings.SitesNeedingRealBrowser
-                .OrderBy(s => s, StringComparer.CurrentCultureIgnoreCase).ToArray();
-            if (sites.Length == 0)
-            {
-                list.Children.Add(empty);
-                return;
-            }
-            SettingsExpander expander = new()
-            {
-                Header = Loc.Get("Settings_ExceptionsNeedBrowser"),
-                Description = string.Format(System.Globalization.CultureInfo.CurrentCulture,
-                    Loc.Get("Settings_ExceptionsSitesCount"), sites.Length),
-            };
-            foreach (string site in sites)
-            {
-                // The remove button calls RefreshList again, so the list rebuilds itself after
-                // each deletion.
-                expander.Items.Add(new SettingsCard
-                {
-                    Header = site,
-                    Content = new Button { Content = "✕" }
-                        .WithClick(() => { settings.RemoveRealBrowserSite(site); RefreshList(); }),
-                });
-            }
-            list.Children.Add(expander);
-        }
+        _exceptionList = new() { Spacing = 4 };
+        _exceptionEmpty = Card(Loc.Get("Settings_ExceptionsEmpty"), null, null);
+        _siteBox = new() { PlaceholderText = "example.com", Width = 240 };
 
         StackPanel row = new() { Orientation = Orientation.Horizontal, Spacing = 8 };
-        row.Children.Add(siteBox);
+        row.Children.Add(_siteBox);
         Button addBlocked = new() { Content = Loc.Get("Settings_ExceptionAddBlocked") };
         Button addOff = new() { Content = Loc.Get("Settings_ExceptionAddPrivacyOff") };
-        addBlocked.Click += (_, _) =>
-        {
-            // The box text goes in untrimmed and unchecked; any validation or duplicate handling
-            // is up to the settings call.
-            settings.AddRealBrowserSite(siteBox.Text);
-            siteBox.Text = "";
-            RefreshList();
-        };
-        // Privacy-off sites are not shown in this list, so no refresh follows.
-        addOff.Click += (_, _) =>
-        {
-            settings.AddPrivacyOffSite(siteBox.Text);
-            siteBox.Text = "";
-        };
+        addBlocked.Click += OnAddBlockedClick;
+        addOff.Click += OnAddPrivacyOffClick;
         row.Children.Add(addBlocked);
         row.Children.Add(addOff);
         // The box and its two buttons are wider than the header leaves at the default window size: they go below it.
         SettingsCard add = Card(Loc.Get("Settings_ExceptionAdd"), Loc.Get("Settings_ExceptionAddCaption"), row);
         add.ContentAlignment = ContentAlignment.Vertical;
         panel.Children.Add(add);
-        RefreshList();
-        panel.Children.Add(list);
+        RefreshExceptions();
+        panel.Children.Add(_exceptionList);
 
         panel.Children.Add(Subheader(Loc.Get("Settings_LoginsHeader")));
         panel.Children.Add(Card(Loc.Get("Settings_ExceptionLogins"), Loc.Get("Settings_ExceptionLoginsCaption"),
