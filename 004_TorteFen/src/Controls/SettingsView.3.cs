@@ -297,6 +297,7 @@ public sealed partial class SettingsView : UserControl
             {
                 if (r.Result != ContentDialogResult.Primary)
                 {
+                    settings.DismissedFeedFolderPrompt = true;
                     return;
                 }
                 string? folder = await _platform.PickFolderAsync();
