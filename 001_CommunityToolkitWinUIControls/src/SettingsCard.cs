@@ -120,6 +120,10 @@ public partial class SettingsCard : ButtonBase
 		bool hasHeader = !string.IsNullOrEmpty(Header as string) || (Header != null && Header is not string)
 			|| !string.IsNullOrEmpty(Description as string) || (Description != null && Description is not string);
 		VisualStateManager.GoToState(this, contentBelow && hasHeader ? "ContentSpacing" : "NoContentSpacing", useTransitions);
+		if (GetTemplateChild("PART_HeaderIconPresenterHolder") is FrameworkElement headerIcon)
+		{
+			headerIcon.Visibility = HeaderIcon != null ? Visibility.Visible : Visibility.Collapsed;
+		}
 		if (GetTemplateChild("PART_ActionIconPresenterHolder") is FrameworkElement actionIcon)
 		{
 			actionIcon.Visibility = IsClickEnabled ? Visibility.Visible : Visibility.Collapsed;
