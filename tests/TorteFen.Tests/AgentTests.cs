@@ -72,6 +72,17 @@ public class AgentTests : IDisposable
     }
 
     [Fact]
+    public void List_of_failed_matches_the_failed_count_of_stats()
+    {
+        _vm.Queue.Add(new DownloadItem { Id = "d", Url = "http://127.0.0.1:9/d.bin", FileName = "d.bin", Status = DownloadStatus.Failed });
+        _vm.Queue.Add(new DownloadItem { Id = "e", Url = "http://127.0.0.1:9/e.bin", FileName = "e.bin", Status = DownloadStatus.ErrorNeedsHuman });
+
+        var list = Send(new AgentRequest { Op = AgentOps.List, Status = "Failed" });
+        Assert.Equal(["d", "e"], list.Downloads!.Select(d => d.Id));
+        Assert.Equal(list.TotalMatched, Send(new AgentRequest { Op = AgentOps.Stats }).Stats!.Failed);
+    }
+
+    [Fact]
     public async Task Control_ops_act_on_the_download_and_verify_checks_the_hash()
     {
         Assert.True(Send(new AgentRequest { Op = AgentOps.SetPriority, Id = "b", Priority = "High" }).Ok);

@@ -25,7 +25,7 @@ public static class AgentHandler
                     if (!Enum.TryParse<DownloadStatus>(request.Status, true, out var parsed)) return AgentReply.Failed("unknown status");
                     status = parsed;
                 }
-                var matched = visible.Where(d => status is null || d.Status == status).ToList();
+                var matched = visible.Where(d => status is null || d.Status == status || status == DownloadStatus.Failed && d.IsFailed).ToList();
                 var limit = Math.Clamp(request.Limit ?? AgentLimits.DefaultRows, 1, AgentLimits.MaxRows);
                 return new AgentReply { Ok = true, TotalMatched = matched.Count, Downloads = matched.Take(limit).Select(d => Describe(d, false)).ToList() };
             case AgentOps.Stats:
