@@ -62,7 +62,7 @@ public static class AgentHandler
         switch (request.Op)
         {
             case AgentOps.Pause:
-                vm.Queue.Pause(item);
+                await vm.Queue.Pause(item);
                 break;
             case AgentOps.Resume:
                 vm.Queue.Resume(item);

@@ -95,7 +95,8 @@ public sealed class DownloadQueue
         return item;
     }
 
-    public void Pause(DownloadItem item)
+    /// <summary>Pauses the download; the task ends once a running one has stopped.</summary>
+    public Task Pause(DownloadItem item)
     {
         lock (_gate)
         {
@@ -103,12 +104,14 @@ public sealed class DownloadQueue
             {
                 run.AfterCancel = DownloadStatus.Paused;
                 run.Cts.Cancel();
+                return run.Task;
             }
             else if (item.Status == DownloadStatus.Queued)
             {
                 item.Status = DownloadStatus.Paused;
             }
         }
+        return Task.CompletedTask;
     }
 
     public void Resume(DownloadItem item)
