@@ -232,6 +232,7 @@ public sealed partial class MainPage : Page
         // lives in MainViewModel, which can outlive this page, so the
         // setting it mirrors is the source of truth.
         ApplyIncognitoVisuals();
+        UpdateAgentPill();
         EmptyTitle.Text = LocUid("EmptyTitle");
         EmptyHint.Text = LocUid("EmptyHint");
         IncognitoPillText.Text = Loc.Get("Incognito_Pill");
