@@ -118,16 +118,60 @@ public sealed partial class SettingsView : UserControl
     {
         StackPanel panel = new() { Spacing = 4 };
         panel.Children.Add(Caption(Loc.Get("Settings_ExceptionsCaption")));
-        _exceptionList = new() { Spacing = 4 };
-        _exceptionEmpty = Card(Loc.Get("Settings_ExceptionsEmpty"), null, null);
-        _siteBox = new() { PlaceholderText = "example.com", Width = 240 };
+        StackPanel list = new() { Spacing = 4 };
+        SettingsCard empty = Card(Loc.Get("Settings_ExceptionsEmpty"), null, null);
+        TextBox siteBox = new() { PlaceholderText = "example.com", Width = 240 };
+        (_exceptionList, _exceptionEmpty, _siteBox) = (list, empty, siteBox);
+        // Rebuilds the whole list from settings each time, sorted case-insensitively in the
+        // current culture; an empty set shows the placeholder card instead of an expander.
+        void RefreshList()
+        {
+            list.Children.Clear();
+            string[] sites = settings.SitesNeedingRealBrowser
+                .OrderBy(s => s, StringComparer.CurrentCultureIgnoreCase).ToArray();
+            if (sites.Length == 0)
+            {
+                list.Children.Add(empty);
+                return;
+            }
+            SettingsExpander expander = new()
+            {
+                Header = Loc.Get("Settings_ExceptionsNeedBrowser"),
+                Description = string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                    Loc.Get("Settings_ExceptionsSitesCount"), sites.Length),
+            };
+            foreach (string site in sites)
+            {
+                // The remove button calls RefreshList again, so the list rebuilds itself after
+                // each deletion.
+                expander.Items.Add(new SettingsCard
+                {
+                    Header = site,
+                    Content = new Button { Content = "✕" }
+                        .WithClick(() => { settings.RemoveRealBrowserSite(site); RefreshList(); }),
+                });
+            }
+            list.Children.Add(expander);
+        }
 
         StackPanel row = new() { Orientation = Orientation.Horizontal, Spacing = 8 };
-        row.Children.Add(_siteBox);
+        row.Children.Add(siteBox);
         Button addBlocked = new() { Content = Loc.Get("Settings_ExceptionAddBlocked") };
         Button addOff = new() { Content = Loc.Get("Settings_ExceptionAddPrivacyOff") };
-        addBlocked.Click += OnAddBlockedClick;
-        addOff.Click += OnAddPrivacyOffClick;
+        addBlocked.Click += (_, _) =>
+        {
+            // The box text goes in untrimmed and unchecked; any validation or duplicate handling
+            // is up to the settings call.
+            settings.AddRealBrowserSite(siteBox.Text);
+            siteBox.Text = "";
+            RefreshExceptions();
+        };
+        addOff.Click += (_, _) =>
+        {
+            settings.AddPrivacyOffSite(siteBox.Text);
+            siteBox.Text = "";
+            RefreshExceptions();
+        };
         row.Children.Add(addBlocked);
         row.Children.Add(addOff);
         // The box and its two buttons are wider than the header leaves at the default window size: they go below it.
@@ -135,7 +179,7 @@ public sealed partial class SettingsView : UserControl
         add.ContentAlignment = ContentAlignment.Vertical;
         panel.Children.Add(add);
         RefreshExceptions();
-        panel.Children.Add(_exceptionList);
+        panel.Children.Add(list);
 
         panel.Children.Add(Subheader(Loc.Get("Settings_LoginsHeader")));
         panel.Children.Add(Card(Loc.Get("Settings_ExceptionLogins"), Loc.Get("Settings_ExceptionLoginsCaption"),
