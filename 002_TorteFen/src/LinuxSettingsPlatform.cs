@@ -81,6 +81,8 @@ public sealed class LinuxSettingsPlatform : ISettingsPlatform, IFirstRunPlatform
 
     public void SetRunOnStartup(bool on) => LinuxStartup.Apply(on);
 
+    public bool RunsOnStartup => LinuxStartup.Enabled;
+
     public IReadOnlyList<string> FontChoices => DesktopFont.Choices;
 
     /// Makes the app the default handler for torrent files and magnet links.

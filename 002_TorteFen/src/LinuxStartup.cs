@@ -10,6 +10,8 @@ internal static class LinuxStartup
         Environment.GetFolderPath(Environment.SpecialFolder.UserProfile),
         ".config", "autostart", "tortefen.desktop");
 
+    public static bool Enabled => File.Exists(EntryPath);
+
     public static void Apply(bool enabled)
     {
         try

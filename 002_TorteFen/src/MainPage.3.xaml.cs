@@ -205,6 +205,7 @@ public sealed partial class MainPage : Page
     private void UpdateSelectionUi()
     {
         SyncListToolbar();
+        SelectionToolbar.SetItems(SelectedDownloads());
     }
 
     /// <summary>

@@ -122,6 +122,8 @@ public sealed partial class MainPage : Page
             AiAvailable = () => _llm.IsAvailable,
         };
         TorteFen.Controls.RowActionBar.Configure(_actionCtx, Usable(_settings.RowActions));
+        SelectionToolbar.Configure(_actionCtx);
+        SelectionToolbar.SetActions(Usable(_settings.RowActions));
         DetailsView.Context = _actionCtx;
         BuildSortMenu();
         BuildViewMenu();
@@ -257,6 +259,7 @@ public sealed partial class MainPage : Page
                     DispatcherQueue.TryEnqueue(() =>
                     {
                         if (_actionCtx is { } ctx) TorteFen.Controls.RowActionBar.Configure(ctx, Usable(_settings.RowActions));
+                        SelectionToolbar.SetActions(Usable(_settings.RowActions));
                     });
                     break;
                 case nameof(AppSettings.KeepRunningOnClose):

@@ -28,6 +28,8 @@ public sealed partial class SettingsView : UserControl
             Toggle(settings.ConfirmEachDownload, on => settings.ConfirmEachDownload = on)));
         triggerExpander.Items.Add(Lines(Loc.Get("Settings_WarnDuplicate"), Loc.Get("Settings_WarnDuplicateCaption"),
             Toggle(settings.WarnOnDuplicate, on => settings.WarnOnDuplicate = on)));
+        triggerExpander.Items.Add(Lines(Loc.Get("Settings_MonitorClipboard"), Loc.Get("Settings_MonitorClipboardCaption"),
+            Toggle(settings.MonitorClipboard, on => settings.MonitorClipboard = on)));
         // The size is in KB and ranges from 1 to 1,048,576 (1 GB). The skip toggle sits in the
         // same row, so the threshold can be edited while skipping is off.
         var smallBox = NumberBox(settings.SmallDownloadKB, 1, 1_048_576, 130, v => settings.SmallDownloadKB = v,
@@ -172,8 +174,46 @@ public sealed partial class SettingsView : UserControl
 
         stack.Children.Add(Lines(Loc.Get("Settings_AutoOpenHeader"), Loc.Get("Settings_AutoOpenCaption"),
             Toggle(settings.AutoOpenOnCompletion, on => settings.AutoOpenOnCompletion = on)));
+        stack.Children.Add(Lines(Loc.Get("Settings_KeepRunningOnClose"), Loc.Get("Settings_KeepRunningOnCloseCaption"),
+            Toggle(settings.KeepRunningOnClose, on => settings.KeepRunningOnClose = on)));
+        stack.Children.Add(Lines(Loc.Get("Settings_KeepRunningInTaskbar"), Loc.Get("Settings_KeepRunningInTaskbarCaption"),
+            Toggle(settings.KeepRunningInTaskbar, on => settings.KeepRunningInTaskbar = on)));
+        stack.Children.Add(Lines(Loc.Get("Settings_TaskbarBadge"), Loc.Get("Settings_TaskbarBadgeCaption"),
+            Toggle(settings.ShowTaskbarBadge, on => settings.ShowTaskbarBadge = on)));
+        stack.Children.Add(Lines(Loc.Get("Settings_RunOnStartup"), Loc.Get("Settings_RunOnStartupCaption"),
+            Toggle(_platform.RunsOnStartup, _platform.SetRunOnStartup)));
+
+        stack.Children.Add(ActionsExpander(Loc.Get("Settings_RowActions"), Loc.Get("Settings_RowActionsCaption"),
+            ActionCatalog.All, () => settings.RowActions, v => settings.RowActions = v));
+        stack.Children.Add(ActionsExpander(Loc.Get("Settings_ToolbarActions"), Loc.Get("Settings_ToolbarActionsCaption"),
+            ActionCatalog.MainToolbarPool, () => settings.ToolbarActions, v => settings.ToolbarActions = v));
 
         return stack;
+    }
+
+    /// <summary>
+    /// One check box per action of the pool, in the pool's order. Ticking appends the action to the
+    /// stored comma list and unticking removes it; the other entries keep their order.
+    /// </summary>
+    private static CommunityToolkit.WinUI.Controls.SettingsExpander ActionsExpander(string header, string description,
+        IReadOnlyList<DownloadAction> pool, Func<string> read, Action<string> write)
+    {
+        var expander = new CommunityToolkit.WinUI.Controls.SettingsExpander { Header = header, Description = description };
+        foreach (var action in pool)
+        {
+            var box = new CheckBox { Content = ActionCatalog.DisplayName(action), IsChecked = ActionCatalog.Parse(read()).Contains(action) };
+            void Write(bool on)
+            {
+                var actions = ActionCatalog.Parse(read());
+                actions.Remove(action);
+                if (on) actions.Add(action);
+                write(ActionCatalog.Serialize(actions));
+            }
+            box.Checked += (_, _) => Write(true);
+            box.Unchecked += (_, _) => Write(false);
+            expander.Items.Add(box);
+        }
+        return expander;
     }
 
 

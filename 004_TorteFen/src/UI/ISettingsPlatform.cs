@@ -17,6 +17,9 @@ public interface ISettingsPlatform : TorteFen.Services.IFirstRunPlatform
     /// </summary>
     IReadOnlyList<string> FontChoices { get; }
 
+    /// <summary>True while the start-up entry that SetRunOnStartup writes exists.</summary>
+    bool RunsOnStartup { get; }
+
     /// <summary>
     /// The result reports whether a restart was started.
     /// </summary>
