@@ -110,14 +110,38 @@ public class SettingsViewTests
         Assert.NotNull(await TestEnvironment.CallAsync("xdg-open " + folder));
     }
 
+    [Fact]
+    public async Task TickingARowActionAddsItToRowActions()
+    {
+        var settings = new AppSettings { RowActions = "PauseResume,Open" };
+        await OnPage(settings, "General", async page =>
+        {
+            Walk(page).OfType<CheckBox>().Single(b => (string)b.Content == "Tip_Preview").IsChecked = true;
+            Assert.Equal("PauseResume,Open,Preview", settings.RowActions);
+        });
+    }
+
+    [Fact]
+    public async Task RunOnStartupSwitchWritesAndRemovesTheAutostartEntry()
+    {
+        var entry = Path.Combine(TestEnvironment.Home, ".config", "autostart", "tortefen.desktop");
+        await OnPage(new AppSettings(), "General", async page =>
+        {
+            Switch(page, "Settings_RunOnStartup").IsOn = true;
+            Assert.Contains("--startup", File.ReadAllText(entry));
+            Switch(page, "Settings_RunOnStartup").IsOn = false;
+            Assert.False(File.Exists(entry));
+        }, new LinuxSettingsPlatform(0));
+    }
+
     /// <summary>Builds the view in the test window, opens one page and runs the checks there.</summary>
-    private static Task OnPage(AppSettings settings, string key, Func<UIElement, Task> check) =>
+    private static Task OnPage(AppSettings settings, string key, Func<UIElement, Task> check, ISettingsPlatform? platform = null) =>
         UiHost.Instance.RunAsync(async window =>
         {
             Application.Current.Resources["BrandFont"] = new FontFamily("Arial");
             Application.Current.Resources["FileTypeFont"] = new FontFamily("Arial");
             var llm = new LlmService(settings, () => new HttpClient());
-            var view = new SettingsView(settings, new FakePlatform(), llm, new SiteLoginStore(new TempDir().Path));
+            var view = new SettingsView(settings, platform ?? new FakePlatform(), llm, new SiteLoginStore(new TempDir().Path));
             window.Content = view;
             var nav = (NavigationView)view.Content;
             nav.SelectedItem = nav.MenuItems.OfType<NavigationViewItem>().Single(i => (string)i.Tag == key);
@@ -162,6 +186,7 @@ public class SettingsViewTests
         public void RegisterBrowserBridge() { }
         public void OpenDefaultAppsSettings() { }
         public void SetRunOnStartup(bool on) { }
+        public bool RunsOnStartup => false;
         public Task<string?> PickFolderAsync() => Task.FromResult<string?>(null);
         public Task<string?> PickExecutableAsync() => Task.FromResult<string?>(null);
         public IReadOnlyList<string> FontChoices => [];
