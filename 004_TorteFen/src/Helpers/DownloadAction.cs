@@ -35,5 +35,5 @@ public enum DownloadAction
     ResumeAll,
     DeleteSelected,
     MoveToQueue,
-    WhenDone,
+    WhenDone = Power,
 }
