@@ -78,8 +78,8 @@ class Program
         Log.Initialize(new DiagnosticLogProvider(Verbose ? LogLevel.Debug : LogLevel.Information));
         ProcessLauncher.Initialize(new DesktopProcessLauncher());
 
-        // A second instance hands its request to the running one and exits.
-        if (!LaunchedAtStartup && HandOver())
+        // A second instance hands its request to the running one and exits; a login start just exits.
+        if (HandOver())
         {
             DesktopCli.Diag("handed over to the running instance");
             return;
@@ -93,6 +93,8 @@ class Program
     {
         // No socket file: nothing runs, so skip the connect wait.
         if (OperatingSystem.IsLinux() && !File.Exists(Ipc.PipeName)) return false;
+        // A login start sends nothing, so the running instance's window stays as it is.
+        if (LaunchedAtStartup) return Ipc.IsRunning();
         if (InitialOpenTarget is { } target) return Ipc.TrySendJob(target);
         if (InitialShowAdd) return Ipc.TrySend(Ipc.AddMessage);
         if (InitialPaste) return Ipc.TrySendPaste();

@@ -42,6 +42,19 @@ public class IpcTests
     }
 
     [Fact]
+    public async Task LoginStartWhileOneRunsExitsAndSendsNothing()
+    {
+        var handled = false;
+        using var server = new IpcServer((_, _) => { handled = true; return Task.FromResult<string?>(null); });
+        server.Start();
+
+        await Task.Run(() => Program.Main(["--startup"])).WaitAsync(TimeSpan.FromSeconds(10));
+        await Task.Delay(300);
+
+        Assert.False(handled);
+    }
+
+    [Fact]
     public void LogRedactsAccountNamesAndUrls()
     {
         var text = DiagnosticLog.Redact($"/home/{Environment.UserName}/x.bin from https://host/a?b=1 and magnet:?xt=urn:btih:abc");

@@ -74,6 +74,21 @@ public static class Ipc
         }
     }
 
+    /// <summary>Connects only: true when a running instance answers; nothing is sent.</summary>
+    public static bool IsRunning(int timeoutMs = 1500)
+    {
+        try
+        {
+            using var client = new NamedPipeClientStream(".", PipeName, PipeDirection.InOut, PipeOptions.CurrentUserOnly);
+            Connect(client, timeoutMs);
+            return true;
+        }
+        catch
+        {
+            return false;
+        }
+    }
+
     /// <summary>
     /// Null covers no app reachable, no reply, and a reply that is not valid AgentReply JSON. With
     /// launchIfNeeded false the app is never started.
