@@ -212,7 +212,12 @@ public sealed partial class App : Application
         _shown = true;
         X11WindowDress.ShowAll();
         window.Activate();
-        if (!first) return;
+        if (!first)
+        {
+            // A minimised window comes back too.
+            X11WindowDress.Restore(MainWindowId);
+            return;
+        }
         X11WindowDress.Apply();
         X11FirstPaint.Nudge(window);
     }
