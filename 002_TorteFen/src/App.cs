@@ -38,6 +38,8 @@ public sealed partial class App : Application
 
     public App()
     {
+        // Application's constructor set the culture from the language Uno saved at the last start.
+        Program.ApplyLanguageOverride();
         Resources.MergedDictionaries.Add(new XamlControlsResources());
         // The settings controls register their default styles with Uno.
         CommunityToolkit.WinUI.Controls.SettingsControlsRns.GlobalStaticResources.Initialize();

@@ -74,7 +74,6 @@ class Program
             return;
         }
 
-        ApplyLanguageOverride();
         Log.Initialize(new DiagnosticLogProvider(Verbose ? LogLevel.Debug : LogLevel.Information));
         ProcessLauncher.Initialize(new DesktopProcessLauncher());
 
@@ -118,14 +117,19 @@ class Program
         else if (OperatingSystem.IsMacOS()) MacBrowserIntegration.Unregister();
     }
 
-    /// <summary>Apply the General-settings Language override before any UI resource loads.</summary>
-    private static void ApplyLanguageOverride()
+    /// <summary>Apply the General-settings Language override before any UI resource loads. Called from App's
+    /// constructor: Uno's override can't be set before the Application exists.</summary>
+    internal static void ApplyLanguageOverride()
     {
         try
         {
             var language = new SettingsStore().LoadShared().Language;
-            if (string.IsNullOrWhiteSpace(language)) return;
-            var culture = new System.Globalization.CultureInfo(language);
+            var culture = string.IsNullOrWhiteSpace(language) ? null : new System.Globalization.CultureInfo(language);
+            // Uno saves the override and sets the culture from it at its next start; this start is set below.
+            Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride = culture?.Name ?? "";
+            if (culture is null) return;
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture;
+            System.Globalization.CultureInfo.CurrentCulture = culture;
             System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = culture;
             System.Globalization.CultureInfo.CurrentUICulture = culture;
         }
