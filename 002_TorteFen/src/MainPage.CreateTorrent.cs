@@ -81,7 +81,7 @@ public sealed partial class MainPage
                         lines.Count > 0 ? new[] { lines } : null,
                         ((ComboBoxItem)pieceSize.SelectedItem) is { Tag: int pl and > 0 } ? pl : 0,
                         privateFlag.IsChecked == true, comment.Text));
-                    _queue.AddTorrentFile(path);
+                    _queue.AddTorrentFile(path, sourcePath);
                     TrySay(Loc.Get("Say_Tor_Created"));
                     return true;
                 }

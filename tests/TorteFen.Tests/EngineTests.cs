@@ -246,6 +246,22 @@ public sealed class EngineTests : IDisposable
     }
 
     [Fact]
+    public async Task Created_torrent_finds_its_data_where_it_was_made()
+    {
+        var source = Directory.CreateDirectory(Path.Combine(_dir.Path, "elsewhere", "album")).FullName;
+        File.WriteAllBytes(Path.Combine(source, "a.bin"), _data);
+        var torrent = TorrentCreator.Create(source, null, 0, false, null);
+        var queue = Queue(Settings());
+        var done = new TaskCompletionSource<DownloadItem>();
+        queue.Completed += i => done.TrySetResult(i);
+        var item = queue.AddTorrentFile(torrent, source);
+        queue.Start();
+
+        Assert.Same(item, await done.Task.WaitAsync(TimeSpan.FromSeconds(20)));
+        Assert.Equal(source, item.DestinationPath);
+    }
+
+    [Fact]
     public async Task Watch_folder_link_list_is_added()
     {
         var watch = Directory.CreateDirectory(Path.Combine(_dir.Path, "watch")).FullName;

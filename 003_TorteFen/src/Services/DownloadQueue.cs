@@ -80,10 +80,10 @@ public sealed class DownloadQueue
         Pump();
     }
 
-    /// <summary>Adds a .torrent file as a queued torrent download, named after its metainfo.</summary>
-    public DownloadItem AddTorrentFile(string path)
+    /// <summary>Adds a .torrent file as a queued torrent download, named after its metainfo; <paramref name="dataPath"/> is where its data already lies.</summary>
+    public DownloadItem AddTorrentFile(string path, string? dataPath = null)
     {
-        var item = new DownloadItem { Url = Path.GetFullPath(path), IsTorrent = true, FileName = Path.GetFileNameWithoutExtension(path) };
+        var item = new DownloadItem { Url = Path.GetFullPath(path), IsTorrent = true, FileName = Path.GetFileNameWithoutExtension(path), DestinationPath = dataPath };
         try
         {
             var meta = MonoTorrent.TorrentMetainfo.Load(path);
