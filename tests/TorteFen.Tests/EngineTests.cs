@@ -89,6 +89,18 @@ public sealed class EngineTests : IDisposable
     }
 
     [Fact]
+    public async Task Automatic_connection_count_fetches_several_parts()
+    {
+        using var server = Serve();
+        var s = Settings();
+        s.MaxParts = 0;
+        var item = await RunAsync(Queue(s), new DownloadItem { Url = server.Url + "/file" });
+
+        Assert.Equal(DownloadStatus.Completed, item.Status);
+        Assert.Equal(8, item.PartMap.Length);
+    }
+
+    [Fact]
     public async Task Pause_keeps_the_parts_and_a_restart_resumes_from_them()
     {
         using var server = Serve();

@@ -228,7 +228,8 @@ public sealed partial class HttpDownloadService : IDownloadService
 
     private static Segment[] Split(long total, int maxParts)
     {
-        int parts = (int)Math.Clamp(Math.Min(Math.Clamp(maxParts, 1, 32), total / MinPartBytes), 1, 32);
+        // 0 = automatic: eight parts, fewer for a small file.
+        int parts = (int)Math.Clamp(Math.Min(Math.Clamp(maxParts == 0 ? 8 : maxParts, 1, 32), total / MinPartBytes), 1, 32);
         long size = total / parts;
         return Enumerable.Range(0, parts)
             .Select(i => new Segment(i * size, i == parts - 1 ? total : (i + 1) * size)).ToArray();
