@@ -367,6 +367,7 @@ public sealed partial class MainPage : Page
             return;
         }
         MirrorPolicy.TryAdd(item, box.Text);
+        ViewModel.Persist();
     }
 
     // Adds the entered links (one per line), either as a batch or as one

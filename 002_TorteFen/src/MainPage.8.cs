@@ -61,11 +61,13 @@ public sealed partial class MainPage : Page
             content.Content = new TextBlock { Text = ex.Message, TextWrapping = TextWrapping.Wrap, Width = 400 };
         }
 
-        if (await shown == ContentDialogResult.Primary
-            && MirrorDiscovery.Adopt(item, verdicts) > 0
-            && item.Status == DownloadStatus.Failed)
+        if (await shown == ContentDialogResult.Primary && MirrorDiscovery.Adopt(item, verdicts) > 0)
         {
-            ViewModel.RetryCommand.Execute(item);  // resume the partial through the mirror
+            ViewModel.Persist();
+            if (item.Status == DownloadStatus.Failed)
+            {
+                ViewModel.RetryCommand.Execute(item);  // resume the partial through the mirror
+            }
         }
     }
 
