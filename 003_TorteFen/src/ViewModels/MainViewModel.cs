@@ -37,7 +37,11 @@ public sealed partial class MainViewModel : ObservableObject
         foreach (var item in store.Load())
             Queue.Add(item);
         foreach (var item in Downloads)
+        {
             item.PropertyChanged += OnItemChanged;
+            if (item.IsCompleted)
+                ThumbnailLoader.Refresh(item);
+        }
         Downloads.CollectionChanged += OnDownloadsChanged;
 
         SavedViews = new ObservableCollection<SavedView>(viewStore.Load());
@@ -45,6 +49,7 @@ public sealed partial class MainViewModel : ObservableObject
 
         Settings.PropertyChanged += OnSettingsChanged;
         Queue.Drained += OnQueueDrained;
+        Queue.Completed += ThumbnailLoader.Refresh;
         Refresh();
         Queue.Start();
     }
