@@ -355,6 +355,8 @@ internal sealed class LinuxDBusNotifier : INotifier
     private async void Send(string summary, string body, string[] actions, string? path, string? url,
         string? replaceKey = null, string? feed = null)
     {
+        // No toast over another application's full-screen window (a game, a film).
+        if (GameDetector.IsFullScreenAppRunning()) return;
         try
         {
             var proxy = await GetProxyAsync();

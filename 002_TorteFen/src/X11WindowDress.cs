@@ -626,12 +626,16 @@ internal static class X11WindowDress
         var wmClass = System.Text.Encoding.ASCII.GetBytes("tortefen\0TorteFen\0");
         var icon = LoadIconProperty();
         var netWmIcon = XInternAtom(display, "_NET_WM_ICON", false);
+        // X11GameDetector tells our own windows by their PID.
+        var netWmPid = XInternAtom(display, "_NET_WM_PID", false);
+        var pid = BitConverter.GetBytes((long)Environment.ProcessId); // format 32 is read as C longs
         SafeX(display, () =>
         {
             foreach (var xw in windows)
             {
                 XChangeProperty(display, xw, XA_WM_CLASS, XA_STRING, 8, PropModeReplace,
                     wmClass, wmClass.Length);
+                XChangeProperty(display, xw, netWmPid, XA_CARDINAL, 32, PropModeReplace, pid, 1);
                 if (icon != null)
                 {
                     var handle = GCHandle.Alloc(icon, GCHandleType.Pinned);
