@@ -38,6 +38,8 @@ public sealed partial class App : Application
 
     public App()
     {
+        // Application's constructor set the culture from the language Uno saved at the last start.
+        Program.ApplyLanguageOverride();
         Resources.MergedDictionaries.Add(new XamlControlsResources());
         // The settings controls register their default styles with Uno.
         CommunityToolkit.WinUI.Controls.SettingsControlsRns.GlobalStaticResources.Initialize();
@@ -212,7 +214,12 @@ public sealed partial class App : Application
         _shown = true;
         X11WindowDress.ShowAll();
         window.Activate();
-        if (!first) return;
+        if (!first)
+        {
+            // A minimised window comes back too.
+            X11WindowDress.Restore(MainWindowId);
+            return;
+        }
         X11WindowDress.Apply();
         X11FirstPaint.Nudge(window);
     }

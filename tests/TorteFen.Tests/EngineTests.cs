@@ -89,6 +89,18 @@ public sealed class EngineTests : IDisposable
     }
 
     [Fact]
+    public async Task Automatic_connection_count_fetches_several_parts()
+    {
+        using var server = Serve();
+        var s = Settings();
+        s.MaxParts = 0;
+        var item = await RunAsync(Queue(s), new DownloadItem { Url = server.Url + "/file" });
+
+        Assert.Equal(DownloadStatus.Completed, item.Status);
+        Assert.Equal(8, item.PartMap.Length);
+    }
+
+    [Fact]
     public async Task Pause_keeps_the_parts_and_a_restart_resumes_from_them()
     {
         using var server = Serve();
@@ -234,6 +246,22 @@ public sealed class EngineTests : IDisposable
         Assert.Equal("udp://t.example:80", magnet.Torrent!.Trackers.Single().Url);
         Assert.Equal(DownloadStatus.Downloading, magnet.Status);
         Assert.Equal(2, queue.Items.Count);
+    }
+
+    [Fact]
+    public async Task Created_torrent_finds_its_data_where_it_was_made()
+    {
+        var source = Directory.CreateDirectory(Path.Combine(_dir.Path, "elsewhere", "album")).FullName;
+        File.WriteAllBytes(Path.Combine(source, "a.bin"), _data);
+        var torrent = TorrentCreator.Create(source, null, 0, false, null);
+        var queue = Queue(Settings());
+        var done = new TaskCompletionSource<DownloadItem>();
+        queue.Completed += i => done.TrySetResult(i);
+        var item = queue.AddTorrentFile(torrent, source);
+        queue.Start();
+
+        Assert.Same(item, await done.Task.WaitAsync(TimeSpan.FromSeconds(20)));
+        Assert.Equal(source, item.DestinationPath);
     }
 
     [Fact]
