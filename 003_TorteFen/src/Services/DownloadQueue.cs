@@ -326,7 +326,7 @@ public sealed class DownloadQueue
                 Finished();
             });
         }
-        catch (OperationCanceledException) when (ct.IsCancellationRequested)
+        catch (Exception) when (ct.IsCancellationRequested) // a failure that races a pause or removal counts as the cancel
         {
             _ui.Run(() =>
             {
