@@ -39,8 +39,7 @@ public sealed partial class MainViewModel : ObservableObject
         foreach (var item in Downloads)
         {
             item.PropertyChanged += OnItemChanged;
-            if (item.IsCompleted)
-                ThumbnailLoader.Refresh(item);
+            ThumbnailLoader.Refresh(item);
         }
         Downloads.CollectionChanged += OnDownloadsChanged;
 
