@@ -307,11 +307,10 @@ public sealed class DownloadQueue
             await PreStartAsync(item, ct);
             await _engine.DownloadAsync(item, ct);
             // The engine reports the file's path through the UI thread: wait until that has run.
-            var reported = new TaskCompletionSource();
-            _ui.Run(() => reported.TrySetResult());
-            await reported.Task;
+            await _ui.RunAsync(() => { });
             var scan = await AfterDownloadAsync(item);
-            _ui.Run(() =>
+            // The run ends once its outcome is set (a pause's reply reads it).
+            await _ui.RunAsync(() =>
             {
                 if (!Settle(item, run))
                     return;
@@ -326,23 +325,27 @@ public sealed class DownloadQueue
                 Finished();
             });
         }
-        catch (Exception) when (ct.IsCancellationRequested) // a failure that races a pause or removal counts as the cancel
-        {
-            _ui.Run(() =>
-            {
-                if (!Settle(item, run) || run.AfterCancel is not { } status)
-                    return;
-                item.Status = status;
-                item.BytesPerSecond = 0;
-                Pump();
-            });
-        }
         catch (Exception e)
         {
-            _ui.Run(() =>
+            // Settled and decided under the gate: a pause or removal either cancels this run or finds its outcome,
+            // so a failure that races a pause counts as the cancel.
+            await _ui.RunAsync(() =>
             {
-                if (Settle(item, run))
-                    OnFailure(item, e);
+                lock (_gate)
+                {
+                    if (!Settle(item, run))
+                        return;
+                    if (!ct.IsCancellationRequested)
+                    {
+                        OnFailure(item, e);
+                    }
+                    else if (run.AfterCancel is { } status)
+                    {
+                        item.Status = status;
+                        item.BytesPerSecond = 0;
+                        Pump();
+                    }
+                }
             });
         }
     }

@@ -22,6 +22,18 @@ internal static class UiDispatch
         else
             ui.TryEnqueue(action);
     }
+
+    /// <summary>Runs the action on the UI thread; the task ends once it has run.</summary>
+    public static Task RunAsync(this IUiDispatcher ui, Action action)
+    {
+        var done = new TaskCompletionSource();
+        ui.Run(() =>
+        {
+            try { action(); }
+            finally { done.TrySetResult(); }
+        });
+        return done.Task;
+    }
 }
 
 /// <summary>
