@@ -70,6 +70,7 @@ public sealed partial class App : Application
         // The container captures the UI thread's dispatcher, so it is built here.
         Services = ServiceConfiguration.Build();
         InitPlatformServices();
+        DesktopFont.Apply(Services.GetRequiredService<AppSettings>().AppFont);
 
         var window = new Window { Title = "TorteFen" };
         MainAppWindow = window;

@@ -270,10 +270,11 @@ public sealed partial class MainPage : Page
     }
 
     // Theme-variant brush lookup that reads the merged dictionaries' theme
-    // dictionaries directly, falling back to the app-level resource.
+    // dictionaries directly (Fluent keys its dark dictionary "Default"),
+    // falling back to the app-level resource.
     private Microsoft.UI.Xaml.Media.Brush ThemeBrushFor(string key)
     {
-        var keyName = ActualTheme == ElementTheme.Dark ? "Dark" : "Light";
+        var keyName = ActualTheme == ElementTheme.Dark ? "Default" : "Light";
         foreach (var merged in Microsoft.UI.Xaml.Application.Current.Resources.MergedDictionaries)
         {
             if (merged.ThemeDictionaries.TryGetValue(keyName, out var theme)

@@ -121,19 +121,21 @@ class Program
     /// constructor: Uno's override can't be set before the Application exists.</summary>
     internal static void ApplyLanguageOverride()
     {
+        System.Globalization.CultureInfo? culture = null;
         try
         {
             var language = new SettingsStore().LoadShared().Language;
-            var culture = string.IsNullOrWhiteSpace(language) ? null : new System.Globalization.CultureInfo(language);
-            // Uno saves the override and sets the culture from it at its next start; this start is set below.
-            Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride = culture?.Name ?? "";
-            if (culture is null) return;
-            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture;
-            System.Globalization.CultureInfo.CurrentCulture = culture;
-            System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = culture;
-            System.Globalization.CultureInfo.CurrentUICulture = culture;
+            if (!string.IsNullOrWhiteSpace(language)) culture = new System.Globalization.CultureInfo(language);
         }
         catch { /* invalid culture code — keep the system language */ }
+        // Uno saves the override and sets the culture from it at its next start; this start is set
+        // below, to the system's language when there is no valid override.
+        Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride = culture?.Name ?? "";
+        culture ??= System.Globalization.CultureInfo.InstalledUICulture;
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture;
+        System.Globalization.CultureInfo.CurrentCulture = culture;
+        System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = culture;
+        System.Globalization.CultureInfo.CurrentUICulture = culture;
     }
 
     private static bool HasFlag(string[] args, string flag)

@@ -134,6 +134,47 @@ public class SettingsViewTests
         }, new LinuxSettingsPlatform(0));
     }
 
+    [Fact]
+    public async Task ChoosingALanguageWritesItAndTheSystemEntryClearsIt()
+    {
+        var settings = new AppSettings();
+        await OnPage(settings, "General", async page =>
+        {
+            var card = Walk(page).OfType<SettingsCard>().Single(c => (string)c.Header == "Settings_Language");
+            var language = Walk(card).OfType<ComboBox>().Single();
+            language.SelectedIndex = Array.FindIndex(AppLanguages.Choices(), l => l.Tag == "de");
+            Assert.Equal("de", settings.Language);
+            language.SelectedIndex = 0;
+            Assert.Null(settings.Language);
+        });
+    }
+
+    [Fact]
+    public async Task ClearingTheLanguageClearsUnosSavedOverride()
+    {
+        var shared = new SettingsStore().LoadShared();
+        var culture = CultureInfo.CurrentCulture;
+        await UiHost.Instance.RunAsync(_ =>
+        {
+            try
+            {
+                shared.Language = "de-DE";
+                Program.ApplyLanguageOverride();
+                Assert.Equal("de-DE", Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride);
+                shared.Language = null;
+                Program.ApplyLanguageOverride();
+                Assert.Equal("", Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride);
+                Assert.Equal(CultureInfo.InstalledUICulture.Name, CultureInfo.CurrentCulture.Name);
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = null;
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture;
+            }
+            return Task.FromResult(true);
+        });
+    }
+
     /// <summary>Builds the view in the test window, opens one page and runs the checks there.</summary>
     private static Task OnPage(AppSettings settings, string key, Func<UIElement, Task> check, ISettingsPlatform? platform = null) =>
         UiHost.Instance.RunAsync(async window =>

@@ -29,6 +29,8 @@ public sealed partial class AppSettings : ObservableObject
     [ObservableProperty] private string _themeColor = "Neutral";
     [ObservableProperty] private string _iconColorMode = "Default";
     [ObservableProperty] private bool _useSystemAccent = true;
+    /// <summary>The UI font family, applied at start; blank is the default font.</summary>
+    [ObservableProperty] private string _appFont = string.Empty;
     [ObservableProperty] private bool _animationsEnabled = true;
     [ObservableProperty] private bool _modalDialogs;
     [ObservableProperty] private bool _keepRunningOnClose;

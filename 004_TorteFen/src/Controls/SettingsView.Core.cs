@@ -173,6 +173,12 @@ public sealed partial class SettingsView : UserControl
     {
         var panel = new StackPanel { Spacing = 4 };
         panel.Children.Add(Card(Loc.Get("Settings_AiEnable"), Loc.Get("Settings_AiEnableCaption"), Switch(_settings.AiEnabled, OnAiToggled)));
+        // The AI entries of a row's menu, each one shown only while its switch is on.
+        panel.Children.Add(Card(Loc.Get("Ctx_Diagnose"), null, Toggle(_settings.AiDiagnoseFailures, on => _settings.AiDiagnoseFailures = on)));
+        panel.Children.Add(Card(Loc.Get("Ctx_FindMirrors"), null, Toggle(_settings.AiFindMirrors, on => _settings.AiFindMirrors = on)));
+        panel.Children.Add(Card(Loc.Get("Ctx_SmartRename"), null, Toggle(_settings.AiSmartRename, on => _settings.AiSmartRename = on)));
+        panel.Children.Add(Card(Loc.Get("Ctx_Summarize"), null, Toggle(_settings.AiSummarize, on => _settings.AiSummarize = on)));
+        panel.Children.Add(Card(Loc.Get("Ctx_Organize"), null, Toggle(_settings.AiSmartOrganize, on => _settings.AiSmartOrganize = on)));
 
         _providerCombo = new ComboBox { MinWidth = 200 };
         foreach (var provider in new[] { "Off", "Claude", "OpenAiCompatible", "Ollama", "LmStudio", "Gemini", "OperatingSystem" })

@@ -17,6 +17,7 @@ public sealed partial class SettingsView : UserControl
     private StackPanel LeftColumn(AppSettings settings)
     {
         var stack = new StackPanel { Spacing = 4 };
+        AddLookCards(stack, settings);
 
         // ---- 取り込み時の確認と除外(左列) ----
         var triggerExpander = new CommunityToolkit.WinUI.Controls.SettingsExpander
@@ -180,6 +181,8 @@ public sealed partial class SettingsView : UserControl
             Toggle(settings.KeepRunningInTaskbar, on => settings.KeepRunningInTaskbar = on)));
         stack.Children.Add(Lines(Loc.Get("Settings_TaskbarBadge"), Loc.Get("Settings_TaskbarBadgeCaption"),
             Toggle(settings.ShowTaskbarBadge, on => settings.ShowTaskbarBadge = on)));
+        stack.Children.Add(Lines(Loc.Get("Settings_FlashTaskbar"), Loc.Get("Settings_FlashTaskbarCaption"),
+            Toggle(settings.FlashTaskbarOnFinish, on => settings.FlashTaskbarOnFinish = on)));
         stack.Children.Add(Lines(Loc.Get("Settings_RunOnStartup"), Loc.Get("Settings_RunOnStartupCaption"),
             Toggle(_platform.RunsOnStartup, _platform.SetRunOnStartup)));
 
@@ -189,6 +192,68 @@ public sealed partial class SettingsView : UserControl
             ActionCatalog.MainToolbarPool, () => settings.ToolbarActions, v => settings.ToolbarActions = v));
 
         return stack;
+    }
+
+    /// <summary>The look, the language and the app font; the last two take effect at the next start.</summary>
+    private void AddLookCards(StackPanel stack, AppSettings settings)
+    {
+        stack.Children.Add(Lines(Loc.Get("Settings_Theme"), null, Segments(
+            [("Default", Loc.Get("FirstRun_System")), ("Light", Loc.Get("FirstRun_Light")), ("Dark", Loc.Get("FirstRun_Dark"))],
+            settings.Appearance is "Light" or "Dark" ? settings.Appearance : "Default", v => settings.Appearance = v)));
+        var colors = new ComboBox { MinWidth = 200 };
+        foreach (var option in TorteFen.Theming.ThemeCatalog.Colors)
+        {
+            colors.Items.Add(new ComboBoxItem { Content = option.Name, Tag = option.Id });
+        }
+        colors.SelectedIndex = TorteFen.Theming.ThemeCatalog.Colors.ToList().IndexOf(TorteFen.Theming.ThemeCatalog.Get(settings.ThemeColor));
+        colors.SelectionChanged += (_, _) => settings.ThemeColor = SelectedTag(colors) ?? settings.ThemeColor;
+        stack.Children.Add(Lines(Loc.Get("FirstRun_Color"), null, colors));
+        stack.Children.Add(Lines(Loc.Get("Settings_IconColor"), Loc.Get("Settings_IconColorCaption"), Segments(
+            [("Default", Loc.Get("Settings_IconColorAccent")), ("Theme", Loc.Get("Settings_IconColorPlain"))],
+            settings.IconColorMode == "Theme" ? "Theme" : "Default", v => settings.IconColorMode = v)));
+        stack.Children.Add(Lines(Loc.Get("Settings_UseSystemAccent"), Loc.Get("Settings_UseSystemAccentCaption"),
+            Toggle(settings.UseSystemAccent, on => settings.UseSystemAccent = on)));
+        stack.Children.Add(Lines(Loc.Get("Settings_Animations"), Loc.Get("Settings_AnimationsCaption"),
+            Toggle(settings.AnimationsEnabled, on => settings.AnimationsEnabled = on)));
+        stack.Children.Add(Lines(Loc.Get("Settings_ModalDialogs"), Loc.Get("Settings_ModalDialogsCaption"),
+            Toggle(settings.ModalDialogs, on => settings.ModalDialogs = on)));
+
+        var languages = TorteFen.UI.AppLanguages.Choices();
+        var language = new ComboBox { MinWidth = 200 };
+        foreach (var (tag, name) in languages)
+        {
+            language.Items.Add(new ComboBoxItem { Content = name, Tag = tag });
+        }
+        language.SelectedIndex = Array.FindIndex(languages, l => l.Tag == (settings.Language ?? ""));
+        language.SelectionChanged += (_, _) => settings.Language = SelectedTag(language) is { Length: > 0 } tag ? tag : null;
+        stack.Children.Add(RestartCard(Loc.Get("Settings_Language"), language));
+
+        if (_platform.FontChoices.Count == 0)
+        {
+            stack.Children.Add(Lines(Loc.Get("Settings_AppFont"), Loc.Get("Settings_AppFontUnavailable"), null));
+            return;
+        }
+        var font = new ComboBox { MinWidth = 200 };
+        font.Items.Add(new ComboBoxItem { Content = Loc.Get("Settings_AppFontDefault"), Tag = "" });
+        foreach (var family in _platform.FontChoices)
+        {
+            font.Items.Add(new ComboBoxItem { Content = family, Tag = family });
+        }
+        font.SelectedIndex = _platform.FontChoices.ToList().IndexOf(settings.AppFont) + 1;
+        font.SelectionChanged += (_, _) => settings.AppFont = SelectedTag(font) ?? "";
+        stack.Children.Add(RestartCard(Loc.Get("Settings_AppFont"), font));
+    }
+
+    /// <summary>A card whose choice takes effect at the next start; a change offers a restart beside it.</summary>
+    private SettingsCard RestartCard(string header, ComboBox choice)
+    {
+        var restart = new Button { Content = Loc.Get("Settings_Restart"), Visibility = Visibility.Collapsed };
+        restart.Click += (_, _) => _platform.RestartApp();
+        choice.SelectionChanged += (_, _) => restart.Visibility = Visibility.Visible;
+        var row = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
+        row.Children.Add(restart);
+        row.Children.Add(choice);
+        return Lines(header, Loc.Get("Settings_NextStartCaption"), row);
     }
 
     /// <summary>
