@@ -166,6 +166,7 @@ public sealed partial class App : Application
         }
         ShowMainWindow();
         if (_page is null) return null;
+        if (message is { Browser: true }) return await _page.HandleBrowserJobAsync(new DownloadRequest { Url = message.Url }) ? "{\"ok\":true}" : "{\"ok\":false}";
         if (text == Ipc.AddMessage) await _page.ShowAddDialogExternalAsync();
         else if (text == Ipc.PasteMessage) await _page.PasteToAddAsync();
         else if (message?.Url is { } url) await _page.AddFromExternalAsync(url);

@@ -8,7 +8,8 @@ namespace TorteFen;
 /// The native-messaging host that the browser manifests point at: a browser starts this binary
 /// (Chromium passes the extension origin, Firefox the manifest path and the extension id), writes
 /// length-prefixed JSON messages with the <see cref="IpcMessage"/> fields on stdin, and reads one
-/// answer per message on stdout. Each URL is handed to the running instance, which is started if need be.
+/// answer per message on stdout. Each URL is handed to the running instance, which is started if need be;
+/// for a download the answer is the instance's reply, whether it was added.
 /// </summary>
 internal static class NativeMessagingHost
 {
@@ -32,6 +33,8 @@ internal static class NativeMessagingHost
         try { message = JsonSerializer.Deserialize(json, IpcJson.Default.IpcMessage); }
         catch (JsonException) { return false; }
         if (string.IsNullOrWhiteSpace(message?.Url) && string.IsNullOrWhiteSpace(message?.AddUrl)) return false;
-        return Ipc.EnsureRunningAndSend(JsonSerializer.Serialize(new IpcMessage { Url = message.Url, AddUrl = message.AddUrl }, IpcJson.Default.IpcMessage));
+        var browser = !string.IsNullOrWhiteSpace(message.Url);
+        var forward = JsonSerializer.Serialize(new IpcMessage { Url = message.Url, AddUrl = message.AddUrl, Browser = browser }, IpcJson.Default.IpcMessage);
+        return browser ? Ipc.EnsureRunningAndSendForReply(forward) == "{\"ok\":true}" : Ipc.EnsureRunningAndSend(forward);
     }
 }

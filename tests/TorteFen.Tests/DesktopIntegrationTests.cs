@@ -1,5 +1,7 @@
 using System.Text;
+using TorteFen.Models;
 using TorteFen.Services;
+using TorteFen.ViewModels;
 using Xunit;
 
 namespace TorteFen.Tests;
@@ -8,13 +10,23 @@ namespace TorteFen.Tests;
 public class DesktopIntegrationTests
 {
     [Fact]
-    public async Task NativeMessagingHandsEachUrlToTheRunningInstance()
+    public async Task NativeMessagingAnswersWhetherTheRunningInstanceAddedTheUrl()
     {
-        var received = new List<string?>();
-        using var server = new IpcServer((_, message) => { lock (received) received.Add(message?.Url); return Task.FromResult<string?>(null); });
+        using var dir = new TempDir();
+        var settings = new AppSettings { DownloadFolder = dir.Path, ProxyMode = "None" };
+        var ui = new InlineUi();
+        var bucket = new TokenBucket(() => 0);
+        var magnet = new MagnetDownloadService(settings, ui);
+        var engine = new CompositeDownloadService(new HttpDownloadService(settings, bucket, ui), new FtpDownloadService(settings, bucket, ui), () => magnet);
+        var vm = new MainViewModel(settings, new DownloadQueue(settings, engine, ui), new DownloadStore(dir.Path), new SavedViewStore(dir.Path), ui, () => magnet);
+        // Answers as App does: a browser job goes through the page's handler, MainViewModel.AddDownloadAsync.
+        using var server = new IpcServer(async (_, message) => message is { Browser: true }
+            ? await vm.AddDownloadAsync(new DownloadRequest { Url = message.Url }, true) ? "{\"ok\":true}" : "{\"ok\":false}"
+            : null);
         server.Start();
         var input = new MemoryStream();
-        await LengthPrefixedFrame.WriteAsync(input, "{\"url\":\"https://host/a.bin\"}", default);
+        await LengthPrefixedFrame.WriteAsync(input, "{\"url\":\"http://127.0.0.1:9/a.bin\"}", default);
+        await LengthPrefixedFrame.WriteAsync(input, "{\"url\":\"mailto:a@example.org\"}", default);
         await LengthPrefixedFrame.WriteAsync(input, "{\"nothing\":1}", default);
         input.Position = 0;
         var output = new MemoryStream();
@@ -24,8 +36,9 @@ public class DesktopIntegrationTests
         output.Position = 0;
         Assert.Equal("{\"ok\":true}", await LengthPrefixedFrame.ReadAsync(output, 1024, default));
         Assert.Equal("{\"ok\":false}", await LengthPrefixedFrame.ReadAsync(output, 1024, default));
-        await Task.Delay(200);
-        lock (received) Assert.Equal(new[] { "https://host/a.bin" }, received);
+        Assert.Equal("{\"ok\":false}", await LengthPrefixedFrame.ReadAsync(output, 1024, default));
+        Assert.Equal(new[] { "http://127.0.0.1:9/a.bin" }, vm.Downloads.Select(d => d.Url));
+        vm.Queue.PauseAll();
     }
 
     [Fact]

@@ -138,13 +138,13 @@ public sealed class EngineTests : IDisposable
     }
 
     [Fact]
-    public async Task Failing_link_is_retried_then_failed_with_advice()
+    public async Task Failing_link_that_needs_a_person_is_not_retried_and_fails_with_advice()
     {
         using var server = Serve();
         var item = await RunAsync(Queue(Settings()), new DownloadItem { Url = server.Url + "/missing" });
         Assert.Equal(DownloadStatus.ErrorNeedsHuman, item.Status);
         Assert.True(item.HasFailAdvice);
-        Assert.Equal(3, _ranges.Count);
+        Assert.Single(_ranges);
     }
 
     [Fact]

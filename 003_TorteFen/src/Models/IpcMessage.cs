@@ -34,4 +34,8 @@ public sealed class IpcMessage
 
     [JsonPropertyName("widget")]
     public WidgetRequest? Widget { get; set; }
+
+    /// <summary>The url was offered by the browser extension; the reply tells whether it was added.</summary>
+    [JsonPropertyName("browser")]
+    public bool Browser { get; set; }
 }

@@ -9,7 +9,7 @@ namespace TorteFen.Services;
 /// the download time window and their scheduled time allow, highest priority first. Before a
 /// first start the rules that need no prompt apply (denied sites, excluded types, link
 /// validation, small-download skip); a failed attempt tries the item's mirrors, then retries
-/// (AutoRetry*), then fails. A finished file is verified, scanned, marked and announced.
+/// (AutoRetry*) unless it needs a person, then fails. A finished file is verified, scanned, marked and announced.
 /// A .torrent file or a link list dropped into the watch folder is added.
 /// Item state changes are made on the UI thread.
 /// </summary>
@@ -398,7 +398,7 @@ public sealed class DownloadQueue
                     return;
                 }
                 var retries = _retries.GetValueOrDefault(item);
-                if (_settings.AutoRetryEnabled && retries < _settings.AutoRetryCount)
+                if (_settings.AutoRetryEnabled && retries < _settings.AutoRetryCount && failure?.NeedsHuman != true)
                 {
                     _retries[item] = retries + 1;
                     tried.Clear();
