@@ -200,14 +200,9 @@ public sealed partial class SettingsView : UserControl
         stack.Children.Add(Lines(Loc.Get("Settings_Theme"), null, Segments(
             [("Default", Loc.Get("FirstRun_System")), ("Light", Loc.Get("FirstRun_Light")), ("Dark", Loc.Get("FirstRun_Dark"))],
             settings.Appearance is "Light" or "Dark" ? settings.Appearance : "Default", v => settings.Appearance = v)));
-        var colors = new ComboBox { MinWidth = 200 };
-        foreach (var option in TorteFen.Theming.ThemeCatalog.Colors)
-        {
-            colors.Items.Add(new ComboBoxItem { Content = option.Name, Tag = option.Id });
-        }
-        colors.SelectedIndex = TorteFen.Theming.ThemeCatalog.Colors.ToList().IndexOf(TorteFen.Theming.ThemeCatalog.Get(settings.ThemeColor));
-        colors.SelectionChanged += (_, _) => settings.ThemeColor = SelectedTag(colors) ?? settings.ThemeColor;
-        stack.Children.Add(Lines(Loc.Get("FirstRun_Color"), null, colors));
+        stack.Children.Add(Lines(Loc.Get("FirstRun_Color"), null, ChoiceList(
+            TorteFen.Theming.ThemeCatalog.Colors.Select(o => (o.Id, o.Name)).ToArray(),
+            TorteFen.Theming.ThemeCatalog.Get(settings.ThemeColor).Id, v => settings.ThemeColor = v)));
         stack.Children.Add(Lines(Loc.Get("Settings_IconColor"), Loc.Get("Settings_IconColorCaption"), Segments(
             [("Default", Loc.Get("Settings_IconColorAccent")), ("Theme", Loc.Get("Settings_IconColorPlain"))],
             settings.IconColorMode == "Theme" ? "Theme" : "Default", v => settings.IconColorMode = v)));
@@ -218,30 +213,37 @@ public sealed partial class SettingsView : UserControl
         stack.Children.Add(Lines(Loc.Get("Settings_ModalDialogs"), Loc.Get("Settings_ModalDialogsCaption"),
             Toggle(settings.ModalDialogs, on => settings.ModalDialogs = on)));
 
-        var languages = TorteFen.UI.AppLanguages.Choices();
-        var language = new ComboBox { MinWidth = 200 };
-        foreach (var (tag, name) in languages)
-        {
-            language.Items.Add(new ComboBoxItem { Content = name, Tag = tag });
-        }
-        language.SelectedIndex = Array.FindIndex(languages, l => l.Tag == (settings.Language ?? ""));
-        language.SelectionChanged += (_, _) => settings.Language = SelectedTag(language) is { Length: > 0 } tag ? tag : null;
-        stack.Children.Add(RestartCard(Loc.Get("Settings_Language"), language));
+        stack.Children.Add(RestartCard(Loc.Get("Settings_Language"), ChoiceList(TorteFen.UI.AppLanguages.Choices(),
+            settings.Language ?? "", v => settings.Language = v.Length > 0 ? v : null)));
 
         if (_platform.FontChoices.Count == 0)
         {
             stack.Children.Add(Lines(Loc.Get("Settings_AppFont"), Loc.Get("Settings_AppFontUnavailable"), null));
             return;
         }
-        var font = new ComboBox { MinWidth = 200 };
-        font.Items.Add(new ComboBoxItem { Content = Loc.Get("Settings_AppFontDefault"), Tag = "" });
-        foreach (var family in _platform.FontChoices)
+        // A saved family that is no longer installed shows as the default entry.
+        stack.Children.Add(RestartCard(Loc.Get("Settings_AppFont"), ChoiceList(
+            [("", Loc.Get("Settings_AppFontDefault")), .. _platform.FontChoices.Select(f => (f, f))],
+            _platform.FontChoices.Contains(settings.AppFont) ? settings.AppFont : "", v => settings.AppFont = v)));
+    }
+
+    /// <summary>A drop-down of the choices; picking one passes its key on.</summary>
+    private static ComboBox ChoiceList((string Key, string Label)[] choices, string current, Action<string> apply)
+    {
+        var box = new ComboBox { MinWidth = 200 };
+        foreach (var (key, label) in choices)
         {
-            font.Items.Add(new ComboBoxItem { Content = family, Tag = family });
+            box.Items.Add(new ComboBoxItem { Content = label, Tag = key });
         }
-        font.SelectedIndex = _platform.FontChoices.ToList().IndexOf(settings.AppFont) + 1;
-        font.SelectionChanged += (_, _) => settings.AppFont = SelectedTag(font) ?? "";
-        stack.Children.Add(RestartCard(Loc.Get("Settings_AppFont"), font));
+        box.SelectedIndex = Array.FindIndex(choices, c => c.Key == current);
+        box.SelectionChanged += (_, _) =>
+        {
+            if (box.SelectedIndex >= 0)
+            {
+                apply(choices[box.SelectedIndex].Key);
+            }
+        };
+        return box;
     }
 
     /// <summary>A card whose choice takes effect at the next start; a change offers a restart beside it.</summary>
