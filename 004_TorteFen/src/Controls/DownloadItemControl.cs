@@ -81,8 +81,8 @@ internal static class DownloadItemVisuals
         // The dictionary's own ThemeDictionaries are checked before its merged dictionaries, so an
         // app-level entry wins over one in a merged dictionary.
         if (ThemeValue(dict, theme, key, out brush)) return true;
-        // In light mode, a Default ThemeDictionary also counts as a match.
-        if (theme == "Light" && ThemeValue(dict, "Default", key, out brush))
+        // Fluent keys its dark ThemeDictionary "Default", so in dark mode that counts as a match.
+        if (theme == "Dark" && ThemeValue(dict, "Default", key, out brush))
             return true;
         // Merged dictionaries are searched depth-first in list order and the first brush found is
         // used.

@@ -32,7 +32,7 @@ public sealed class DownloadRow : UserControl
 
         var check = new CheckBox { MinWidth = 0, VerticalAlignment = VerticalAlignment.Center };
         check.SetBinding(ToggleButton_IsChecked, Bind("IsSelected", mode: BindingMode.TwoWay));
-        check.Click += (s, e) => SelectionToggled?.Invoke(this, e);
+        check.Click += (s, e) => { SelectFromBox(check); SelectionToggled?.Invoke(this, e); };
         AutomationProperties.SetName(check, Loc.Get("Row_Select"));
         grid.Children.Add(check);
 
@@ -102,6 +102,15 @@ public sealed class DownloadRow : UserControl
         return more;
     }
 
+    /// <summary>
+    /// Writes the box's new state to the item before the toggle is reported, so a handler reads
+    /// the new IsSelected even when the two-way binding hasn't written it back yet.
+    /// </summary>
+    internal static void SelectFromBox(CheckBox check)
+    {
+        if (check.DataContext is TorteFen.Models.DownloadItem item) item.IsSelected = check.IsChecked == true;
+    }
+
     internal static readonly DependencyProperty ToggleButton_IsChecked = Microsoft.UI.Xaml.Controls.Primitives.ToggleButton.IsCheckedProperty;
     internal static readonly DependencyProperty RangeBase_Value = Microsoft.UI.Xaml.Controls.Primitives.RangeBase.ValueProperty;
 }
@@ -132,7 +141,7 @@ public sealed class DownloadCard : UserControl
         thumb.Children.Add(image);
         var check = new CheckBox { MinWidth = 0, HorizontalAlignment = HorizontalAlignment.Left, VerticalAlignment = VerticalAlignment.Top };
         check.SetBinding(DownloadRow.ToggleButton_IsChecked, Bind("IsSelected", mode: BindingMode.TwoWay));
-        check.Click += (s, e) => SelectionToggled?.Invoke(this, e);
+        check.Click += (s, e) => { DownloadRow.SelectFromBox(check); SelectionToggled?.Invoke(this, e); };
         AutomationProperties.SetName(check, Loc.Get("Row_Select"));
         thumb.Children.Add(check);
         var more = DownloadRow.MoreButton();

@@ -213,8 +213,10 @@ public sealed partial class SettingsView : UserControl
         stack.Children.Add(Lines(Loc.Get("Settings_ModalDialogs"), Loc.Get("Settings_ModalDialogsCaption"),
             Toggle(settings.ModalDialogs, on => settings.ModalDialogs = on)));
 
-        stack.Children.Add(RestartCard(Loc.Get("Settings_Language"), ChoiceList(TorteFen.UI.AppLanguages.Choices(),
-            settings.Language ?? "", v => settings.Language = v.Length > 0 ? v : null)));
+        // A code that isn't offered shows as the system entry, the language the program then starts in.
+        var languages = TorteFen.UI.AppLanguages.Choices();
+        stack.Children.Add(RestartCard(Loc.Get("Settings_Language"), ChoiceList(languages,
+            languages.Any(l => l.Tag == settings.Language) ? settings.Language! : "", v => settings.Language = v.Length > 0 ? v : null)));
 
         if (_platform.FontChoices.Count == 0)
         {
