@@ -1,4 +1,3 @@
-using Microsoft.UI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
@@ -17,30 +16,15 @@ public class DownloadRowTests
         var item = new DownloadItem { FileName = "a.bin", Status = DownloadStatus.Completed };
         var color = await UiHost.Instance.RunAsync(async window =>
         {
-            var resources = Application.Current.Resources;
-            resources["AppIconBrush"] = new SolidColorBrush(Colors.Purple);
-            resources["FileTypeFont"] = new FontFamily("Sans");
-            resources["IconActionButtonStyle"] = new Style(typeof(Button));
+            UiHost.AddViewResources();
             var row = new DownloadRow { DataContext = item, RequestedTheme = ElementTheme.Dark };
             window.Content = row;
             await UiHost.UntilAsync(() => row.IsLoaded);
-            var status = Texts(row).First(t => t.Text == item.StatusLine);
+            var status = UiHost.Descendants(row).OfType<TextBlock>().First(t => t.Text == item.StatusLine);
             return ((SolidColorBrush)status.Foreground).Color;
         });
 
         // Fluent's dark secondary text is a light grey; its light one is a dark grey.
         Assert.True(color.R > 0x80 && color.G > 0x80 && color.B > 0x80, color.ToString());
-    }
-
-    private static IEnumerable<TextBlock> Texts(DependencyObject root)
-    {
-        var pending = new Stack<DependencyObject>([root]);
-        while (pending.Count > 0)
-        {
-            var element = pending.Pop();
-            if (element is TextBlock text) yield return text;
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
-                pending.Push(VisualTreeHelper.GetChild(element, i));
-        }
     }
 }

@@ -1,9 +1,7 @@
 using System.Net.Http;
 using CommunityToolkit.WinUI.Controls;
-using Microsoft.UI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using Microsoft.UI.Xaml.Media;
 using TorteFen.Controls;
 using TorteFen.Models;
 using TorteFen.Services;
@@ -22,10 +20,7 @@ public class FeedsViewTests
 
         var headers = await UiHost.Instance.RunAsync(async window =>
         {
-            var resources = Application.Current.Resources;
-            resources["AppIconBrush"] = resources["CriticalActionBrush"] = new SolidColorBrush(Colors.Purple);
-            resources["FileTypeFont"] = new FontFamily("Sans");
-            resources["IconActionButtonStyle"] = new Style(typeof(Button));
+            UiHost.AddViewResources();
             var view = new FeedsView(monitor);
             // The host keeps the page while another view takes the pane, then shows it again.
             window.Content = view;
@@ -43,18 +38,6 @@ public class FeedsViewTests
         Assert.Contains("Added later", headers);
     }
 
-    private static List<string> Headers(DependencyObject root)
-    {
-        var found = new List<string>();
-        var pending = new Stack<DependencyObject>([root]);
-        while (pending.Count > 0)
-        {
-            var element = pending.Pop();
-            if (element is SettingsExpander { Header: string header })
-                found.Add(header);
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
-                pending.Push(VisualTreeHelper.GetChild(element, i));
-        }
-        return found;
-    }
+    private static List<string> Headers(DependencyObject root) =>
+        UiHost.Descendants(root).OfType<SettingsExpander>().Select(e => e.Header).OfType<string>().ToList();
 }

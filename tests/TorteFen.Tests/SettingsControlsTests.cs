@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using CommunityToolkit.WinUI.Controls;
+using Microsoft.UI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
@@ -93,24 +94,31 @@ public sealed class UiHost
         }
     }
 
-    public static HashSet<string> NamesIn(DependencyObject root)
+    public static HashSet<string> NamesIn(DependencyObject root) =>
+        Descendants(root).OfType<FrameworkElement>().Where(e => e.Name.Length > 0).Select(e => e.Name).ToHashSet();
+
+    /// <summary>The element and everything under it in the visual tree.</summary>
+    public static IEnumerable<DependencyObject> Descendants(DependencyObject root)
     {
-        var names = new HashSet<string>();
-        var pending = new Stack<DependencyObject>();
-        pending.Push(root);
+        var pending = new Stack<DependencyObject>([root]);
         while (pending.Count > 0)
         {
             var element = pending.Pop();
-            if (element is FrameworkElement { Name: { Length: > 0 } name })
-            {
-                names.Add(name);
-            }
+            yield return element;
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
             {
                 pending.Push(VisualTreeHelper.GetChild(element, i));
             }
         }
-        return names;
+    }
+
+    /// <summary>The app resources the download and feed views read, which App.xaml holds in the program.</summary>
+    public static void AddViewResources()
+    {
+        var resources = Application.Current.Resources;
+        resources["AppIconBrush"] = resources["CriticalActionBrush"] = new SolidColorBrush(Colors.Purple);
+        resources["FileTypeFont"] = new FontFamily("Sans");
+        resources["IconActionButtonStyle"] = new Style(typeof(Button));
     }
 
     private sealed class HostApp(TaskCompletionSource<Window> ready) : Application
