@@ -75,7 +75,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							{IsParsing = true, Name = "OuterBorder", Width = 40, Height = 20, RadiusX = 10, RadiusY = 10}.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(x =>
 							{
 								__nameScope.RegisterName("OuterBorder", x);
-								x.Binding("Stroke", "BorderBrush", global::Microsoft.UI.Xaml.BindingMode.TwoWay).Binding("Fill", "Background", global::Microsoft.UI.Xaml.BindingMode.TwoWay);
+								x.Binding("Stroke", "BorderBrush", global::Microsoft.UI.Xaml.BindingMode.OneWay).Binding("Fill", "Background", global::Microsoft.UI.Xaml.BindingMode.OneWay);
 								global::Uno.UI.FrameworkElementHelper.SetBaseUri(x, __baseUri_SettingsCard_c8d62888142ad394c029f73c3890f808);
 								x.CreationComplete();
 							})),
