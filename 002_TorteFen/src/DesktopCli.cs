@@ -15,9 +15,10 @@ internal static class DesktopCli
             foreach (var a in args) psi.ArgumentList.Add(a);
             using var p = Process.Start(psi);
             if (p is null) { Log(exe, args, "Process.Start returned null"); return false; }
-            var stderr = p.StandardError.ReadToEnd();
-            p.StandardOutput.ReadToEnd();
+            var stderrTask = p.StandardError.ReadToEndAsync();
+            _ = p.StandardOutput.ReadToEndAsync();
             if (!p.WaitForExit(5000)) { try { p.Kill(); } catch { } Log(exe, args, "timed out"); return false; }
+            var stderr = stderrTask.Result;
             if (p.ExitCode != 0) Log(exe, args, $"exit {p.ExitCode}: {stderr.Trim()}");
             return p.ExitCode == 0;
         }
