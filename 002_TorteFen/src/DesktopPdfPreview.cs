@@ -90,6 +90,8 @@ internal static class DesktopPdfPreview
             };
             using var proc = Process.Start(psi);
             if (proc is null) return null;
+            proc.BeginOutputReadLine();
+            proc.BeginErrorReadLine();
             if (!proc.WaitForExit(30_000))
             {
                 try { proc.Kill(); } catch { }
