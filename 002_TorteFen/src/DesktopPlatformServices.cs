@@ -60,8 +60,7 @@ internal static class DesktopAccentWatcher
     private static void Fire()
     {
         // Debounce: writes arrive in bursts.
-        _debounce?.Dispose();
-        _debounce = new Timer(_ => _onChanged?.Invoke(), null, 250, Timeout.Infinite);
+        Interlocked.Exchange(ref _debounce, new Timer(_ => _onChanged?.Invoke(), null, 250, Timeout.Infinite))?.Dispose();
     }
 
     private static void WatchKde()
