@@ -10,7 +10,8 @@ internal sealed class DesktopProcessLauncher : IProcessLauncher
     {
         try
         {
-            return Process.Start(new ProcessStartInfo(exePath) { UseShellExecute = false }) is not null;
+            using var process = Process.Start(new ProcessStartInfo(exePath) { UseShellExecute = false });
+            return process is not null;
         }
         catch
         {
