@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using TorteFen.Helpers;
 using Tmds.DBus;
@@ -10,6 +11,7 @@ namespace TorteFen;
 internal sealed class LinuxPowerManager : IPowerManager
 {
     private readonly object _gate = new();
+    private readonly SemaphoreSlim _io = new(1, 1);
     private uint _cookie;
     private bool _viaGnome;
     private bool _held;
@@ -28,6 +30,7 @@ internal sealed class LinuxPowerManager : IPowerManager
     // KeepAwake calls can neither double-inhibit nor strand a cookie.
     private async Task ReconcileAsync()
     {
+        await _io.WaitAsync();
         try
         {
             bool wanted;
@@ -75,6 +78,10 @@ internal sealed class LinuxPowerManager : IPowerManager
         catch (Exception ex)
         {
             DesktopCli.Diag("keep-awake: " + ex.Message);
+        }
+        finally
+        {
+            _io.Release();
         }
     }
 
