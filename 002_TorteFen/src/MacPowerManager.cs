@@ -31,6 +31,7 @@ internal sealed class MacPowerManager : IPowerManager
             else
             {
                 try { if (_caffeinate is { HasExited: false }) _caffeinate.Kill(); } catch { }
+                _caffeinate?.Dispose();
                 _caffeinate = null;
             }
         }
