@@ -46,6 +46,7 @@ public sealed partial class MainPage : Page
 
         // First run: a carousel fills the screen until the user finishes it.
         FirstRunHost.Visibility = Visibility.Visible;
+        if (!_settings.FirstRunDone && FirstRunHost.Children.Count > 0) return;
         if (!_settings.FirstRunDone && FirstRunHost.Children.Count == 0)
         {
             var densityBefore = _settings.Density;
