@@ -254,7 +254,7 @@ internal static class X11WindowDress
             var height = _height;
             var minWidth = Math.Max(1, _limits?.MinWidth ?? 1);
             var minHeight = Math.Max(1, _limits?.MinHeight ?? 1);
-            var maxWidth = _limits?.MaxWidth ?? int.MaxValue;
+            var maxWidth = Math.Max(minWidth, _limits?.MaxWidth ?? int.MaxValue);
             if (_edge == WindowEdge.Move)
             {
                 x += dx;
@@ -303,12 +303,17 @@ internal static class X11WindowDress
 
     private delegate int XErrorHandler(nint display, nint errorEvent);
 
+    private static readonly object XErrorGate = new();
+
     private static void SafeX(nint display, Action requests)
     {
-        var previous = XSetErrorHandler(_swallowPtr);
-        try { requests(); XSync(display, false); }
-        catch { }
-        finally { XSetErrorHandler(previous); }
+        lock (XErrorGate)
+        {
+            var previous = XSetErrorHandler(_swallowPtr);
+            try { requests(); XSync(display, false); }
+            catch { }
+            finally { XSetErrorHandler(previous); }
+        }
     }
 
     private static readonly object HiddenGate = new();
