@@ -238,6 +238,7 @@ public class MainViewModelTests : IDisposable
         var copy = Path.Combine(_dir.Path, "copy.torrent");
         vm.SaveTorrentFile(item, copy);
         Assert.Equal(File.ReadAllBytes(torrent), File.ReadAllBytes(copy));
+        Assert.ThrowsAny<IOException>(() => vm.SaveTorrentFile(item, Path.Combine(_dir.Path, "missing", "copy.torrent")));
 
         // A file's priority set in the details pane is kept across a restart.
         item.Torrent.Files[0].PriorityIndex = 3;

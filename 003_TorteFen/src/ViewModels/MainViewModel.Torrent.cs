@@ -18,22 +18,15 @@ public sealed partial class MainViewModel
 
     public void ForceAnnounceTracker(DownloadItem item) => WithTorrent(item, m => m.ForceAnnounce());
 
-    /// <summary>Writes the torrent's .torrent file; a magnet link without metadata yet has none.</summary>
-    public void SaveTorrentFile(DownloadItem item, string path) => WithTorrent(item, m => m.Torrent?.Save(path));
+    /// <summary>Writes the torrent's .torrent file; a magnet link without metadata yet has none. A write error reaches the caller.</summary>
+    public void SaveTorrentFile(DownloadItem item, string path) => Torrent(item)?.Torrent?.Save(path);
 
-    /// <summary>Moves the torrent's data under another folder and downloads there from now on.</summary>
-    public async void MoveTorrentData(DownloadItem item, string folder)
+    /// <summary>Moves the torrent's data under another folder and downloads there from now on; a failed move reaches the caller.</summary>
+    public async Task MoveTorrentData(DownloadItem item, string folder)
     {
         if (Torrent(item) is not { } manager)
             return;
-        try
-        {
-            await manager.MoveFilesAsync(folder);
-        }
-        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
-        {
-            return;
-        }
+        await manager.MoveFilesAsync(folder);
         item.DestinationPath = manager.ContentPath;
         Persist();
     }

@@ -30,7 +30,7 @@ public sealed class DownloadDetailsView : UserControl
         get => _ctx;
         // The tools button and the tracker remove buttons depend on the context, so the torrent
         // section is re-synced whenever it changes.
-        set { _ctx = value; SyncTorrentSection(); }
+        set { _ctx = value; SyncTorrentSection(); RebuildTrackers(); }
     }
 
 
@@ -79,6 +79,7 @@ public sealed class DownloadDetailsView : UserControl
             RebuildTags();
             HookTorrent();
             SyncSecurityRows();
+            SetUrlExpanded(false);
         }
     }
 
@@ -237,8 +238,8 @@ public sealed class DownloadDetailsView : UserControl
 
     /// <summary>
     /// Each optional label and value pair is shown only when there is something to display. A null
-    /// item hides everything except the block map, which is hidden only for torrents. It also
-    /// resets the URL to its collapsed state, so a newly selected item always starts trimmed.
+    /// item hides everything except the block map, which is hidden only for torrents. The Item
+    /// setter resets the URL to its collapsed state, so a newly selected item always starts trimmed.
     /// </summary>
     void SyncSecurityRows()
     {
@@ -261,7 +262,6 @@ public sealed class DownloadDetailsView : UserControl
         _urlExpand.Visibility = (_item?.Url?.Length ?? 0) > UrlTrimAt
             ? Visibility.Visible
             : Visibility.Collapsed;
-        SetUrlExpanded(false);
     }
 
     /// <summary>
@@ -577,7 +577,7 @@ public sealed class DownloadDetailsView : UserControl
 
     /// <summary>
     /// Does nothing when there is no item or context. Any failure from the picker or the save is
-    /// swallowed.
+    /// shown in a dialog.
     /// </summary>
     async Task SaveTorrentAsync()
     {
@@ -596,7 +596,7 @@ public sealed class DownloadDetailsView : UserControl
             var file = await picker.PickSaveFileAsync();
             if (file != null) ctx.Vm.SaveTorrentFile(item, file.Path);
         }
-        catch { }
+        catch (Exception ex) { await ShowErrorAsync("Torrent_SaveFile", ex); }
     }
 
     async Task MoveDataAsync()
@@ -613,9 +613,22 @@ public sealed class DownloadDetailsView : UserControl
             picker.FileTypeFilter.Add("*");
             InitPicker(picker, ctx.OwnerHwnd);
             var folder = await picker.PickSingleFolderAsync();
-            if (folder != null) ctx.Vm.MoveTorrentData(item, folder.Path);
+            if (folder != null) await ctx.Vm.MoveTorrentData(item, folder.Path);
         }
-        catch { }
+        catch (Exception ex) { await ShowErrorAsync("Torrent_MoveData", ex); }
+    }
+
+    async Task ShowErrorAsync(string titleKey, Exception ex)
+    {
+        if (XamlRoot is null) return;
+        var dlg = new ContentDialog
+        {
+            Title = Loc.Get(titleKey),
+            Content = ex.Message,
+            CloseButtonText = Loc.Get("Common_Close"),
+            XamlRoot = XamlRoot
+        };
+        await dlg.ShowAsync();
     }
 
     /// <summary>
