@@ -345,6 +345,7 @@ public static class ActionCatalog
         DownloadAction.CreateTorrent => Loc.Get("CreateTorrent_Button"),
         DownloadAction.ExtractLinks => Loc.Get("BulkPaste_Button"),
         DownloadAction.Feeds => Loc.Get("Feeds_Header"),
+        DownloadAction.AddFeed => Loc.Get("Feeds_AddFeed"),
         DownloadAction.ClearCompleted => Loc.Get("Tip_Clear"),
         DownloadAction.PauseAll => Loc.Get("Action_PauseAll"),
         DownloadAction.ResumeAll => Loc.Get("Action_ResumeAll"),
