@@ -25,7 +25,13 @@ public static class DialogKeys
         Button? cancel) => Wire(
         root,
         primary is null ? null : () => Press(primary),
-        () => Press(cancel!));
+        () =>
+        {
+            if (cancel is not null)
+            {
+                Press(cancel);
+            }
+        });
 
     /// <summary>
     /// The enabled check stops Enter or Escape from pressing a button the user cannot click.
