@@ -196,8 +196,9 @@ internal static class DesktopAccent
             using var proc = Process.Start(psi);
             if (proc is not null)
             {
-                var value = proc.StandardOutput.ReadToEnd().Trim().Trim('\'');
-                proc.WaitForExit(2000);
+                var output = proc.StandardOutput.ReadToEndAsync();
+                if (!proc.WaitForExit(2000)) proc.Kill();
+                var value = output.Result.Trim().Trim('\'');
                 Color? c = value switch
                 {
                     "blue" => Color.FromArgb(255, 53, 132, 228),
