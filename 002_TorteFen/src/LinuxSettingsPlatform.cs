@@ -173,11 +173,12 @@ public sealed class LinuxSettingsPlatform : ISettingsPlatform, IFirstRunPlatform
     {
         try
         {
-            return Process.Start(new ProcessStartInfo(bin)
+            using var process = Process.Start(new ProcessStartInfo(bin)
             {
                 UseShellExecute = false,
                 ArgumentList = { url },
-            }) is not null;
+            });
+            return process is not null;
         }
         catch { return false; }
     }

@@ -286,7 +286,7 @@ public static class Ipc
             // Prefer the detached launcher; fall back to a shell-executed start when it is not initialized or fails.
             if (!(ProcessLauncher.IsInitialized && ProcessLauncher.LaunchDetached(path)))
             {
-                Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+                Process.Start(new ProcessStartInfo(path) { UseShellExecute = true })?.Dispose();
             }
         }
         catch
