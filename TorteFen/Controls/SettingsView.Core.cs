@@ -22,7 +22,7 @@ namespace TorteFen.Controls;
 public sealed partial class SettingsView : UserControl
 {
     private readonly AppSettings _settings;
-    // The builders of SettingsView.3.cs name the same settings object without the underscore.
+    // The builders of SettingsView.NetworkSections.cs name the same settings object without the underscore.
     private readonly AppSettings settings;
     private readonly ISettingsPlatform _platform;
     private readonly LlmService _llm;
