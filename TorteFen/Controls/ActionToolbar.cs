@@ -144,15 +144,13 @@ public sealed class ActionToolbar : UserControl
                 // drives them from whichever item's status we want represented (any in the
                 // selection, for multi-select).
             };
-            // Each click handler keeps the action it was built for, not a shared loop variable.
-            var captured = action;
             // Invoking acts on the whole selection (multi-select) — buttons only show while at
             // least one selected item supports the action, and each executes on those items.
             btn.Click += (_, _) =>
             {
                 // Clicks before Configure is called do nothing.
                 if (_ctx is null) return;
-                var desc = ActionCatalog.Get(captured);
+                var desc = ActionCatalog.Get(action);
                 // Targets are recomputed at click time, so items whose state changed since the
                 // last Refresh are skipped.
                 var targets = new List<DownloadItem>();
@@ -162,9 +160,9 @@ public sealed class ActionToolbar : UserControl
 
                 // Bulk verbs (multi-select) go straight to the bulk handlers: cancel-confirm for
                 // N, and Delete's batch contract.
-                if (targets.Count > 1 && captured == DownloadAction.Cancel && _ctx.CancelMany is { } cancelMany)
+                if (targets.Count > 1 && action == DownloadAction.Cancel && _ctx.CancelMany is { } cancelMany)
                     cancelMany(targets);
-                else if (targets.Count > 1 && captured == DownloadAction.Delete && _ctx.DeleteMany is { } deleteMany)
+                else if (targets.Count > 1 && action == DownloadAction.Delete && _ctx.DeleteMany is { } deleteMany)
                     deleteMany(targets);
                 else
                     foreach (var it in targets) desc.Execute(it, _ctx);

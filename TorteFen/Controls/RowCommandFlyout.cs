@@ -70,12 +70,10 @@ public static class RowCommandFlyout
             string label = d.Label?.Invoke(item) ?? ActionCatalog.DisplayName(a);
             // Font Awesome glyphs are drawn as such; the rest go through the Segoe mapping.
             var icon = d.IconFont ? FaIcon(d.Glyph(item)) : MappedIcon(d.Glyph(item));
-            // Copied into a local so each click handler keeps its own action.
-            var captured = a;
             var btn = new AppBarButton { Label = label, Icon = icon };
             if (icon is not null)
                 if (d.ToggleState(item) is not false) icon.Foreground = d.Brush(item);
-            btn.Click += (_, _) => ActionCatalog.Get(captured).Execute(item, ctx);
+            btn.Click += (_, _) => ActionCatalog.Get(a).Execute(item, ctx);
             return btn;
         }
 
@@ -87,12 +85,11 @@ public static class RowCommandFlyout
         var menu = new MenuFlyout();
         foreach ((DownloadPriority p, string key) in new[] { (DownloadPriority.High, "Priority_High"), (DownloadPriority.Normal, "Priority_Normal"), (DownloadPriority.Low, "Priority_Low") })
         {
-            var captured = p;
             // Exactly the current priority shows checked; a priority outside these three checks
             // none.
             var mi = new ToggleMenuFlyoutItem { Text = Loc.Get(key), IsChecked = item.Priority == p };
             // Each change is persisted at once, so the menu has no separate commit step.
-            mi.Click += (_, _) => { item.Priority = captured; ctx.Vm.Persist(); };
+            mi.Click += (_, _) => { item.Priority = p; ctx.Vm.Persist(); };
             menu.Items.Add(mi);
         }
         return menu;
@@ -107,11 +104,10 @@ public static class RowCommandFlyout
         menu.Items.Add(un);
         foreach (int kb in new[] { 256, 512, 1024, 2048, 5120, 10240 })
         {
-            int captured = kb;
             // Values are KB/s, e.g. 5120 becomes 5,242,880 bytes for formatting; a custom limit
             // not in this list checks no preset.
             var mi = new ToggleMenuFlyoutItem { Text = DownloadItem.FormatBytes(kb * 1024L) + "/s", IsChecked = item.SpeedLimitKB == kb };
-            mi.Click += (_, _) => { item.SpeedLimitKB = captured; ctx.Vm.Persist(); };
+            mi.Click += (_, _) => { item.SpeedLimitKB = kb; ctx.Vm.Persist(); };
             menu.Items.Add(mi);
         }
         // "Custom…" resolves through the owning page's handler; absent when the caller wired
