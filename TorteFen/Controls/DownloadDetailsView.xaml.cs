@@ -405,7 +405,7 @@ public sealed class DownloadDetailsView : UserControl
             };
             // A two-way binding, so picking an entry writes the new index back to the file item's
             // PriorityIndex.
-            priority.SetBinding(Selector_SelectedIndexProperty(),
+            priority.SetBinding(Selector.SelectedIndexProperty,
                 DownloadItemVisuals.Bind(nameof(TorrentFileItem.PriorityIndex), mode: BindingMode.TwoWay));
             ToolTipService.SetToolTip(priority, Loc.Get("File_DownloadThis"));
             AutomationProperties.SetName(priority, Loc.Get("File_DownloadThis"));
@@ -915,7 +915,4 @@ public sealed class DownloadDetailsView : UserControl
 
     static FontFamily FileTypeFont =>
         (FontFamily)Application.Current.Resources["FileTypeFont"];
-
-    static DependencyProperty Selector_SelectedIndexProperty()
-        => Selector.SelectedIndexProperty;
 }

@@ -31,7 +31,7 @@ public sealed class DownloadRow : UserControl
             grid.ColumnDefinitions.Add(new ColumnDefinition { Width = w });
 
         var check = new CheckBox { MinWidth = 0, VerticalAlignment = VerticalAlignment.Center };
-        check.SetBinding(ToggleButton_IsChecked, Bind("IsSelected", mode: BindingMode.TwoWay));
+        check.SetBinding(Microsoft.UI.Xaml.Controls.Primitives.ToggleButton.IsCheckedProperty, Bind("IsSelected", mode: BindingMode.TwoWay));
         check.Click += (s, e) => { SelectFromBox(check); SelectionToggled?.Invoke(this, e); };
         AutomationProperties.SetName(check, Loc.Get("Row_Select"));
         grid.Children.Add(check);
@@ -52,7 +52,7 @@ public sealed class DownloadRow : UserControl
         nameRow.Children.Add(name);
         text.Children.Add(nameRow);
         var progress = new ProgressBar { Minimum = 0, Maximum = 100, Height = DensityMetrics.ProgressHeight, MinHeight = DensityMetrics.ProgressHeight, Margin = DensityMetrics.RowProgressMargin };
-        progress.SetBinding(RangeBase_Value, Bind("Progress"));
+        progress.SetBinding(Microsoft.UI.Xaml.Controls.Primitives.RangeBase.ValueProperty, Bind("Progress"));
         text.Children.Add(progress);
         var lines = new Grid { ColumnSpacing = 12 };
         lines.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
@@ -110,9 +110,6 @@ public sealed class DownloadRow : UserControl
     {
         if (check.DataContext is TorteFen.Models.DownloadItem item) item.IsSelected = check.IsChecked == true;
     }
-
-    internal static readonly DependencyProperty ToggleButton_IsChecked = Microsoft.UI.Xaml.Controls.Primitives.ToggleButton.IsCheckedProperty;
-    internal static readonly DependencyProperty RangeBase_Value = Microsoft.UI.Xaml.Controls.Primitives.RangeBase.ValueProperty;
 }
 
 /// <summary>
@@ -140,7 +137,7 @@ public sealed class DownloadCard : UserControl
         image.SetBinding(Image.SourceProperty, Bind("Thumbnail", Thumb));
         thumb.Children.Add(image);
         var check = new CheckBox { MinWidth = 0, HorizontalAlignment = HorizontalAlignment.Left, VerticalAlignment = VerticalAlignment.Top };
-        check.SetBinding(DownloadRow.ToggleButton_IsChecked, Bind("IsSelected", mode: BindingMode.TwoWay));
+        check.SetBinding(Microsoft.UI.Xaml.Controls.Primitives.ToggleButton.IsCheckedProperty, Bind("IsSelected", mode: BindingMode.TwoWay));
         check.Click += (s, e) => { DownloadRow.SelectFromBox(check); SelectionToggled?.Invoke(this, e); };
         AutomationProperties.SetName(check, Loc.Get("Row_Select"));
         thumb.Children.Add(check);
@@ -160,7 +157,7 @@ public sealed class DownloadCard : UserControl
         nameRow.Children.Add(name);
         stack.Children.Add(nameRow);
         var progress = new ProgressBar { Minimum = 0, Maximum = 100, Height = DensityMetrics.ProgressHeight, MinHeight = DensityMetrics.ProgressHeight };
-        progress.SetBinding(DownloadRow.RangeBase_Value, Bind("Progress"));
+        progress.SetBinding(Microsoft.UI.Xaml.Controls.Primitives.RangeBase.ValueProperty, Bind("Progress"));
         stack.Children.Add(progress);
         var status = new TextBlock { FontSize = DensityMetrics.CardStatusSize, TextTrimming = TextTrimming.CharacterEllipsis };
         theme.Set(status, TextBlock.ForegroundProperty, "TextFillColorSecondaryBrush");
