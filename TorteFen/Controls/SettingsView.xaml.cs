@@ -14,7 +14,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
-using UiFont = Microsoft.UI.Text.FontWeights;
+using Microsoft.UI.Text;
 
 namespace TorteFen.Controls;
 
@@ -384,7 +384,7 @@ public sealed partial class SettingsView : UserControl
         {
             Text = title,
             FontSize = 14,
-            FontWeight = UiFont.SemiBold,
+            FontWeight = FontWeights.SemiBold,
             TextWrapping = TextWrapping.Wrap,
             VerticalAlignment = VerticalAlignment.Center,
         });
