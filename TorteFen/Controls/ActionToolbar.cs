@@ -175,11 +175,11 @@ public sealed class ActionToolbar : UserControl
         Refresh();
     }
 
-    // Optional band brushes: Item is the regular foreground on the band, Collapsed replaces the
+    // Optional band brushes: Item is the regular foreground on the band, Critical replaces the
     // critical-action brush; null restores the item-driven brushes.
-    private (Brush Item, Brush Collapsed)? _bandBrushes;
+    private (Brush Item, Brush Critical)? _bandBrushes;
 
-    public (Brush Item, Brush Collapsed)? BandBrushes
+    public (Brush Item, Brush Critical)? BandBrushes
     {
         get => _bandBrushes;
         set
@@ -232,9 +232,9 @@ public sealed class ActionToolbar : UserControl
             {
                 var fg = d.Brush(summary);
                 // Under band brushes, the critical brush (matched by reference to the app
-                // resource) becomes the Collapsed brush, and every other brush becomes the band's
+                // resource) becomes the Critical brush, and every other brush becomes the band's
                 // Item brush.
-                if (_bandBrushes is { } cb) fg = ReferenceEquals(fg, Application.Current.Resources["CriticalActionBrush"]) ? cb.Collapsed : cb.Item;
+                if (_bandBrushes is { } cb) fg = ReferenceEquals(fg, Application.Current.Resources["CriticalActionBrush"]) ? cb.Critical : cb.Item;
                 icon.Foreground = fg;
                 btn.Foreground = fg;
             }
