@@ -99,9 +99,9 @@ public static class RowCommandFlyout
     {
         var menu = new MenuFlyout();
         // Zero or any negative limit counts as unlimited; choosing it always stores 0.
-        var un = new ToggleMenuFlyoutItem { Text = Loc.Get("Speed_Unlimited"), IsChecked = item.SpeedLimitKB <= 0 };
-        un.Click += (_, _) => { item.SpeedLimitKB = 0; ctx.Vm.Persist(); };
-        menu.Items.Add(un);
+        var unlimited = new ToggleMenuFlyoutItem { Text = Loc.Get("Speed_Unlimited"), IsChecked = item.SpeedLimitKB <= 0 };
+        unlimited.Click += (_, _) => { item.SpeedLimitKB = 0; ctx.Vm.Persist(); };
+        menu.Items.Add(unlimited);
         foreach (int kb in new[] { 256, 512, 1024, 2048, 5120, 10240 })
         {
             // Values are KB/s, e.g. 5120 becomes 5,242,880 bytes for formatting; a custom limit
@@ -115,9 +115,9 @@ public static class RowCommandFlyout
         if (ctx.SpeedLimitCustom is { } custom)
         {
             menu.Items.Add(new MenuFlyoutSeparator());
-            var st = new MenuFlyoutItem { Text = Loc.Get("Speed_Custom") };
-            st.Click += (_, _) => custom(item);
-            menu.Items.Add(st);
+            var customItem = new MenuFlyoutItem { Text = Loc.Get("Speed_Custom") };
+            customItem.Click += (_, _) => custom(item);
+            menu.Items.Add(customItem);
         }
         return menu;
     }
