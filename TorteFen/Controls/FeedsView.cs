@@ -52,9 +52,9 @@ public sealed class FeedsView : UserControl
         refresh.Click += (_, _) => _ = monitor.RefreshAllAsync();
         // The toolbar style applies only if the resource exists. Add then gets an auto width and
         // wider padding so its label fits.
-        if (Application.Current!.Resources.TryGetValue("ToolbarButtonStyle", out var css) && css is Style cs)
+        if (Application.Current!.Resources.TryGetValue("ToolbarButtonStyle", out var resource) && resource is Style toolbarStyle)
         {
-            add.Style = cs; refresh.Style = cs;
+            add.Style = toolbarStyle; refresh.Style = toolbarStyle;
             add.Width = double.NaN; add.Padding = new Thickness(10, 6, 10, 6);
         }
         _header = new Grid { Height = 40 };
