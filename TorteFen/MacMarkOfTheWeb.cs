@@ -7,8 +7,7 @@ namespace TorteFen;
 /// <summary>
 /// macOS Mark-of-the-Web: a <c>com.apple.quarantine</c> extended attribute with
 /// value "flags;hexTimestamp;appName;uuid", written with <c>xattr</c> because
-/// protocol-level downloads (FTP/BitTorrent) have no browser to write it
-/// (ADR-0004).
+/// protocol-level downloads (FTP/BitTorrent) have no browser to write it.
 /// </summary>
 internal sealed class MacMarkOfTheWeb : IMarkOfTheWeb
 {

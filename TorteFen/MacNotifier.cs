@@ -4,7 +4,7 @@ using TorteFen.Models;
 
 namespace TorteFen;
 
-/// <summary>Posts a macOS notification banner via <c>osascript</c> (ADR-0004).</summary>
+/// <summary>Posts a macOS notification banner via <c>osascript</c>.</summary>
 internal sealed class MacNotifier : INotifier
 {
     private static string Esc(string s) => (s ?? string.Empty).Replace("\\", "\\\\").Replace("\"", "\\\"");

@@ -4,8 +4,8 @@ using TorteFen.Helpers;
 namespace TorteFen;
 
 /// <summary>
-/// macOS power guard. Sleep prevention wraps a <c>caffeinate</c> process (ADR-0004:
-/// start while any download is active, kill when the set goes idle). The
+/// macOS power guard. Sleep prevention wraps a <c>caffeinate</c> process (start
+/// while any download is active, kill when the set goes idle). The
 /// "after finish" action runs an AppleScript power command.
 /// </summary>
 internal sealed class MacPowerManager : IPowerManager

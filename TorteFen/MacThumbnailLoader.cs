@@ -9,7 +9,7 @@ namespace TorteFen;
 
 /// <summary>
 /// macOS thumbnails: images bind the file itself, videos go through the built-in
-/// <c>qlmanage</c> (QuickLookThumbnailing analog, ADR-0003), which renders a PNG into
+/// <c>qlmanage</c> (QuickLookThumbnailing analog), which renders a PNG into
 /// the shared cache. Runs on the UI thread — <see cref="Gate"/> is the capped queue.
 /// </summary>
 internal sealed class MacThumbnailLoader : IThumbnailLoader

@@ -8,7 +8,7 @@ internal static class MediaSupport
 {
     private static bool? _libVlc;
 
-    /// <summary>True when libvlc can be loaded — probed once, then cached (ADR-0003).</summary>
+    /// <summary>True when libvlc can be loaded — probed once, then cached.</summary>
     public static bool LibVlcAvailable
     {
         get

@@ -30,7 +30,7 @@ class Program
     public static bool InitialPaste { get; private set; }
 
     /// <summary>--autostart: the XDG autostart entry launched us at login — close
-    /// any restore-session window and keep only the tray (ADR-0004).</summary>
+    /// any restore-session window and keep only the tray.</summary>
     public static bool LaunchedAtStartup { get; private set; }
 
     [STAThread]
@@ -102,7 +102,7 @@ class Program
 
     /// <summary>
     /// Registers the per-user browser integration: Linux native-messaging
-    /// manifests for the available browsers (ADR-0004) or macOS NMH manifests.
+    /// manifests for the available browsers or macOS NMH manifests.
     /// Idempotent.
     /// </summary>
     private static void RegisterBrowsers()

@@ -4,7 +4,7 @@ using TorteFen.Helpers;
 namespace TorteFen;
 
 /// <summary>
-/// EWMH check, X11 paths (Wayland has no equivalent — honest no-op, ADR-0004).
+/// EWMH check, X11 paths (Wayland has no equivalent — honest no-op).
 /// Two signals: the active window has the
 /// _NET_WM_STATE_FULLSCREEN atom, and its PID isn't our own.
 /// </summary>
