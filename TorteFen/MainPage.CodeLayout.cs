@@ -143,7 +143,7 @@ public sealed partial class MainPage : Page
                 {
                     Background = (Brush)Application.Current.Resources["ControlFillColorSecondaryBrush"], CornerRadius = new CornerRadius(4), Padding = new Thickness(8, 1, 2, 1),
                     Child = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 2, VerticalAlignment = VerticalAlignment.Center }
-                        .Add(new TextBlock { Text = tag, FontSize = GripCorner, VerticalAlignment = VerticalAlignment.Center })
+                        .Add(new TextBlock { Text = tag, FontSize = 12, VerticalAlignment = VerticalAlignment.Center })
                         .Add(remove)
                 });
             }

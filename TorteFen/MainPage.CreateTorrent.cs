@@ -25,7 +25,7 @@ public sealed partial class MainPage
             var sourceLabel = new TextBlock
             {
                 Text = Loc.Get("CreateTorrent_NoSource"), Opacity = 0.7,
-                FontSize = GripCorner, TextWrapping = TextWrapping.Wrap
+                FontSize = 12, TextWrapping = TextWrapping.Wrap
             };
             var pickFile = new Button { Content = Loc.Get("CreateTorrent_File") };
             var pickFolder = new Button { Content = Loc.Get("CreateTorrent_Folder") };
@@ -57,7 +57,7 @@ public sealed partial class MainPage
             pieceSize.SelectedIndex = 0;
             var privateFlag = new CheckBox { Content = Loc.Get("CreateTorrent_Private") };
             var comment = new TextBox { Header = Loc.Get("CreateTorrent_Comment") };
-            var status = new TextBlock { Opacity = 0.85, FontSize = GripCorner, TextWrapping = TextWrapping.Wrap };
+            var status = new TextBlock { Opacity = 0.85, FontSize = 12, TextWrapping = TextWrapping.Wrap };
 
             var content = new StackPanel { Spacing = 10, MinWidth = 440 };
             content.Children.Add(sourceRow);

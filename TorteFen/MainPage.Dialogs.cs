@@ -81,7 +81,7 @@ public sealed partial class MainPage
         if (_addDialogOpen) return;
         var urls = new TextBox { PlaceholderText = Loc.Get("Add_Placeholder"), Height = 130, TextWrapping = TextWrapping.Wrap, AcceptsReturn = true, Text = prefill ?? string.Empty };
         ScrollViewer.SetVerticalScrollBarVisibility(urls, ScrollBarVisibility.Auto);
-        var hint = new TextBlock { FontSize = GripCorner, TextWrapping = TextWrapping.Wrap, Foreground = (Brush)Application.Current.Resources["TextFillColorTertiaryBrush"] };
+        var hint = new TextBlock { FontSize = 12, TextWrapping = TextWrapping.Wrap, Foreground = (Brush)Application.Current.Resources["TextFillColorTertiaryBrush"] };
 
         // Mirror mode on the left, tag input on the right, tag chips below.
         var mirrorMode = new CheckBox { Content = new TextBlock { Text = Loc.Get("Add_ModeMirrors"), TextWrapping = TextWrapping.Wrap }, MinWidth = 0, VerticalAlignment = VerticalAlignment.Center };
@@ -90,7 +90,7 @@ public sealed partial class MainPage
         ApplyMirrorModeHint(mirrorMode, hint);
         var tags = new List<string>();
         var chipsPanel = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 4, HorizontalAlignment = HorizontalAlignment.Right, Visibility = Visibility.Collapsed };
-        var tagInput = new AutoSuggestBox { PlaceholderText = Loc.Get("Tags_AddPlaceholder"), QueryIcon = IconFont.Fa("", GripCorner), VerticalAlignment = VerticalAlignment.Center };
+        var tagInput = new AutoSuggestBox { PlaceholderText = Loc.Get("Tags_AddPlaceholder"), QueryIcon = IconFont.Fa("", 12), VerticalAlignment = VerticalAlignment.Center };
         tagInput.TextChanged += (_, _) => RefreshTagSuggestions(tagInput, tags);
         tagInput.QuerySubmitted += (_, _) => TryUpgradeTag(tagInput, tags, chipsPanel);
         RenderTagChips(chipsPanel, tags);
@@ -129,7 +129,7 @@ public sealed partial class MainPage
         Grid.SetColumn(tagInput, 1);
         bottomRow.Children.Add(mirrorMode);
         bottomRow.Children.Add(tagInput);
-        var content = new StackPanel { Spacing = GripCorner, MinWidth = 460, Children = { new StackPanel { Spacing = 6, Children = { urls, hint } }, bottomRow, chipsPanel } };
+        var content = new StackPanel { Spacing = 12, MinWidth = 460, Children = { new StackPanel { Spacing = 6, Children = { urls, hint } }, bottomRow, chipsPanel } };
         if (!_settings.ModalDialogs)
         {
             var floating = FloatingDialog.TryShow(_window, Loc.Get("Add_Title"), content,

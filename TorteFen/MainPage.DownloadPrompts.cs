@@ -38,7 +38,7 @@ public sealed partial class MainPage : Page
         var nameBox = new TextBox { Header = Loc.Get("Confirm_FileName"), Text = name, IsEnabled = allowRename };
         var folderBox = new TextBox { Header = Loc.Get("Confirm_SaveTo"), Text = folder };
         var panel = new StackPanel { Spacing = 10, MinWidth = 420 };
-        panel.Children.Add(new TextBlock { Text = url, TextWrapping = TextWrapping.Wrap, MaxLines = 3, Opacity = 0.7, FontSize = GripCorner });
+        panel.Children.Add(new TextBlock { Text = url, TextWrapping = TextWrapping.Wrap, MaxLines = 3, Opacity = 0.7, FontSize = 12 });
         if (!string.IsNullOrEmpty(warning))
             panel.Children.Add(new TextBlock { Text = warning, TextWrapping = TextWrapping.Wrap });
         panel.Children.Add(nameBox);
@@ -59,7 +59,7 @@ public sealed partial class MainPage : Page
     private async Task<(bool Allow, bool DontAsk)> ConfirmRefererAsync(DownloadItem item, string referer)
     {
         var site = Uri.TryCreate(item.Url ?? string.Empty, UriKind.Absolute, out var uri) ? uri.Host : item.FileName;
-        var panel = new StackPanel { Spacing = GripCorner, MinWidth = 420 };
+        var panel = new StackPanel { Spacing = 12, MinWidth = 420 };
         panel.Children.Add(new TextBlock { Text = string.Format(Loc.Get("Referer_Body"), site), TextWrapping = TextWrapping.Wrap });
         var details = new Expander
         {
@@ -71,7 +71,7 @@ public sealed partial class MainPage : Page
                 Text = "Referer: " + referer,
                 TextWrapping = TextWrapping.Wrap,
                 FontFamily = new FontFamily("Consolas, monospace"),
-                FontSize = GripCorner,
+                FontSize = 12,
                 IsTextSelectionEnabled = true,
             },
         };

@@ -35,7 +35,7 @@ namespace TorteFen
                         {
                             IsParsing = true,
                             Background = new global::Microsoft.UI.Xaml.Media.SolidColorBrush(global::Microsoft.UI.Colors.Transparent),
-                            Padding = new global::Microsoft.UI.Xaml.Thickness(4,GripCorner,16,6),
+                            Padding = new global::Microsoft.UI.Xaml.Thickness(4,12,16,6),
                             ColumnSpacing = 8,
                             ColumnDefinitions =
                             {

@@ -24,7 +24,7 @@ public sealed partial class MainPage : Page
         {
             var label = new TextBlock
             {
-                FontSize = GripCorner,
+                FontSize = 12,
                 VerticalAlignment = VerticalAlignment.Center,
                 Foreground = (Brush)FindAppResource("TextOnAccentFillColorPrimaryBrush")
             };
@@ -55,7 +55,7 @@ public sealed partial class MainPage : Page
 
             return new Border
             {
-                CornerRadius = new CornerRadius(GripCorner),
+                CornerRadius = new CornerRadius(12),
                 Padding = new Thickness(10, 3, 4, 4),
                 Background = (Brush)FindAppResource("AccentFillColorDefaultBrush"),
                 Child = panel
@@ -71,7 +71,7 @@ public sealed partial class MainPage : Page
             var header = new Grid
             {
                 Background = new SolidColorBrush(Colors.Transparent),
-                Padding = new Thickness(4, GripCorner, 16, 6),
+                Padding = new Thickness(4, 12, 16, 6),
                 ColumnSpacing = 8
             };
             header.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });

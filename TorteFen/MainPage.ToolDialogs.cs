@@ -104,7 +104,7 @@ public sealed partial class MainPage : Page
 				// Clicking removes the tag.
 				var grip = new Button
 				{
-					Content = IconFont.Fa("", GripCorner),
+					Content = IconFont.Fa("", 12),
 					Background = new SolidColorBrush(Colors.Transparent),
 					BorderThickness = new Thickness(0),
 					Padding = new Thickness(6, 2, 6, 2),

@@ -78,7 +78,7 @@ public sealed partial class MainPage : Page
         {
             var body = new StackPanel { Spacing = 8, MinWidth = 380 };
             body.Children.Add(new TextBlock { Text = string.Format(Loc.Get("Mirror_OfferBody"), running.FileName), TextWrapping = TextWrapping.Wrap });
-            body.Children.Add(new TextBlock { Text = url, TextWrapping = TextWrapping.Wrap, MaxLines = 3, Opacity = 0.7, FontSize = GripCorner });
+            body.Children.Add(new TextBlock { Text = url, TextWrapping = TextWrapping.Wrap, MaxLines = 3, Opacity = 0.7, FontSize = 12 });
             var result = await ShowContentAsync(title: Loc.Get("Mirror_OfferTitle"), body: body,
                 primary: Loc.Get("Mirror_OfferAdd"), secondary: Loc.Get("Mirror_OfferSeparate"), close: Loc.Get("Common_Cancel"),
                 width: 460, shadow: 260);
