@@ -234,12 +234,12 @@ public sealed partial class MainPage
     /// <summary>Always one dialog: a floating window where supported, else an in-window
     /// ContentDialog.</summary>
     private async Task<ContentDialogResult> ShowContentAsync(string title, FrameworkElement body,
-        string? primary, string? secondary, string close, int width = 0, int shadow = 0, Func<bool>? canCommit = null)
+        string? primary, string? secondary, string close, int width = 0, int height = 0, Func<bool>? canCommit = null)
     {
         // Callers branch on ContentDialogResult, which the floating window's result maps to directly.
         if (!_settings.ModalDialogs)
         {
-            var floating = FloatingDialog.TryShow(_window, title, body, primary, secondary, close, width, shadow, canCommit is null ? null : () => Task.FromResult<bool>(canCommit()), null);
+            var floating = FloatingDialog.TryShow(_window, title, body, primary, secondary, close, width, height, canCommit is null ? null : () => Task.FromResult<bool>(canCommit()), null);
             if (floating != null) return await floating.Result;
         }
         // A ContentDialog allows one open dialog per XamlRoot; a second concurrent ShowAsync

@@ -81,7 +81,7 @@ public sealed partial class MainPage : Page
             body.Children.Add(new TextBlock { Text = url, TextWrapping = TextWrapping.Wrap, MaxLines = 3, Opacity = 0.7, FontSize = 12 });
             var result = await ShowContentAsync(title: Loc.Get("Mirror_OfferTitle"), body: body,
                 primary: Loc.Get("Mirror_OfferAdd"), secondary: Loc.Get("Mirror_OfferSeparate"), close: Loc.Get("Common_Cancel"),
-                width: 460, shadow: 260);
+                width: 460, height: 260);
             return result == ContentDialogResult.Primary ? MirrorOffer.Add
                  : result == ContentDialogResult.Secondary ? MirrorOffer.Separate
                  : MirrorOffer.Cancel;
