@@ -92,7 +92,7 @@ public sealed partial class MainPage
         var chipsPanel = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 4, HorizontalAlignment = HorizontalAlignment.Right, Visibility = Visibility.Collapsed };
         var tagInput = new AutoSuggestBox { PlaceholderText = Loc.Get("Tags_AddPlaceholder"), QueryIcon = IconFont.Fa("", 12), VerticalAlignment = VerticalAlignment.Center };
         tagInput.TextChanged += (_, _) => RefreshTagSuggestions(tagInput, tags);
-        tagInput.QuerySubmitted += (_, _) => TryUpgradeTag(tagInput, tags, chipsPanel);
+        tagInput.QuerySubmitted += (_, _) => TryAddTag(tagInput, tags, chipsPanel);
         RenderTagChips(chipsPanel, tags);
 
         // Opening a directory file appends its links and continues on the Grab stage.

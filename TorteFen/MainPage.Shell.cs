@@ -475,7 +475,7 @@ public sealed partial class MainPage
             .ToList();
     }
 
-    private void TryUpgradeTag(AutoSuggestBox box, List<string> tags, StackPanel chips)
+    private void TryAddTag(AutoSuggestBox box, List<string> tags, StackPanel chips)
     {
         var tag = (box.Text ?? string.Empty).Trim();
         if (tag.Length > 0 && !tags.Contains(tag, StringComparer.OrdinalIgnoreCase))
