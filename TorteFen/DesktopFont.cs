@@ -70,8 +70,8 @@ internal static class DesktopFont
             if (familyType is 3 or 4 or 5) return false;   // PANOSE family: Hand written / Decorative / Symbol
             if (familyType == 2)                           // PANOSE family: Latin Text
             {
-                byte fk = os2[33];
-                if (fk is >= 2 and <= 10) return false;    // serif style: a serif face
+                byte serifStyle = os2[33];
+                if (serifStyle is >= 2 and <= 10) return false;    // serif style: a serif face
                 return true;
             }
             return proportion is 0 or 8;                   // sFamilyClass: No classification / Sans serif

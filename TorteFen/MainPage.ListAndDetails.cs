@@ -30,9 +30,9 @@ public sealed partial class MainPage : Page
         NavIncognito.Background = on ? accent : new SolidColorBrush(Microsoft.UI.Colors.Transparent);
         if (on)
         {
-            var on_ = new SolidColorBrush(Microsoft.UI.Colors.White);
-            NavIncognitoIcon.Foreground = on_;
-            NavIncognitoLabel.Foreground = on_;
+            var white = new SolidColorBrush(Microsoft.UI.Colors.White);
+            NavIncognitoIcon.Foreground = white;
+            NavIncognitoLabel.Foreground = white;
         }
         else
         {

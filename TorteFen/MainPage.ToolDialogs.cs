@@ -102,7 +102,7 @@ public sealed partial class MainPage : Page
 				var label = new TextBlock { Text = t, VerticalAlignment = VerticalAlignment.Center };
 
 				// Clicking removes the tag.
-				var grip = new Button
+				var remove = new Button
 				{
 					Content = IconFont.Fa("", 12),
 					Background = new SolidColorBrush(Colors.Transparent),
@@ -110,12 +110,12 @@ public sealed partial class MainPage : Page
 					Padding = new Thickness(6, 2, 6, 2),
 				};
 				var captured = t;
-				grip.Click += (_, __) => { current.Remove(captured); Rebuild(); RefreshSuggestions(); };
+				remove.Click += (_, __) => { current.Remove(captured); Rebuild(); RefreshSuggestions(); };
 
 				Grid.SetColumn(label, 0);
-				Grid.SetColumn(grip, 1);
+				Grid.SetColumn(remove, 1);
 				row.Children.Add(label);
-				row.Children.Add(grip);
+				row.Children.Add(remove);
 				list.Children.Add(row);
 			}
 		}
