@@ -41,7 +41,7 @@ public sealed partial class MainPage : Page
             else
             {
                 // Restore the remembered size, but never below the wide layout's floor.
-                var remembered = _roomySize.Width > 0 ? _roomySize : Scaled(1100, 720);
+                var remembered = _roomySize.Width > 0 ? _roomySize : Scaled(LaunchWidth, LaunchHeight);
                 var floor = (int)Math.Ceiling(800.0 * scale);
                 appWindow.Resize(new SizeInt32 { Width = Math.Max(remembered.Width, floor), Height = remembered.Height });
             }

@@ -394,7 +394,7 @@ internal static class X11WindowDress
                             window = xw,
                             message_type = netWmState,
                             format = 32,
-                            data0 = 1L,
+                            data0 = NetWmStateAdd,
                             data1 = demands,
                             data3 = 1L
                         };
@@ -616,7 +616,7 @@ internal static class X11WindowDress
                     window = xw,
                     message_type = netWmState,
                     format = 32,
-                    data0 = 1L,
+                    data0 = NetWmStateAdd,
                     data1 = skipTaskbar,
                     data3 = 1L
                 };
