@@ -87,8 +87,7 @@ internal static class DesktopFont
         if (string.IsNullOrWhiteSpace(family)) return;
         try
         {
-            var r = Microsoft.UI.Xaml.Application.Current.Resources;
-            r["ContentControlThemeFontFamily"] = new FontFamily(family);
+            Microsoft.UI.Xaml.Application.Current.Resources["ContentControlThemeFontFamily"] = new FontFamily(family);
         }
         catch { }
     }

@@ -53,8 +53,7 @@ internal sealed class LinuxPowerManager : IPowerManager
                 }
                 var gProxy = Connection.Session.CreateProxy<IGnomeSessionManager>(
                     "org.gnome.SessionManager", new ObjectPath("/org/gnome/SessionManager"));
-                var c = await gProxy.InhibitAsync("TorteFen", 0, "Downloads in progress", 4);
-                Store(c, true);
+                Store(await gProxy.InhibitAsync("TorteFen", 0, "Downloads in progress", 4), true);
             }
             else
             {

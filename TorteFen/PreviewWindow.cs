@@ -92,8 +92,7 @@ internal sealed class PreviewWindow : Microsoft.UI.Xaml.Window
               && System.IO.File.Exists(item.DestinationPath)))
             return Note(TorteFen.Helpers.Loc.Get("Detail_NoPreview"));
 
-        var ft = TorteFen.Helpers.FileTypeInfo.ForFileName(item.FileName);
-        var category = ft.Category;
+        var category = TorteFen.Helpers.FileTypeInfo.ForFileName(item.FileName).Category;
         if (category is TorteFen.Helpers.FileCategory.Video or TorteFen.Helpers.FileCategory.Audio)
         {
             // Video and audio both play in the media element when the media player is available.
