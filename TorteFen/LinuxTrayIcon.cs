@@ -177,7 +177,7 @@ public sealed class LinuxTrayIcon : IStatusNotifierItem
     }
 
     public Task<object> GetAsync(string prop)
-        => Task.FromResult(Props().TryGetValue(prop, out var v) ? v : (object)string.Empty);
+        => Task.FromResult(Props().TryGetValue(prop, out var v) ? v : string.Empty);
 
     public Task<IDictionary<string, object>> GetAllAsync()
         => Task.FromResult<IDictionary<string, object>>(Props());
