@@ -81,7 +81,7 @@ public sealed partial class MainPage
         if (_addDialogOpen) return;
         var urls = new TextBox { PlaceholderText = Loc.Get("Add_Placeholder"), Height = 130, TextWrapping = TextWrapping.Wrap, AcceptsReturn = true, Text = prefill ?? string.Empty };
         ScrollViewer.SetVerticalScrollBarVisibility(urls, ScrollBarVisibility.Auto);
-        var hint = new TextBlock { FontSize = GripCorner, TextWrapping = TextWrapping.Wrap, Foreground = (Brush)Application.Current.Resources["TextFillColorTertiaryBrush"] };
+        var hint = new TextBlock { FontSize = 12, TextWrapping = TextWrapping.Wrap, Foreground = (Brush)Application.Current.Resources["TextFillColorTertiaryBrush"] };
 
         // Mirror mode on the left, tag input on the right, tag chips below.
         var mirrorMode = new CheckBox { Content = new TextBlock { Text = Loc.Get("Add_ModeMirrors"), TextWrapping = TextWrapping.Wrap }, MinWidth = 0, VerticalAlignment = VerticalAlignment.Center };
@@ -90,9 +90,9 @@ public sealed partial class MainPage
         ApplyMirrorModeHint(mirrorMode, hint);
         var tags = new List<string>();
         var chipsPanel = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 4, HorizontalAlignment = HorizontalAlignment.Right, Visibility = Visibility.Collapsed };
-        var tagInput = new AutoSuggestBox { PlaceholderText = Loc.Get("Tags_AddPlaceholder"), QueryIcon = IconFont.Fa("", GripCorner), VerticalAlignment = VerticalAlignment.Center };
+        var tagInput = new AutoSuggestBox { PlaceholderText = Loc.Get("Tags_AddPlaceholder"), QueryIcon = IconFont.Fa("", 12), VerticalAlignment = VerticalAlignment.Center };
         tagInput.TextChanged += (_, _) => RefreshTagSuggestions(tagInput, tags);
-        tagInput.QuerySubmitted += (_, _) => TryUpgradeTag(tagInput, tags, chipsPanel);
+        tagInput.QuerySubmitted += (_, _) => TryAddTag(tagInput, tags, chipsPanel);
         RenderTagChips(chipsPanel, tags);
 
         // Opening a directory file appends its links and continues on the Grab stage.
@@ -129,7 +129,7 @@ public sealed partial class MainPage
         Grid.SetColumn(tagInput, 1);
         bottomRow.Children.Add(mirrorMode);
         bottomRow.Children.Add(tagInput);
-        var content = new StackPanel { Spacing = GripCorner, MinWidth = 460, Children = { new StackPanel { Spacing = 6, Children = { urls, hint } }, bottomRow, chipsPanel } };
+        var content = new StackPanel { Spacing = 12, MinWidth = 460, Children = { new StackPanel { Spacing = 6, Children = { urls, hint } }, bottomRow, chipsPanel } };
         if (!_settings.ModalDialogs)
         {
             var floating = FloatingDialog.TryShow(_window, Loc.Get("Add_Title"), content,
@@ -234,12 +234,12 @@ public sealed partial class MainPage
     /// <summary>Always one dialog: a floating window where supported, else an in-window
     /// ContentDialog.</summary>
     private async Task<ContentDialogResult> ShowContentAsync(string title, FrameworkElement body,
-        string? primary, string? secondary, string close, int width = 0, int shadow = 0, Func<bool>? canCommit = null)
+        string? primary, string? secondary, string close, int width = 0, int height = 0, Func<bool>? canCommit = null)
     {
         // Callers branch on ContentDialogResult, which the floating window's result maps to directly.
         if (!_settings.ModalDialogs)
         {
-            var floating = FloatingDialog.TryShow(_window, title, body, primary, secondary, close, width, shadow, canCommit is null ? null : () => Task.FromResult<bool>(canCommit()), null);
+            var floating = FloatingDialog.TryShow(_window, title, body, primary, secondary, close, width, height, canCommit is null ? null : () => Task.FromResult<bool>(canCommit()), null);
             if (floating != null) return await floating.Result;
         }
         // A ContentDialog allows one open dialog per XamlRoot; a second concurrent ShowAsync
