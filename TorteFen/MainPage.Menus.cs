@@ -406,7 +406,7 @@ public sealed partial class MainPage : Page
             {
                 if (closed)
                 {
-                    ViewModel.AddIgnoreFilterProgress -= OnFilterProgress;
+                    ViewModel.LinkFilterProgress -= OnFilterProgress;
                     return;
                 }
                 if (phase == "reading")
@@ -425,8 +425,8 @@ public sealed partial class MainPage : Page
 
             void StartAiFilter()
             {
-                ViewModel.AddIgnoreFilterProgress += OnFilterProgress;
-                _ = ViewModel.GateSweepAsync();
+                ViewModel.LinkFilterProgress += OnFilterProgress;
+                _ = ViewModel.RunLinkFilterAsync();
             }
 
             if (vetWithAi)

@@ -25,13 +25,13 @@ public sealed partial class MainViewModel
     public bool AiLinkFilterActive => false;
 
     /// <summary>Progress of the AI link filter: "reading", then the final phase with the kept links.</summary>
-    public event Action<string, List<string>>? AddIgnoreFilterProgress;
+    public event Action<string, List<string>>? LinkFilterProgress;
 
     /// <summary>Runs the AI link filter over the grabbed links.</summary>
-    public Task GateSweepAsync()
+    public Task RunLinkFilterAsync()
     {
-        AddIgnoreFilterProgress?.Invoke("reading", []);
-        AddIgnoreFilterProgress?.Invoke("done", []);
+        LinkFilterProgress?.Invoke("reading", []);
+        LinkFilterProgress?.Invoke("done", []);
         return Task.CompletedTask;
     }
 
