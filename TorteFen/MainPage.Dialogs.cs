@@ -100,7 +100,7 @@ public sealed partial class MainPage
         var pickFile = new MenuFlyoutItem { Text = Loc.Get("Add_OpenFile"), Icon = IconFont.Fa("\uF03A") };
         pickFile.Click += async (_, _) =>
         {
-            var links = await ImportHelper.ReadDirFileAsync();
+            var links = await ImportHelper.ReadLinkListFileAsync();
             if (links == null) return;
             grabRequested = true;
             urls.Text = string.IsNullOrWhiteSpace(urls.Text) ? links : urls.Text + "\n" + links;

@@ -7,7 +7,7 @@ namespace TorteFen.Helpers;
 public static partial class ImportHelper
 {
     /// <summary>Picks a text/list file and returns its links joined by newlines; null when cancelled or none.</summary>
-    public static async Task<string?> ReadDirFileAsync()
+    public static async Task<string?> ReadLinkListFileAsync()
     {
         try
         {
