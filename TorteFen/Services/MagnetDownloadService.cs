@@ -85,12 +85,11 @@ public sealed class MagnetDownloadService : IDownloadService
             if (item.FilePriorities?.TryGetValue(f.Path, out var saved) == true)
                 f.Priority = (Priority)Math.Clamp(saved, 0, 3);
             var file = new TorrentFileItem(f.Path, f.Length) { FullPath = f.FullPath, PriorityIndex = (int)f.Priority };
-            var mf = f;
             file.PropertyChanged += (_, e) =>
             {
                 if (e.PropertyName != nameof(TorrentFileItem.PriorityIndex))
                     return;
-                mf.Priority = (Priority)Math.Clamp(file.PriorityIndex, 0, 3);
+                f.Priority = (Priority)Math.Clamp(file.PriorityIndex, 0, 3);
                 _ui.Run(() => item.FilePriorities = details.Files.ToDictionary(x => x.Path, x => x.PriorityIndex));
             };
             details.Files.Add(file);
