@@ -260,7 +260,7 @@ public static class ActionCatalog
         },
         [DownloadAction.AddFeed] = new()
         {
-            Action = DownloadAction.AddFeed, Glyph = _ => "\uF067", IconFont = true,
+            Action = DownloadAction.AddFeed, Glyph = _ => FaIcons.Plus, IconFont = true,
             Tooltip = _ => Loc.Get("Feeds_AddFeed"),
             Visibility = _ => Visibility.Collapsed,
             Brush = _ => Accent,
