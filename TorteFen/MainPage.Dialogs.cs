@@ -95,7 +95,7 @@ public sealed partial class MainPage
         tagInput.QuerySubmitted += (_, _) => TryAddTag(tagInput, tags, chipsPanel);
         RenderTagChips(chipsPanel, tags);
 
-        // Opening a directory file appends its links and continues on the Grab stage.
+        // Opening a link-list file appends its links and continues on the Grab stage.
         bool grabRequested;
         var pickFile = new MenuFlyoutItem { Text = Loc.Get("Add_OpenFile"), Icon = IconFont.Fa("\uF03A") };
         pickFile.Click += async (_, _) =>
