@@ -11,11 +11,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
     internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
     {
-        private sealed partial class z
+        private sealed partial class ToggleSwitchPartsScope
         {
             internal void ApplyOuterBorder(Rectangle outerBorder)
             {
-                lh.__nameScope.RegisterName("OuterBorder", outerBorder);
+                nameScopeOwner.__nameScope.RegisterName("OuterBorder", outerBorder);
                 __that.OuterBorder = outerBorder;
                 Grid.SetRow(outerBorder, 1);
                 Grid.SetColumn(outerBorder, 2);
@@ -26,7 +26,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
             internal void ApplySwitchKnobBounds(Rectangle switchKnobBounds)
             {
-                lh.__nameScope.RegisterName("SwitchKnobBounds", switchKnobBounds);
+                nameScopeOwner.__nameScope.RegisterName("SwitchKnobBounds", switchKnobBounds);
                 __that.SwitchKnobBounds = switchKnobBounds;
                 Grid.SetRow(switchKnobBounds, 1);
                 Grid.SetColumn(switchKnobBounds, 2);
@@ -37,13 +37,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
             internal void ApplyKnobTranslateTransform(TranslateTransform knobTranslateTransform)
             {
-                lh.__nameScope.RegisterName("KnobTranslateTransform", knobTranslateTransform);
+                nameScopeOwner.__nameScope.RegisterName("KnobTranslateTransform", knobTranslateTransform);
                 __that.KnobTranslateTransform = knobTranslateTransform;
             }
 
             internal void ApplySwitchKnobOn(Border switchKnobOn)
             {
-                lh.__nameScope.RegisterName("SwitchKnobOn", switchKnobOn);
+                nameScopeOwner.__nameScope.RegisterName("SwitchKnobOn", switchKnobOn);
                 __that.SwitchKnobOn = switchKnobOn;
                 ApplyThemeResource(switchKnobOn, Border.BackgroundProperty, "ToggleSwitchKnobFillOn");
                 ApplyThemeResource(switchKnobOn, Border.BorderBrushProperty, "ToggleSwitchKnobStrokeOn");
@@ -51,14 +51,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
             internal void ApplySwitchKnobOff(Rectangle switchKnobOff)
             {
-                lh.__nameScope.RegisterName("SwitchKnobOff", switchKnobOff);
+                nameScopeOwner.__nameScope.RegisterName("SwitchKnobOff", switchKnobOff);
                 __that.SwitchKnobOff = switchKnobOff;
                 ApplyThemeResource(switchKnobOff, Shape.FillProperty, "ToggleSwitchKnobFillOff");
             }
 
             internal void ApplySwitchKnob(Grid switchKnob)
             {
-                lh.__nameScope.RegisterName("SwitchKnob", switchKnob);
+                nameScopeOwner.__nameScope.RegisterName("SwitchKnob", switchKnob);
                 __that.SwitchKnob = switchKnob;
                 Grid.SetRow(switchKnob, 1);
                 Grid.SetColumn(switchKnob, 2);
@@ -66,7 +66,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
             internal void ApplySwitchThumb(Thumb switchThumb)
             {
-                lh.__nameScope.RegisterName("SwitchThumb", switchThumb);
+                nameScopeOwner.__nameScope.RegisterName("SwitchThumb", switchThumb);
                 __that.SwitchThumb = switchThumb;
                 Grid.SetRowSpan(switchThumb, 3);
                 Grid.SetColumnSpan(switchThumb, 3);

@@ -12,12 +12,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 	{
-		private sealed partial class z
+		private sealed partial class ToggleSwitchPartsScope
 		{
 			internal void uj(global::Microsoft.UI.Xaml.VisualState c227)
 			{
 				{
-					lh.__nameScope.RegisterName("Disabled", c227);
+					nameScopeOwner.__nameScope.RegisterName("Disabled", c227);
 					__that.Disabled = c227;
 					global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c227, () =>
 					{
@@ -34,7 +34,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							oa = headerKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_40 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_40 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchHeaderForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
@@ -45,7 +45,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							ob = headerAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "HeaderContentPresenter");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._HeaderContentPresenterSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._HeaderContentPresenterSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 							};
 						}
@@ -61,7 +61,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							oc = offContentKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_41 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_41 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchContentForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
@@ -72,7 +72,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							od = offContentAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OffContentPresenter");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._OffContentPresenterSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._OffContentPresenterSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 							};
 						}
@@ -88,7 +88,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							oe = onContentKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_42 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_42 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchContentForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
@@ -99,7 +99,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							of = onContentAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OnContentPresenter");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._OnContentPresenterSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._OnContentPresenterSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 							};
 						}
@@ -113,7 +113,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							og = outerStrokeKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_43 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_43 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchStrokeOffDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
@@ -125,7 +125,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							oh = outerStrokeAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Shapes:Shape.Stroke).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 							};
 						}
@@ -139,7 +139,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							oi = outerFillKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_44 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_44 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchFillOffDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
@@ -151,7 +151,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							oj = outerFillAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Shapes:Shape.Fill).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 							};
 						}
@@ -167,7 +167,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							ok = boundsFillKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_45 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_45 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchFillOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
@@ -178,7 +178,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							ol = boundsFillAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobBounds");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Fill");
 							};
 						}
@@ -194,7 +194,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							om = boundsStrokeKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_46 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_46 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchStrokeOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
@@ -205,7 +205,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							oo = boundsStrokeAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobBounds");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Stroke");
 							};
 						}
@@ -221,7 +221,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							op = knobOffFillKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_47 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_47 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOffDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
@@ -232,7 +232,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							oq = knobOffFillAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Fill");
 							};
 						}
@@ -248,7 +248,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							os = knobOnBackgroundKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_48 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_48 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
@@ -259,7 +259,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							ot = knobOnBackgroundAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
 							};
 						}
@@ -273,7 +273,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							ou = areaBackgroundKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_49 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_49 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchContainerBackgroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
@@ -285,7 +285,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							ov = areaBackgroundAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchAreaGrid");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchAreaGridSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchAreaGridSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Controls:Panel.Background).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 							};
 						}
@@ -304,7 +304,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							ow = knobOnWidthKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_50 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_50 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlNormalAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
@@ -316,7 +316,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							ox = knobOnWidthAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Width");
 							};
 						}
@@ -335,7 +335,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							oy = knobOnHeightKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_51 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_51 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlNormalAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
@@ -347,7 +347,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							oz = knobOnHeightAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Height");
 							};
 						}
@@ -366,7 +366,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							pa = knobOffWidthKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_52 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_52 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlNormalAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
@@ -378,7 +378,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							pb = knobOffWidthAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Width");
 							};
 						}
@@ -397,7 +397,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							pc = knobOffHeightKeyFrameHandler = frame =>
 							{
-								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_53 = frame, lh.__nameScope);
+								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_53 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlNormalAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
@@ -409,7 +409,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							pd = knobOffHeightAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
-								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Height");
 							};
 						}

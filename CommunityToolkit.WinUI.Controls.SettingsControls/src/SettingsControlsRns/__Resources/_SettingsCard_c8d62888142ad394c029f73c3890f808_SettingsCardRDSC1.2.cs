@@ -15,11 +15,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 	{
-		private sealed partial class z
+		private sealed partial class ToggleSwitchPartsScope
 		{
 			internal void sp(global::Microsoft.UI.Xaml.VisualState c177)
 			{
-				lh.__nameScope.RegisterName("PointerOver", (object)c177);
+				nameScopeOwner.__nameScope.RegisterName("PointerOver", (object)c177);
 
 				__that.PointerOver = c177;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(
@@ -39,7 +39,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame(),
 												c178 => {
 													__that._component_18 = c178;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_18, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_18, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c178, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -52,7 +52,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c179 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c179, "OuterBorder");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c179, lh._OuterBorderSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c179, nameScopeOwner._OuterBorderSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c179, "(Microsoft.UI.Xaml.Shapes:Shape.Stroke).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -64,7 +64,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame(),
 												c180 => {
 													__that._component_19 = c180;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_19, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_19, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c180, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -77,7 +77,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c181 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c181, "OuterBorder");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c181, lh._OuterBorderSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c181, nameScopeOwner._OuterBorderSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c181, "(Microsoft.UI.Xaml.Shapes:Shape.Fill).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -92,7 +92,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												},
 												c182 => {
 													__that._component_20 = c182;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_20, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_20, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c182, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOffPointerOver", isThemeResourceExtension: true, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -102,7 +102,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c183 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c183, "SwitchKnobOff");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c183, lh._SwitchKnobOffSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c183, nameScopeOwner._SwitchKnobOffSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c183, "Fill");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -117,7 +117,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												},
 												c184 => {
 													__that._component_21 = c184;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_21, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_21, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c184, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOnPointerOver", isThemeResourceExtension: true, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -127,7 +127,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c185 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c185, "SwitchKnobOn");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c185, lh._SwitchKnobOnSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c185, nameScopeOwner._SwitchKnobOnSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c185, "Background");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -142,7 +142,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												},
 												c186 => {
 													__that._component_22 = c186;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_22, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_22, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c186, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchFillOnPointerOver", isThemeResourceExtension: true, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -152,7 +152,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c187 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c187, "SwitchKnobBounds");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c187, lh._SwitchKnobBoundsSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c187, nameScopeOwner._SwitchKnobBoundsSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c187, "Fill");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -167,7 +167,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												},
 												c188 => {
 													__that._component_23 = c188;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_23, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_23, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c188, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchStrokeOnPointerOver", isThemeResourceExtension: true, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -177,7 +177,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c189 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c189, "SwitchKnobBounds");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c189, lh._SwitchKnobBoundsSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c189, nameScopeOwner._SwitchKnobBoundsSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c189, "Stroke");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -189,7 +189,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame(),
 												c190 => {
 													__that._component_24 = c190;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_24, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_24, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c190, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -202,7 +202,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c191 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c191, "SwitchAreaGrid");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c191, lh._SwitchAreaGridSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c191, nameScopeOwner._SwitchAreaGridSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c191, "(Microsoft.UI.Xaml.Controls:Panel.Background).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -218,7 +218,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												},
 												c192 => {
 													__that._component_25 = c192;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_25, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_25, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c192, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -231,7 +231,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c193 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c193, "SwitchKnobOn");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c193, lh._SwitchKnobOnSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c193, nameScopeOwner._SwitchKnobOnSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c193, "Width");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -247,7 +247,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												},
 												c194 => {
 													__that._component_26 = c194;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_26, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_26, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c194, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -260,7 +260,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c195 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c195, "SwitchKnobOn");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c195, lh._SwitchKnobOnSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c195, nameScopeOwner._SwitchKnobOnSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c195, "Height");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -276,7 +276,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												},
 												c196 => {
 													__that._component_27 = c196;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_27, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_27, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c196, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -289,7 +289,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c197 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c197, "SwitchKnobOff");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c197, lh._SwitchKnobOffSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c197, nameScopeOwner._SwitchKnobOffSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c197, "Width");
 									}),
 								SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(
@@ -305,7 +305,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 												},
 												c198 => {
 													__that._component_28 = c198;
-													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_28, lh.__nameScope);
+													global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_28, nameScopeOwner.__nameScope);
 													global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c198, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false
 													, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext()
 													);
@@ -318,7 +318,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									c199 =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c199, "SwitchKnobOff");
-										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c199, lh._SwitchKnobOffSubject);
+										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c199, nameScopeOwner._SwitchKnobOffSubject);
 										global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c199, "Height");
 									}),
 							}

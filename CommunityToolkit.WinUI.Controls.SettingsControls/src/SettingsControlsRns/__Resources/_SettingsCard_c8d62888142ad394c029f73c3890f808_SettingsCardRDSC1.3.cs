@@ -13,13 +13,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		{
 			internal void set_CommonStates(VisualStateGroup c256)
 			{
-				lh.__nameScope.RegisterName(@"CommonStates", c256);
+				nameScopeOwner.__nameScope.RegisterName(@"CommonStates", c256);
 				__that.CommonStates = c256;
 			}
 
 			internal void set_DraggingToOnTransition(VisualTransition c257)
 			{
-				lh.__nameScope.RegisterName(@"DraggingToOnTransition", c257);
+				nameScopeOwner.__nameScope.RegisterName(@"DraggingToOnTransition", c257);
 				__that.DraggingToOnTransition = c257;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c257, () =>
 				{
@@ -40,7 +40,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pg = c25 = (c258) =>
 						{
 							__that._component_54 = c258;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_54, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_54, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c258, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
@@ -52,7 +52,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						ph = c24 = (c261) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c261, "SwitchKnobBounds");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c261, lh._SwitchKnobBoundsSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c261, nameScopeOwner._SwitchKnobBoundsSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c261, "Opacity");
 						};
 					}
@@ -72,7 +72,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pi = c28 = (c272) =>
 						{
 							__that._component_55 = c272;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_55, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_55, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c272, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
@@ -84,7 +84,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pj = c27 = (c274) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c274, "OuterBorder");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c274, lh._OuterBorderSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c274, nameScopeOwner._OuterBorderSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c274, "Opacity");
 						};
 					}
@@ -104,7 +104,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pk = c31 = (c284) =>
 						{
 							__that._component_56 = c284;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_56, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_56, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c284, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
@@ -116,7 +116,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pl = c30 = (c286) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c286, "SwitchKnobOn");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c286, lh._SwitchKnobOnSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c286, nameScopeOwner._SwitchKnobOnSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c286, "Opacity");
 						};
 					}
@@ -136,7 +136,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pm = c34 = (global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame c296) =>
 						{
 							__that._component_57 = c296;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_57, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_57, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c296, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
@@ -148,7 +148,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pn = c33 = (c298) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c298, "SwitchKnobOff");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c298, lh._SwitchKnobOffSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c298, nameScopeOwner._SwitchKnobOffSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c298, "Opacity");
 						};
 					}
@@ -160,7 +160,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 			internal void set_OnToDraggingTransition(VisualTransition c268)
 			{
-				lh.__nameScope.RegisterName(@"OnToDraggingTransition", c268);
+				nameScopeOwner.__nameScope.RegisterName(@"OnToDraggingTransition", c268);
 				__that.OnToDraggingTransition = c268;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c268, () =>
 				{
@@ -182,7 +182,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pp = c34 = (c277) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c277, "SwitchKnobBounds");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, lh._SwitchKnobBoundsSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, nameScopeOwner._SwitchKnobBoundsSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c277, "Opacity");
 						};
 					}
@@ -203,7 +203,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pq = c38 = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames c287) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c287, "SwitchKnobOn");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, lh._SwitchKnobOnSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, nameScopeOwner._SwitchKnobOnSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c287, "Opacity");
 						};
 					}
@@ -224,7 +224,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pr = c42 = (c297) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c297, "SwitchKnobOff");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c297, lh._SwitchKnobOffSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c297, nameScopeOwner._SwitchKnobOffSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c297, "Opacity");
 						};
 					}

@@ -2,11 +2,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 	{
-		private sealed partial class z
+		private sealed partial class ToggleSwitchPartsScope
 		{
 			internal void wa(global::Microsoft.UI.Xaml.VisualTransition c273)
 			{
-				lh.__nameScope.RegisterName("DraggingToOffTransition", (c273));
+				nameScopeOwner.__nameScope.RegisterName("DraggingToOffTransition", (c273));
 				__that.DraggingToOffTransition = c273;
 				Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c273, () =>
 				{
@@ -24,7 +24,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pt = c = (c274) =>
 						{
 							__that._component_58 = c274;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_58, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_58, nameScopeOwner.__nameScope);
 
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c274, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
@@ -39,7 +39,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pu = d = (c275) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c275, "SwitchKnobBounds");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c275, lh._SwitchKnobBoundsSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c275, nameScopeOwner._SwitchKnobBoundsSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c275, "Opacity");
 
 						}
@@ -58,7 +58,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pv = c = (c276) =>
 						{
 							__that._component_59 = c276;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_59, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_59, nameScopeOwner.__nameScope);
 
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c276, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
@@ -72,7 +72,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						pw = d = (c277) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c277, "SwitchKnobOn");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, lh._SwitchKnobOnSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, nameScopeOwner._SwitchKnobOnSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c277, "Opacity");
 
 						}
@@ -91,7 +91,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						px = c = (c278) =>
 						{
 							__that._component_60 = c278;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_60, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_60, nameScopeOwner.__nameScope);
 
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c278, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
@@ -105,7 +105,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						py = d = (c279) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c279, "SwitchKnobOff");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c279, lh._SwitchKnobOffSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c279, nameScopeOwner._SwitchKnobOffSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c279, "Opacity");
 
 						}
@@ -121,7 +121,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 			internal void wh(global::Microsoft.UI.Xaml.VisualTransition c280)
 			{
-				lh.__nameScope.RegisterName("OnToOffTransition", (c280));
+				nameScopeOwner.__nameScope.RegisterName("OnToOffTransition", (c280));
 				__that.OnToOffTransition = c280;
 				Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c280, () =>
 				{
@@ -133,7 +133,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 			internal void wi(global::Microsoft.UI.Xaml.VisualTransition c281)
 			{
-				lh.__nameScope.RegisterName("OffToOnTransition", (c281));
+				nameScopeOwner.__nameScope.RegisterName("OffToOnTransition", (c281));
 				__that.OffToOnTransition = c281;
 				Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c281, () =>
 				{
@@ -151,7 +151,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						qb = c = (c282) =>
 						{
 							__that._component_61 = c282;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_61, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_61, nameScopeOwner.__nameScope);
 
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c282, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
@@ -166,7 +166,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						qc = d = (c283) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c283, "SwitchKnobBounds");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c283, lh._SwitchKnobBoundsSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c283, nameScopeOwner._SwitchKnobBoundsSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c283, "Opacity");
 
 						}
@@ -185,7 +185,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						qd = c = (c284) =>
 						{
 							__that._component_62 = c284;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_62, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_62, nameScopeOwner.__nameScope);
 
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c284, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
@@ -199,7 +199,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						qe = d = (c285) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c285, "OuterBorder");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c285, lh._OuterBorderSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c285, nameScopeOwner._OuterBorderSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c285, "Opacity");
 
 						}
@@ -218,7 +218,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						qf = c = (c286) =>
 						{
 							__that._component_63 = c286;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_63, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_63, nameScopeOwner.__nameScope);
 
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c286, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
@@ -232,7 +232,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						qg = d = (c287) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c287, "SwitchKnobOn");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, lh._SwitchKnobOnSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, nameScopeOwner._SwitchKnobOnSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c287, "Opacity");
 
 						}
@@ -251,7 +251,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						qh = c = (c288) =>
 						{
 							__that._component_64 = c288;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_64, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_64, nameScopeOwner.__nameScope);
 
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c288, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
@@ -265,7 +265,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						qi = d = (c289) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c289, "SwitchKnobOff");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c289, lh._SwitchKnobOffSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c289, nameScopeOwner._SwitchKnobOffSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c289, "Opacity");
 
 						}
@@ -281,13 +281,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 			internal void wr(global::Microsoft.UI.Xaml.VisualState c290)
 			{
-				lh.__nameScope.RegisterName("Dragging", (c290));
+				nameScopeOwner.__nameScope.RegisterName("Dragging", (c290));
 				__that.Dragging = c290;
 			}
 
 			internal void ws(global::Microsoft.UI.Xaml.VisualState c291)
 			{
-				lh.__nameScope.RegisterName("Off", (c291));
+				nameScopeOwner.__nameScope.RegisterName("Off", (c291));
 				__that.Off = c291;
 			}
 		}

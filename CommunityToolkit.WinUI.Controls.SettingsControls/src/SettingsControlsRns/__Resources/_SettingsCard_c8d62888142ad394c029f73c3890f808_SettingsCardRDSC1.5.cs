@@ -5,11 +5,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 	{
-		private sealed partial class z
+		private sealed partial class ToggleSwitchPartsScope
 		{
 			internal void wt(VisualState state)
 			{
-				lh.__nameScope.RegisterName(@"On", state);
+				nameScopeOwner.__nameScope.RegisterName(@"On", state);
 				__that.On = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
@@ -28,7 +28,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						knobTarget = qm = animation =>
 						{
 							Storyboard.SetTargetName(animation, "KnobTranslateTransform");
-							Storyboard.SetTarget(animation, lh._KnobTranslateTransformSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._KnobTranslateTransformSubject);
 							Storyboard.SetTargetProperty(animation, "X");
 						};
 					}
@@ -46,7 +46,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						knobBoundsFrameSetup = qn = keyFrame =>
 						{
 							__that._component_65 = keyFrame;
-							NameScope.SetNameScope(__that._component_65, lh.__nameScope);
+							NameScope.SetNameScope(__that._component_65, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
@@ -57,7 +57,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						knobBoundsTarget = qo = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobBounds");
-							Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -75,7 +75,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						outerBorderFrameSetup = qp = keyFrame =>
 						{
 							__that._component_66 = keyFrame;
-							NameScope.SetNameScope(__that._component_66, lh.__nameScope);
+							NameScope.SetNameScope(__that._component_66, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
@@ -86,7 +86,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						outerBorderTarget = qq = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OuterBorder");
-							Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -104,7 +104,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						knobOnFrameSetup = qr = keyFrame =>
 						{
 							__that._component_67 = keyFrame;
-							NameScope.SetNameScope(__that._component_67, lh.__nameScope);
+							NameScope.SetNameScope(__that._component_67, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
@@ -115,7 +115,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						knobOnTarget = qs = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobOn");
-							Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -133,7 +133,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						knobOffFrameSetup = qt = keyFrame =>
 						{
 							__that._component_68 = keyFrame;
-							NameScope.SetNameScope(__that._component_68, lh.__nameScope);
+							NameScope.SetNameScope(__that._component_68, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
@@ -144,7 +144,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						knobOffTarget = qu = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobOff");
-							Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -154,12 +154,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			}
 			internal void xd(VisualStateGroup group)
 			{
-				lh.__nameScope.RegisterName(@"ToggleStates", group);
+				nameScopeOwner.__nameScope.RegisterName(@"ToggleStates", group);
 				__that.ToggleStates = group;
 			}
 			internal void xe(VisualState state)
 			{
-				lh.__nameScope.RegisterName(@"OffContent", state);
+				nameScopeOwner.__nameScope.RegisterName(@"OffContent", state);
 				__that.OffContent = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
@@ -178,7 +178,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						opacityTarget = qx = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OffContentPresenter");
-							Storyboard.SetTarget(animation, lh._OffContentPresenterSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OffContentPresenterSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -198,7 +198,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						hitTestTarget = qy = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OffContentPresenter");
-							Storyboard.SetTarget(animation, lh._OffContentPresenterSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OffContentPresenterSubject);
 							Storyboard.SetTargetProperty(animation, "IsHitTestVisible");
 						};
 					}
@@ -208,7 +208,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			}
 			internal void xh(VisualState state)
 			{
-				lh.__nameScope.RegisterName(@"OnContent", state);
+				nameScopeOwner.__nameScope.RegisterName(@"OnContent", state);
 				__that.OnContent = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
@@ -227,7 +227,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						opacityTarget = ra = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OnContentPresenter");
-							Storyboard.SetTarget(animation, lh._OnContentPresenterSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OnContentPresenterSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -247,7 +247,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						hitTestTarget = rb = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OnContentPresenter");
-							Storyboard.SetTarget(animation, lh._OnContentPresenterSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OnContentPresenterSubject);
 							Storyboard.SetTargetProperty(animation, "IsHitTestVisible");
 						};
 					}
@@ -257,7 +257,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			}
 			internal void xk(VisualStateGroup group)
 			{
-				lh.__nameScope.RegisterName(@"ContentStates", group);
+				nameScopeOwner.__nameScope.RegisterName(@"ContentStates", group);
 				__that.ContentStates = group;
 			}
 		}

@@ -81,7 +81,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 			MarkupHelper.OnTemplateMemberCreated(member, __settings);
 			return member;
 		}
-		var z = new z { __that = this, lh = this };
+		var parts = new ToggleSwitchPartsScope { __that = this, nameScopeOwner = this };
 		var hs = new HeaderSwitchTemplateScope { __that = this, nameScopeOwner = this };
 		var switchArea = M(new Grid { IsParsing = true, Name = "SwitchAreaGrid", Margin = new Thickness(0, 5, 0, 5) });
 		hs.ApplySwitchAreaGrid(switchArea);
@@ -90,20 +90,20 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 		var onContent = M(new ContentPresenter { IsParsing = true, Name = "OnContentPresenter", IsHitTestVisible = false, Opacity = 0 });
 		hs.ApplyOnContentPresenter(onContent);
 		var outerBorder = M(new Rectangle { Name = "OuterBorder", Width = 40, Height = 20, RadiusX = 10, RadiusY = 10 });
-		z.ApplyOuterBorder(outerBorder);
+		parts.ApplyOuterBorder(outerBorder);
 		var knobBounds = M(new Rectangle { Name = "SwitchKnobBounds", Width = 40, Height = 20, Opacity = 0, RadiusX = 10, RadiusY = 10 });
-		z.ApplySwitchKnobBounds(knobBounds);
+		parts.ApplySwitchKnobBounds(knobBounds);
 		var knobTransform = M(new TranslateTransform());
-		z.ApplyKnobTranslateTransform(knobTransform);
+		parts.ApplyKnobTranslateTransform(knobTransform);
 		var knobOn = M(new Border { Name = "SwitchKnobOn", Width = 12, Height = 12, Margin = new Thickness(0, 0, 3, 0), HorizontalAlignment = HorizontalAlignment.Right, BackgroundSizing = BackgroundSizing.OuterBorderEdge, CornerRadius = new CornerRadius(7), Opacity = 0, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
-		z.ApplySwitchKnobOn(knobOn);
+		parts.ApplySwitchKnobOn(knobOn);
 		var knobOff = M(new Rectangle { Name = "SwitchKnobOff", Width = 12, Height = 12, Margin = new Thickness(3, 0, 0, 0), HorizontalAlignment = HorizontalAlignment.Left, RadiusX = 7, RadiusY = 7, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
-		z.ApplySwitchKnobOff(knobOff);
+		parts.ApplySwitchKnobOff(knobOff);
 		var knob = M(new Grid { Name = "SwitchKnob", Width = 20, Height = 20, HorizontalAlignment = HorizontalAlignment.Left, RenderTransform = knobTransform, Children = { knobOn, knobOff } });
-		z.ApplySwitchKnob(knob);
+		parts.ApplySwitchKnob(knob);
 		// The thumb only catches drags, so its template is a transparent hit area.
 		var thumb = M(new Thumb { Name = "SwitchThumb", Template = MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (_, s) => { var area = new Rectangle { Fill = new SolidColorBrush(Microsoft.UI.Colors.Transparent) }; MarkupHelper.OnTemplateMemberCreated(area, s); return area; }) });
-		z.ApplySwitchThumb(thumb);
+		parts.ApplySwitchThumb(thumb);
 		var switchRow = M(new Grid
 		{
 			HorizontalAlignment = HorizontalAlignment.Right,
@@ -120,17 +120,17 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 			RowDefinitions = { new RowDefinition { Height = GridLength.Auto }, new RowDefinition { Height = new GridLength(1, GridUnitType.Star) } },
 			Children = { header, switchRow },
 		});
-		z.ApplyRootGrid(root);
+		parts.ApplyRootGrid(root);
 		NameScope.SetNameScope(root, __nameScope);
 		__nameScope.Owner = root;
 		FrameworkElementHelper.AddObjectReference(root, this);
 		return root;
 	}
 
-	private sealed partial class z
+	private sealed partial class ToggleSwitchPartsScope
 	{
 		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 __that;
-		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 lh;
+		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 nameScopeOwner;
 			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler10 lj, ll, ln, lp, lr, lt, lv;
 			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 lk, lm, lo, lq, ls, lu, lw;
 			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler21 lx, lz, mb, md;
@@ -148,7 +148,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 
 		private void ApplyNormalState(VisualState state) => rs(state);
 		private void ApplyPointerOverState(VisualState state) => sp(state);
-		private void ApplyPressedState(VisualState state) => new ToggleSwitchTemplateScope { __that = __that, templateScope = lh }.BuildPressedState(state);
+		private void ApplyPressedState(VisualState state) => new ToggleSwitchTemplateScope { __that = __that, templateScope = nameScopeOwner }.BuildPressedState(state);
 		private void ApplyDisabledState(VisualState state) => uj(state);
 		private void ApplyCommonStates(VisualStateGroup group) => XamlApply().set_CommonStates(group);
 		private void ApplyDraggingToOnTransition(VisualTransition transition) => XamlApply().set_DraggingToOnTransition(transition);
@@ -164,13 +164,13 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 		private void ApplyOnContentState(VisualState state) => xh(state);
 		private void ApplyContentStates(VisualStateGroup group) => xk(group);
 
-		private _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1_XamlApply XamlApply() => new() { __that = __that, lh = lh };
+		private _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1_XamlApply XamlApply() => new() { __that = __that, nameScopeOwner = nameScopeOwner };
 	}
 
 	private sealed partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1_XamlApply
 	{
 		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 __that;
-		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 lh;
+		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 nameScopeOwner;
 			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 pg, pi, pk, pm;
 			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ph, pj, pl, pn, pp, pq, pr;
 	}

@@ -7,11 +7,11 @@ using Uno.UI.Helpers;
 namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources;
 internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 {
-    private sealed partial class z
+    private sealed partial class ToggleSwitchPartsScope
     {
         internal void rs(VisualState normalState)
         {
-            lh.__nameScope.RegisterName("Normal", normalState);
+            nameScopeOwner.__nameScope.RegisterName("Normal", normalState);
             __that.Normal = normalState;
             MarkupHelper.SetVisualStateLazy(normalState, () =>
             {
@@ -27,7 +27,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     lk ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "OuterBorder");
-                        Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
                         Storyboard.SetTargetProperty(animation, "Stroke");
                     }));
 
@@ -40,7 +40,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     lm ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "OuterBorder");
-                        Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
                         Storyboard.SetTargetProperty(animation, "Fill");
                     }));
 
@@ -53,7 +53,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     lo ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
                         Storyboard.SetTargetProperty(animation, "Fill");
                     }));
 
@@ -66,7 +66,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     lq ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
                         Storyboard.SetTargetProperty(animation, "Background");
                     }));
 
@@ -79,7 +79,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     ls ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobBounds");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
                         Storyboard.SetTargetProperty(animation, "Fill");
                     }));
 
@@ -92,7 +92,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     lu ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobBounds");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
                         Storyboard.SetTargetProperty(animation, "Stroke");
                     }));
 
@@ -105,7 +105,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     lw ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchAreaGrid");
-                        Storyboard.SetTarget(animation, lh._SwitchAreaGridSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchAreaGridSubject);
                         Storyboard.SetTargetProperty(animation, "Background");
                     }));
 
@@ -118,7 +118,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     ly ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
                         Storyboard.SetTargetProperty(animation, "Width");
                     }));
 
@@ -131,7 +131,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     ma ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
                         Storyboard.SetTargetProperty(animation, "Height");
                     }));
 
@@ -144,7 +144,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     mc ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
                         Storyboard.SetTargetProperty(animation, "Width");
                     }));
 
@@ -157,7 +157,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     me ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
                         Storyboard.SetTargetProperty(animation, "Height");
                     }));
 
@@ -189,13 +189,13 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 
         private void ApplyThemeValue(DiscreteObjectKeyFrame keyFrame, string resourceKey)
         {
-            NameScope.SetNameScope(keyFrame, (INameScope)lh.__nameScope);
+            NameScope.SetNameScope(keyFrame, (INameScope)nameScopeOwner.__nameScope);
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, ObjectKeyFrame.ValueProperty, resourceKey, true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
         }
 
         private void ApplyAnimationTiming(SplineDoubleKeyFrame keyFrame)
         {
-            NameScope.SetNameScope(keyFrame, (INameScope)lh.__nameScope);
+            NameScope.SetNameScope(keyFrame, (INameScope)nameScopeOwner.__nameScope);
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
         }
