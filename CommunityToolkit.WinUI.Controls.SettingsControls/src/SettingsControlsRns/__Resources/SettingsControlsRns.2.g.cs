@@ -14,7 +14,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	{
 		private sealed partial class ToggleSwitchPartsScope
 		{
-			internal void uj(global::Microsoft.UI.Xaml.VisualState c227)
+			internal void BuildDisabledState(global::Microsoft.UI.Xaml.VisualState c227)
 			{
 				{
 					nameScopeOwner.__nameScope.RegisterName("Disabled", c227);

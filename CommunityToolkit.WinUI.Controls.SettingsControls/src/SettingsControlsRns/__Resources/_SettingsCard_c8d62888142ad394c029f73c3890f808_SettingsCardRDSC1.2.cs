@@ -17,7 +17,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	{
 		private sealed partial class ToggleSwitchPartsScope
 		{
-			internal void sp(global::Microsoft.UI.Xaml.VisualState c177)
+			internal void BuildPointerOverState(global::Microsoft.UI.Xaml.VisualState c177)
 			{
 				nameScopeOwner.__nameScope.RegisterName("PointerOver", (object)c177);
 

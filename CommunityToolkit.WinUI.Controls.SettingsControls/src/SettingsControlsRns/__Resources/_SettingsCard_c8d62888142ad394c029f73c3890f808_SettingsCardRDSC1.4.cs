@@ -4,7 +4,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	{
 		private sealed partial class ToggleSwitchPartsScope
 		{
-			internal void wa(global::Microsoft.UI.Xaml.VisualTransition c273)
+			internal void BuildDraggingToOffTransition(global::Microsoft.UI.Xaml.VisualTransition c273)
 			{
 				nameScopeOwner.__nameScope.RegisterName("DraggingToOffTransition", (c273));
 				__that.DraggingToOffTransition = c273;
@@ -119,7 +119,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				);
 			}
 
-			internal void wh(global::Microsoft.UI.Xaml.VisualTransition c280)
+			internal void BuildOnToOffTransition(global::Microsoft.UI.Xaml.VisualTransition c280)
 			{
 				nameScopeOwner.__nameScope.RegisterName("OnToOffTransition", (c280));
 				__that.OnToOffTransition = c280;
@@ -131,7 +131,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				);
 			}
 
-			internal void wi(global::Microsoft.UI.Xaml.VisualTransition c281)
+			internal void BuildOffToOnTransition(global::Microsoft.UI.Xaml.VisualTransition c281)
 			{
 				nameScopeOwner.__nameScope.RegisterName("OffToOnTransition", (c281));
 				__that.OffToOnTransition = c281;
@@ -279,13 +279,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				);
 			}
 
-			internal void wr(global::Microsoft.UI.Xaml.VisualState c290)
+			internal void RegisterDraggingState(global::Microsoft.UI.Xaml.VisualState c290)
 			{
 				nameScopeOwner.__nameScope.RegisterName("Dragging", (c290));
 				__that.Dragging = c290;
 			}
 
-			internal void ws(global::Microsoft.UI.Xaml.VisualState c291)
+			internal void RegisterOffState(global::Microsoft.UI.Xaml.VisualState c291)
 			{
 				nameScopeOwner.__nameScope.RegisterName("Off", (c291));
 				__that.Off = c291;

@@ -7,7 +7,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	{
 		private sealed partial class ToggleSwitchPartsScope
 		{
-			internal void wt(VisualState state)
+			internal void BuildOnState(VisualState state)
 			{
 				nameScopeOwner.__nameScope.RegisterName(@"On", state);
 				__that.On = state;
@@ -152,12 +152,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					visualState.Storyboard = storyboard;
 				});
 			}
-			internal void xd(VisualStateGroup group)
+			internal void RegisterToggleStates(VisualStateGroup group)
 			{
 				nameScopeOwner.__nameScope.RegisterName(@"ToggleStates", group);
 				__that.ToggleStates = group;
 			}
-			internal void xe(VisualState state)
+			internal void BuildOffContentState(VisualState state)
 			{
 				nameScopeOwner.__nameScope.RegisterName(@"OffContent", state);
 				__that.OffContent = state;
@@ -206,7 +206,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					visualState.Storyboard = storyboard;
 				});
 			}
-			internal void xh(VisualState state)
+			internal void BuildOnContentState(VisualState state)
 			{
 				nameScopeOwner.__nameScope.RegisterName(@"OnContent", state);
 				__that.OnContent = state;
@@ -255,7 +255,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					visualState.Storyboard = storyboard;
 				});
 			}
-			internal void xk(VisualStateGroup group)
+			internal void RegisterContentStates(VisualStateGroup group)
 			{
 				nameScopeOwner.__nameScope.RegisterName(@"ContentStates", group);
 				__that.ContentStates = group;

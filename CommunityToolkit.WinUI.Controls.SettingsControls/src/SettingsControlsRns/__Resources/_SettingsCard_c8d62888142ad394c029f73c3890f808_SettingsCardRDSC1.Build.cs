@@ -146,23 +146,23 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler3 qm, qx, ra;
 			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 qy, rb;
 
-		private void ApplyNormalState(VisualState state) => rs(state);
-		private void ApplyPointerOverState(VisualState state) => sp(state);
+		private void ApplyNormalState(VisualState state) => BuildNormalState(state);
+		private void ApplyPointerOverState(VisualState state) => BuildPointerOverState(state);
 		private void ApplyPressedState(VisualState state) => new ToggleSwitchTemplateScope { __that = __that, templateScope = nameScopeOwner }.BuildPressedState(state);
-		private void ApplyDisabledState(VisualState state) => uj(state);
+		private void ApplyDisabledState(VisualState state) => BuildDisabledState(state);
 		private void ApplyCommonStates(VisualStateGroup group) => XamlApply().set_CommonStates(group);
 		private void ApplyDraggingToOnTransition(VisualTransition transition) => XamlApply().set_DraggingToOnTransition(transition);
 		private void ApplyOnToDraggingTransition(VisualTransition transition) => XamlApply().set_OnToDraggingTransition(transition);
-		private void ApplyDraggingToOffTransition(VisualTransition transition) => wa(transition);
-		private void ApplyOnToOffTransition(VisualTransition transition) => wh(transition);
-		private void ApplyOffToOnTransition(VisualTransition transition) => wi(transition);
-		private void ApplyDraggingState(VisualState state) => wr(state);
-		private void ApplyOffState(VisualState state) => ws(state);
-		private void ApplyOnState(VisualState state) => wt(state);
-		private void ApplyToggleStates(VisualStateGroup group) => xd(group);
-		private void ApplyOffContentState(VisualState state) => xe(state);
-		private void ApplyOnContentState(VisualState state) => xh(state);
-		private void ApplyContentStates(VisualStateGroup group) => xk(group);
+		private void ApplyDraggingToOffTransition(VisualTransition transition) => BuildDraggingToOffTransition(transition);
+		private void ApplyOnToOffTransition(VisualTransition transition) => BuildOnToOffTransition(transition);
+		private void ApplyOffToOnTransition(VisualTransition transition) => BuildOffToOnTransition(transition);
+		private void ApplyDraggingState(VisualState state) => RegisterDraggingState(state);
+		private void ApplyOffState(VisualState state) => RegisterOffState(state);
+		private void ApplyOnState(VisualState state) => BuildOnState(state);
+		private void ApplyToggleStates(VisualStateGroup group) => RegisterToggleStates(group);
+		private void ApplyOffContentState(VisualState state) => BuildOffContentState(state);
+		private void ApplyOnContentState(VisualState state) => BuildOnContentState(state);
+		private void ApplyContentStates(VisualStateGroup group) => RegisterContentStates(group);
 
 		private _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1_XamlApply XamlApply() => new() { __that = __that, nameScopeOwner = nameScopeOwner };
 	}

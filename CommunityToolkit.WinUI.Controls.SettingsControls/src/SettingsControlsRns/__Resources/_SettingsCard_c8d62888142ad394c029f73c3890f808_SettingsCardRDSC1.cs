@@ -9,7 +9,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 {
     private sealed partial class ToggleSwitchPartsScope
     {
-        internal void rs(VisualState normalState)
+        internal void BuildNormalState(VisualState normalState)
         {
             nameScopeOwner.__nameScope.RegisterName("Normal", normalState);
             __that.Normal = normalState;
