@@ -29,20 +29,20 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							KeyTime = global::System.TimeSpan.FromTicks(0)
 						};
-						var headerKeyFrameHandler = oa;
+						var headerKeyFrameHandler = disabledHeaderForegroundKeyFrameHandler;
 						if (headerKeyFrameHandler == null)
 						{
-							oa = headerKeyFrameHandler = frame =>
+							disabledHeaderForegroundKeyFrameHandler = headerKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_40 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchHeaderForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
 						headerAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(headerKeyFrame, headerKeyFrameHandler));
-						var headerAnimationHandler = ob;
+						var headerAnimationHandler = disabledHeaderForegroundAnimationHandler;
 						if (headerAnimationHandler == null)
 						{
-							ob = headerAnimationHandler = animation =>
+							disabledHeaderForegroundAnimationHandler = headerAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "HeaderContentPresenter");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._HeaderContentPresenterSubject);
@@ -56,20 +56,20 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							KeyTime = global::System.TimeSpan.FromTicks(0)
 						};
-						var offContentKeyFrameHandler = oc;
+						var offContentKeyFrameHandler = disabledOffContentForegroundKeyFrameHandler;
 						if (offContentKeyFrameHandler == null)
 						{
-							oc = offContentKeyFrameHandler = frame =>
+							disabledOffContentForegroundKeyFrameHandler = offContentKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_41 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchContentForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
 						offContentAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(offContentKeyFrame, offContentKeyFrameHandler));
-						var offContentAnimationHandler = od;
+						var offContentAnimationHandler = disabledOffContentForegroundAnimationHandler;
 						if (offContentAnimationHandler == null)
 						{
-							od = offContentAnimationHandler = animation =>
+							disabledOffContentForegroundAnimationHandler = offContentAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OffContentPresenter");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._OffContentPresenterSubject);
@@ -83,20 +83,20 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							KeyTime = global::System.TimeSpan.FromTicks(0)
 						};
-						var onContentKeyFrameHandler = oe;
+						var onContentKeyFrameHandler = disabledOnContentForegroundKeyFrameHandler;
 						if (onContentKeyFrameHandler == null)
 						{
-							oe = onContentKeyFrameHandler = frame =>
+							disabledOnContentForegroundKeyFrameHandler = onContentKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_42 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchContentForegroundDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
 						onContentAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(onContentKeyFrame, onContentKeyFrameHandler));
-						var onContentAnimationHandler = of;
+						var onContentAnimationHandler = disabledOnContentForegroundAnimationHandler;
 						if (onContentAnimationHandler == null)
 						{
-							of = onContentAnimationHandler = animation =>
+							disabledOnContentForegroundAnimationHandler = onContentAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OnContentPresenter");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._OnContentPresenterSubject);
@@ -108,10 +108,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						var outerStrokeAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
 						var outerStrokeKeyFrames = outerStrokeAnimation.KeyFrames;
 						var outerStrokeKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
-						var outerStrokeKeyFrameHandler = og;
+						var outerStrokeKeyFrameHandler = disabledOuterBorderStrokeKeyFrameHandler;
 						if (outerStrokeKeyFrameHandler == null)
 						{
-							og = outerStrokeKeyFrameHandler = frame =>
+							disabledOuterBorderStrokeKeyFrameHandler = outerStrokeKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_43 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
@@ -119,10 +119,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						outerStrokeKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeKeyFrame, outerStrokeKeyFrameHandler));
-						var outerStrokeAnimationHandler = oh;
+						var outerStrokeAnimationHandler = disabledOuterBorderStrokeAnimationHandler;
 						if (outerStrokeAnimationHandler == null)
 						{
-							oh = outerStrokeAnimationHandler = animation =>
+							disabledOuterBorderStrokeAnimationHandler = outerStrokeAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
@@ -134,10 +134,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						var outerFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
 						var outerFillKeyFrames = outerFillAnimation.KeyFrames;
 						var outerFillKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
-						var outerFillKeyFrameHandler = oi;
+						var outerFillKeyFrameHandler = disabledOuterBorderFillKeyFrameHandler;
 						if (outerFillKeyFrameHandler == null)
 						{
-							oi = outerFillKeyFrameHandler = frame =>
+							disabledOuterBorderFillKeyFrameHandler = outerFillKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_44 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
@@ -145,10 +145,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						outerFillKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillKeyFrame, outerFillKeyFrameHandler));
-						var outerFillAnimationHandler = oj;
+						var outerFillAnimationHandler = disabledOuterBorderFillAnimationHandler;
 						if (outerFillAnimationHandler == null)
 						{
-							oj = outerFillAnimationHandler = animation =>
+							disabledOuterBorderFillAnimationHandler = outerFillAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
@@ -162,20 +162,20 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							KeyTime = global::System.TimeSpan.FromTicks(0)
 						};
-						var boundsFillKeyFrameHandler = ok;
+						var boundsFillKeyFrameHandler = disabledKnobBoundsFillKeyFrameHandler;
 						if (boundsFillKeyFrameHandler == null)
 						{
-							ok = boundsFillKeyFrameHandler = frame =>
+							disabledKnobBoundsFillKeyFrameHandler = boundsFillKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_45 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchFillOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
 						boundsFillAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(boundsFillKeyFrame, boundsFillKeyFrameHandler));
-						var boundsFillAnimationHandler = ol;
+						var boundsFillAnimationHandler = disabledKnobBoundsFillAnimationHandler;
 						if (boundsFillAnimationHandler == null)
 						{
-							ol = boundsFillAnimationHandler = animation =>
+							disabledKnobBoundsFillAnimationHandler = boundsFillAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobBounds");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -189,20 +189,20 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							KeyTime = global::System.TimeSpan.FromTicks(0)
 						};
-						var boundsStrokeKeyFrameHandler = om;
+						var boundsStrokeKeyFrameHandler = disabledKnobBoundsStrokeKeyFrameHandler;
 						if (boundsStrokeKeyFrameHandler == null)
 						{
-							om = boundsStrokeKeyFrameHandler = frame =>
+							disabledKnobBoundsStrokeKeyFrameHandler = boundsStrokeKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_46 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchStrokeOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
 						boundsStrokeAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(boundsStrokeKeyFrame, boundsStrokeKeyFrameHandler));
-						var boundsStrokeAnimationHandler = oo;
+						var boundsStrokeAnimationHandler = disabledKnobBoundsStrokeAnimationHandler;
 						if (boundsStrokeAnimationHandler == null)
 						{
-							oo = boundsStrokeAnimationHandler = animation =>
+							disabledKnobBoundsStrokeAnimationHandler = boundsStrokeAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobBounds");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -216,20 +216,20 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							KeyTime = global::System.TimeSpan.FromTicks(0)
 						};
-						var knobOffFillKeyFrameHandler = op;
+						var knobOffFillKeyFrameHandler = disabledKnobOffFillKeyFrameHandler;
 						if (knobOffFillKeyFrameHandler == null)
 						{
-							op = knobOffFillKeyFrameHandler = frame =>
+							disabledKnobOffFillKeyFrameHandler = knobOffFillKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_47 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOffDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
 						knobOffFillAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFillKeyFrame, knobOffFillKeyFrameHandler));
-						var knobOffFillAnimationHandler = oq;
+						var knobOffFillAnimationHandler = disabledKnobOffFillAnimationHandler;
 						if (knobOffFillAnimationHandler == null)
 						{
-							oq = knobOffFillAnimationHandler = animation =>
+							disabledKnobOffFillAnimationHandler = knobOffFillAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
@@ -243,20 +243,20 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							KeyTime = global::System.TimeSpan.FromTicks(0)
 						};
-						var knobOnBackgroundKeyFrameHandler = os;
+						var knobOnBackgroundKeyFrameHandler = disabledKnobOnBackgroundKeyFrameHandler;
 						if (knobOnBackgroundKeyFrameHandler == null)
 						{
-							os = knobOnBackgroundKeyFrameHandler = frame =>
+							disabledKnobOnBackgroundKeyFrameHandler = knobOnBackgroundKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_48 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOnDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
 							};
 						}
 						knobOnBackgroundAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnBackgroundKeyFrame, knobOnBackgroundKeyFrameHandler));
-						var knobOnBackgroundAnimationHandler = ot;
+						var knobOnBackgroundAnimationHandler = disabledKnobOnBackgroundAnimationHandler;
 						if (knobOnBackgroundAnimationHandler == null)
 						{
-							ot = knobOnBackgroundAnimationHandler = animation =>
+							disabledKnobOnBackgroundAnimationHandler = knobOnBackgroundAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
@@ -268,10 +268,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						var areaBackgroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames();
 						var areaBackgroundKeyFrames = areaBackgroundAnimation.KeyFrames;
 						var areaBackgroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame();
-						var areaBackgroundKeyFrameHandler = ou;
+						var areaBackgroundKeyFrameHandler = disabledSwitchAreaBackgroundKeyFrameHandler;
 						if (areaBackgroundKeyFrameHandler == null)
 						{
-							ou = areaBackgroundKeyFrameHandler = frame =>
+							disabledSwitchAreaBackgroundKeyFrameHandler = areaBackgroundKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_49 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
@@ -279,10 +279,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						areaBackgroundKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(areaBackgroundKeyFrame, areaBackgroundKeyFrameHandler));
-						var areaBackgroundAnimationHandler = ov;
+						var areaBackgroundAnimationHandler = disabledSwitchAreaBackgroundAnimationHandler;
 						if (areaBackgroundAnimationHandler == null)
 						{
-							ov = areaBackgroundAnimationHandler = animation =>
+							disabledSwitchAreaBackgroundAnimationHandler = areaBackgroundAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchAreaGrid");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchAreaGridSubject);
@@ -299,10 +299,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							Value = 12
 						};
-						var knobOnWidthKeyFrameHandler = ow;
+						var knobOnWidthKeyFrameHandler = disabledKnobOnWidthKeyFrameHandler;
 						if (knobOnWidthKeyFrameHandler == null)
 						{
-							ow = knobOnWidthKeyFrameHandler = frame =>
+							disabledKnobOnWidthKeyFrameHandler = knobOnWidthKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_50 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
@@ -310,10 +310,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						knobOnWidthAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnWidthKeyFrame, knobOnWidthKeyFrameHandler));
-						var knobOnWidthAnimationHandler = ox;
+						var knobOnWidthAnimationHandler = disabledKnobOnWidthAnimationHandler;
 						if (knobOnWidthAnimationHandler == null)
 						{
-							ox = knobOnWidthAnimationHandler = animation =>
+							disabledKnobOnWidthAnimationHandler = knobOnWidthAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
@@ -330,10 +330,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							Value = 12
 						};
-						var knobOnHeightKeyFrameHandler = oy;
+						var knobOnHeightKeyFrameHandler = disabledKnobOnHeightKeyFrameHandler;
 						if (knobOnHeightKeyFrameHandler == null)
 						{
-							oy = knobOnHeightKeyFrameHandler = frame =>
+							disabledKnobOnHeightKeyFrameHandler = knobOnHeightKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_51 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
@@ -341,10 +341,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						knobOnHeightAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnHeightKeyFrame, knobOnHeightKeyFrameHandler));
-						var knobOnHeightAnimationHandler = oz;
+						var knobOnHeightAnimationHandler = disabledKnobOnHeightAnimationHandler;
 						if (knobOnHeightAnimationHandler == null)
 						{
-							oz = knobOnHeightAnimationHandler = animation =>
+							disabledKnobOnHeightAnimationHandler = knobOnHeightAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOn");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
@@ -361,10 +361,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							Value = 12
 						};
-						var knobOffWidthKeyFrameHandler = pa;
+						var knobOffWidthKeyFrameHandler = disabledKnobOffWidthKeyFrameHandler;
 						if (knobOffWidthKeyFrameHandler == null)
 						{
-							pa = knobOffWidthKeyFrameHandler = frame =>
+							disabledKnobOffWidthKeyFrameHandler = knobOffWidthKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_52 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
@@ -372,10 +372,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						knobOffWidthAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffWidthKeyFrame, knobOffWidthKeyFrameHandler));
-						var knobOffWidthAnimationHandler = pb;
+						var knobOffWidthAnimationHandler = disabledKnobOffWidthAnimationHandler;
 						if (knobOffWidthAnimationHandler == null)
 						{
-							pb = knobOffWidthAnimationHandler = animation =>
+							disabledKnobOffWidthAnimationHandler = knobOffWidthAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
@@ -392,10 +392,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						{
 							Value = 12
 						};
-						var knobOffHeightKeyFrameHandler = pc;
+						var knobOffHeightKeyFrameHandler = disabledKnobOffHeightKeyFrameHandler;
 						if (knobOffHeightKeyFrameHandler == null)
 						{
-							pc = knobOffHeightKeyFrameHandler = frame =>
+							disabledKnobOffHeightKeyFrameHandler = knobOffHeightKeyFrameHandler = frame =>
 							{
 								global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_53 = frame, nameScopeOwner.__nameScope);
 								global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());;
@@ -403,10 +403,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							};
 						}
 						knobOffHeightAnimation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffHeightKeyFrame, knobOffHeightKeyFrameHandler));
-						var knobOffHeightAnimationHandler = pd;
+						var knobOffHeightAnimationHandler = disabledKnobOffHeightAnimationHandler;
 						if (knobOffHeightAnimationHandler == null)
 						{
-							pd = knobOffHeightAnimationHandler = animation =>
+							disabledKnobOffHeightAnimationHandler = knobOffHeightAnimationHandler = animation =>
 							{
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchKnobOff");
 								global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);

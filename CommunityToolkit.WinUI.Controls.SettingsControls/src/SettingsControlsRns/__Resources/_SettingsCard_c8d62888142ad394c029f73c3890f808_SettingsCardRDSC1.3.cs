@@ -34,10 +34,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c264 = new LinearDoubleKeyFrame();
 					c264.Value = 1.0;
 					DoubleKeyFrame c266;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c25 = pg;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c25 = draggingToOnKnobBoundsOpacityKeyFrameHandler;
 					if (c25 == null)
 					{
-						pg = c25 = (c258) =>
+						draggingToOnKnobBoundsOpacityKeyFrameHandler = c25 = (c258) =>
 						{
 							__that._component_54 = c258;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_54, nameScopeOwner.__nameScope);
@@ -46,10 +46,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					}
 					c266 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c264, c25);
 					c267.Add(c266);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c24 = ph;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c24 = draggingToOnKnobBoundsOpacityAnimationHandler;
 					if (c24 == null)
 					{
-						ph = c24 = (c261) =>
+						draggingToOnKnobBoundsOpacityAnimationHandler = c24 = (c261) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c261, "SwitchKnobBounds");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c261, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -66,10 +66,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c275 = new LinearDoubleKeyFrame();
 					c275.Value = 0.0;
 					DoubleKeyFrame c277;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c28 = pi;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c28 = draggingToOnOuterBorderOpacityKeyFrameHandler;
 					if (c28 == null)
 					{
-						pi = c28 = (c272) =>
+						draggingToOnOuterBorderOpacityKeyFrameHandler = c28 = (c272) =>
 						{
 							__that._component_55 = c272;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_55, nameScopeOwner.__nameScope);
@@ -78,10 +78,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					}
 					c277 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c275, c28);
 					c279.Add(c277);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c27 = pj;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c27 = draggingToOnOuterBorderOpacityAnimationHandler;
 					if (c27 == null)
 					{
-						pj = c27 = (c274) =>
+						draggingToOnOuterBorderOpacityAnimationHandler = c27 = (c274) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c274, "OuterBorder");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c274, nameScopeOwner._OuterBorderSubject);
@@ -98,10 +98,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c287 = new LinearDoubleKeyFrame();
 					c287.Value = 1.0;
 					DoubleKeyFrame c289;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c31 = pk;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c31 = draggingToOnKnobOnOpacityKeyFrameHandler;
 					if (c31 == null)
 					{
-						pk = c31 = (c284) =>
+						draggingToOnKnobOnOpacityKeyFrameHandler = c31 = (c284) =>
 						{
 							__that._component_56 = c284;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_56, nameScopeOwner.__nameScope);
@@ -110,10 +110,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					}
 					c289 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c287, c31);
 					c291.Add(c289);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c30 = pl;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c30 = draggingToOnKnobOnOpacityAnimationHandler;
 					if (c30 == null)
 					{
-						pl = c30 = (c286) =>
+						draggingToOnKnobOnOpacityAnimationHandler = c30 = (c286) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c286, "SwitchKnobOn");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c286, nameScopeOwner._SwitchKnobOnSubject);
@@ -130,10 +130,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c299 = new LinearDoubleKeyFrame();
 					c299.Value = 0.0;
 					DoubleKeyFrame c301;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c34 = pm;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c34 = draggingToOnKnobOffOpacityKeyFrameHandler;
 					if (c34 == null)
 					{
-						pm = c34 = (global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame c296) =>
+						draggingToOnKnobOffOpacityKeyFrameHandler = c34 = (global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame c296) =>
 						{
 							__that._component_57 = c296;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_57, nameScopeOwner.__nameScope);
@@ -142,10 +142,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					}
 					c301 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c299, c34);
 					c303.Add(c301);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c33 = pn;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c33 = draggingToOnKnobOffOpacityAnimationHandler;
 					if (c33 == null)
 					{
-						pn = c33 = (c298) =>
+						draggingToOnKnobOffOpacityAnimationHandler = c33 = (c298) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c298, "SwitchKnobOff");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c298, nameScopeOwner._SwitchKnobOffSubject);
@@ -176,10 +176,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c276.KeyTime = global::System.TimeSpan.FromTicks(0);
 					c276.Value = 1.0;
 					c275.Add(c276);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c34 = pp;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c34 = onToDraggingKnobBoundsOpacityAnimationHandler;
 					if (c34 == null)
 					{
-						pp = c34 = (c277) =>
+						onToDraggingKnobBoundsOpacityAnimationHandler = c34 = (c277) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c277, "SwitchKnobBounds");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -197,10 +197,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c286.KeyTime = global::System.TimeSpan.FromTicks(0);
 					c286.Value = 1.0;
 					c285.Add(c286);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c38 = pq;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c38 = onToDraggingKnobOnOpacityAnimationHandler;
 					if (c38 == null)
 					{
-						pq = c38 = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames c287) =>
+						onToDraggingKnobOnOpacityAnimationHandler = c38 = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames c287) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c287, "SwitchKnobOn");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, nameScopeOwner._SwitchKnobOnSubject);
@@ -218,10 +218,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c296.KeyTime = global::System.TimeSpan.FromTicks(0);
 					c296.Value = 0.0;
 					c295.Add(c296);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c42 = pr;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c42 = onToDraggingKnobOffOpacityAnimationHandler;
 					if (c42 == null)
 					{
-						pr = c42 = (c297) =>
+						onToDraggingKnobOffOpacityAnimationHandler = c42 = (c297) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c297, "SwitchKnobOff");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c297, nameScopeOwner._SwitchKnobOffSubject);

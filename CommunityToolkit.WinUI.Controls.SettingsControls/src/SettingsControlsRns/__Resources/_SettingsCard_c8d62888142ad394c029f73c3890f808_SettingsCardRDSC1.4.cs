@@ -17,11 +17,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection by = (@as.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame @do = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					@do.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = pt;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = draggingToOffKnobBoundsOpacityKeyFrameHandler;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c;
 					if (@is == (null))
 					{
-						pt = c = (c274) =>
+						draggingToOffKnobBoundsOpacityKeyFrameHandler = c = (c274) =>
 						{
 							__that._component_58 = c274;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_58, nameScopeOwner.__nameScope);
@@ -32,11 +32,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						@is = c;
 					}
 					by.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(@do, @is));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = pu;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = draggingToOffKnobBoundsOpacityAnimationHandler;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 d;
 					if (@add == (null))
 					{
-						pu = d = (c275) =>
+						draggingToOffKnobBoundsOpacityAnimationHandler = d = (c275) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c275, "SwitchKnobBounds");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c275, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -52,10 +52,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aie = (aid.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aif = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aif.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = pv;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = draggingToOffKnobOnOpacityKeyFrameHandler;
 					if (aii == (null))
 					{
-						pv = c = (c276) =>
+						draggingToOffKnobOnOpacityKeyFrameHandler = c = (c276) =>
 						{
 							__that._component_59 = c276;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_59, nameScopeOwner.__nameScope);
@@ -66,10 +66,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aii = c;
 					}
 					aie.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aif, aii));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = pw;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = draggingToOffKnobOnOpacityAnimationHandler;
 					if (ail == (null))
 					{
-						pw = d = (c277) =>
+						draggingToOffKnobOnOpacityAnimationHandler = d = (c277) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c277, "SwitchKnobOn");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, nameScopeOwner._SwitchKnobOnSubject);
@@ -85,10 +85,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aio = (ain.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aip = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aip.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = px;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = draggingToOffKnobOffOpacityKeyFrameHandler;
 					if (ais == (null))
 					{
-						px = c = (c278) =>
+						draggingToOffKnobOffOpacityKeyFrameHandler = c = (c278) =>
 						{
 							__that._component_60 = c278;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_60, nameScopeOwner.__nameScope);
@@ -99,10 +99,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						ais = c;
 					}
 					aio.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aip, ais));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = py;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = draggingToOffKnobOffOpacityAnimationHandler;
 					if (aiv == (null))
 					{
-						py = d = (c279) =>
+						draggingToOffKnobOffOpacityAnimationHandler = d = (c279) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c279, "SwitchKnobOff");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c279, nameScopeOwner._SwitchKnobOffSubject);
@@ -144,11 +144,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection by = (@as.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame @do = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					@do.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = qb;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = offToOnKnobBoundsOpacityKeyFrameHandler;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c;
 					if (@is == (null))
 					{
-						qb = c = (c282) =>
+						offToOnKnobBoundsOpacityKeyFrameHandler = c = (c282) =>
 						{
 							__that._component_61 = c282;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_61, nameScopeOwner.__nameScope);
@@ -159,11 +159,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						@is = c;
 					}
 					by.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(@do, @is));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = qc;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = offToOnKnobBoundsOpacityAnimationHandler;
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 d;
 					if (@add == (null))
 					{
-						qc = d = (c283) =>
+						offToOnKnobBoundsOpacityAnimationHandler = d = (c283) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c283, "SwitchKnobBounds");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c283, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -179,10 +179,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aie = (aid.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aif = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aif.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = qd;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = offToOnOuterBorderOpacityKeyFrameHandler;
 					if (aii == (null))
 					{
-						qd = c = (c284) =>
+						offToOnOuterBorderOpacityKeyFrameHandler = c = (c284) =>
 						{
 							__that._component_62 = c284;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_62, nameScopeOwner.__nameScope);
@@ -193,10 +193,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aii = c;
 					}
 					aie.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aif, aii));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = qe;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = offToOnOuterBorderOpacityAnimationHandler;
 					if (ail == (null))
 					{
-						qe = d = (c285) =>
+						offToOnOuterBorderOpacityAnimationHandler = d = (c285) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c285, "OuterBorder");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c285, nameScopeOwner._OuterBorderSubject);
@@ -212,10 +212,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aio = (ain.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aip = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aip.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = qf;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = offToOnKnobOnOpacityKeyFrameHandler;
 					if (ais == (null))
 					{
-						qf = c = (c286) =>
+						offToOnKnobOnOpacityKeyFrameHandler = c = (c286) =>
 						{
 							__that._component_63 = c286;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_63, nameScopeOwner.__nameScope);
@@ -226,10 +226,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						ais = c;
 					}
 					aio.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aip, ais));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = qg;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = offToOnKnobOnOpacityAnimationHandler;
 					if (aiv == (null))
 					{
-						qg = d = (c287) =>
+						offToOnKnobOnOpacityAnimationHandler = d = (c287) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c287, "SwitchKnobOn");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, nameScopeOwner._SwitchKnobOnSubject);
@@ -245,10 +245,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aiy = (aix.KeyFrames);
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aiz = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					aiz.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ajc = qh;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ajc = offToOnKnobOffOpacityKeyFrameHandler;
 					if (ajc == (null))
 					{
-						qh = c = (c288) =>
+						offToOnKnobOffOpacityKeyFrameHandler = c = (c288) =>
 						{
 							__that._component_64 = c288;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_64, nameScopeOwner.__nameScope);
@@ -259,10 +259,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						ajc = c;
 					}
 					aiy.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aiz, ajc));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ajf = qi;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ajf = offToOnKnobOffOpacityAnimationHandler;
 					if (ajf == (null))
 					{
-						qi = d = (c289) =>
+						offToOnKnobOffOpacityAnimationHandler = d = (c289) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c289, "SwitchKnobOff");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c289, nameScopeOwner._SwitchKnobOffSubject);

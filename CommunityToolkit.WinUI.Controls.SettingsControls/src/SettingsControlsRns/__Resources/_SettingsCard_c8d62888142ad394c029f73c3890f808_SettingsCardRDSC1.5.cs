@@ -22,10 +22,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						To = 20,
 					};
 					knobAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
-					var knobTarget = qm;
+					var knobTarget = onStateKnobTranslateXAnimationHandler;
 					if (knobTarget == null)
 					{
-						knobTarget = qm = animation =>
+						knobTarget = onStateKnobTranslateXAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "KnobTranslateTransform");
 							Storyboard.SetTarget(animation, nameScopeOwner._KnobTranslateTransformSubject);
@@ -40,10 +40,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 						Value = 1,
 					};
-					var knobBoundsFrameSetup = qn;
+					var knobBoundsFrameSetup = onStateKnobBoundsOpacityKeyFrameHandler;
 					if (knobBoundsFrameSetup == null)
 					{
-						knobBoundsFrameSetup = qn = keyFrame =>
+						knobBoundsFrameSetup = onStateKnobBoundsOpacityKeyFrameHandler = keyFrame =>
 						{
 							__that._component_65 = keyFrame;
 							NameScope.SetNameScope(__that._component_65, nameScopeOwner.__nameScope);
@@ -51,10 +51,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						};
 					}
 					keyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsFrame, knobBoundsFrameSetup));
-					var knobBoundsTarget = qo;
+					var knobBoundsTarget = onStateKnobBoundsOpacityAnimationHandler;
 					if (knobBoundsTarget == null)
 					{
-						knobBoundsTarget = qo = animation =>
+						knobBoundsTarget = onStateKnobBoundsOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobBounds");
 							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -69,10 +69,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 						Value = 0,
 					};
-					var outerBorderFrameSetup = qp;
+					var outerBorderFrameSetup = onStateOuterBorderOpacityKeyFrameHandler;
 					if (outerBorderFrameSetup == null)
 					{
-						outerBorderFrameSetup = qp = keyFrame =>
+						outerBorderFrameSetup = onStateOuterBorderOpacityKeyFrameHandler = keyFrame =>
 						{
 							__that._component_66 = keyFrame;
 							NameScope.SetNameScope(__that._component_66, nameScopeOwner.__nameScope);
@@ -80,10 +80,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						};
 					}
 					keyFrames0.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerBorderFrame, outerBorderFrameSetup));
-					var outerBorderTarget = qq;
+					var outerBorderTarget = onStateOuterBorderOpacityAnimationHandler;
 					if (outerBorderTarget == null)
 					{
-						outerBorderTarget = qq = animation =>
+						outerBorderTarget = onStateOuterBorderOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OuterBorder");
 							Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
@@ -98,10 +98,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 						Value = 1,
 					};
-					var knobOnFrameSetup = qr;
+					var knobOnFrameSetup = onStateKnobOnOpacityKeyFrameHandler;
 					if (knobOnFrameSetup == null)
 					{
-						knobOnFrameSetup = qr = keyFrame =>
+						knobOnFrameSetup = onStateKnobOnOpacityKeyFrameHandler = keyFrame =>
 						{
 							__that._component_67 = keyFrame;
 							NameScope.SetNameScope(__that._component_67, nameScopeOwner.__nameScope);
@@ -109,10 +109,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						};
 					}
 					keyFrames1.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnFrame, knobOnFrameSetup));
-					var knobOnTarget = qs;
+					var knobOnTarget = onStateKnobOnOpacityAnimationHandler;
 					if (knobOnTarget == null)
 					{
-						knobOnTarget = qs = animation =>
+						knobOnTarget = onStateKnobOnOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobOn");
 							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
@@ -127,10 +127,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 						Value = 0,
 					};
-					var knobOffFrameSetup = qt;
+					var knobOffFrameSetup = onStateKnobOffOpacityKeyFrameHandler;
 					if (knobOffFrameSetup == null)
 					{
-						knobOffFrameSetup = qt = keyFrame =>
+						knobOffFrameSetup = onStateKnobOffOpacityKeyFrameHandler = keyFrame =>
 						{
 							__that._component_68 = keyFrame;
 							NameScope.SetNameScope(__that._component_68, nameScopeOwner.__nameScope);
@@ -138,10 +138,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						};
 					}
 					keyFrames2.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFrame, knobOffFrameSetup));
-					var knobOffTarget = qu;
+					var knobOffTarget = onStateKnobOffOpacityAnimationHandler;
 					if (knobOffTarget == null)
 					{
-						knobOffTarget = qu = animation =>
+						knobOffTarget = onStateKnobOffOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobOff");
 							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
@@ -172,10 +172,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						To = 1,
 					};
 					opacityAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
-					var opacityTarget = qx;
+					var opacityTarget = offContentStateOpacityAnimationHandler;
 					if (opacityTarget == null)
 					{
-						opacityTarget = qx = animation =>
+						opacityTarget = offContentStateOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OffContentPresenter");
 							Storyboard.SetTarget(animation, nameScopeOwner._OffContentPresenterSubject);
@@ -192,10 +192,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						Value = true,
 					};
 					hitTestKeyFrames.Add(hitTestVisibleObjectKeyFrame);
-					var hitTestTarget = qy;
+					var hitTestTarget = offContentStateHitTestAnimationHandler;
 					if (hitTestTarget == null)
 					{
-						hitTestTarget = qy = animation =>
+						hitTestTarget = offContentStateHitTestAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OffContentPresenter");
 							Storyboard.SetTarget(animation, nameScopeOwner._OffContentPresenterSubject);
@@ -221,10 +221,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						To = 1,
 					};
 					opacityAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
-					var opacityTarget = ra;
+					var opacityTarget = onContentStateOpacityAnimationHandler;
 					if (opacityTarget == null)
 					{
-						opacityTarget = ra = animation =>
+						opacityTarget = onContentStateOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OnContentPresenter");
 							Storyboard.SetTarget(animation, nameScopeOwner._OnContentPresenterSubject);
@@ -241,10 +241,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						Value = true,
 					};
 					hitTestKeyFrames.Add(hitTestVisibleObjectKeyFrame0);
-					var hitTestTarget = rb;
+					var hitTestTarget = onContentStateHitTestAnimationHandler;
 					if (hitTestTarget == null)
 					{
-						hitTestTarget = rb = animation =>
+						hitTestTarget = onContentStateHitTestAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OnContentPresenter");
 							Storyboard.SetTarget(animation, nameScopeOwner._OnContentPresenterSubject);

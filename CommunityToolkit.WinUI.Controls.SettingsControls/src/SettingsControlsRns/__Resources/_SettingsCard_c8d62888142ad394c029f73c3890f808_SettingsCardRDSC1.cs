@@ -19,12 +19,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                 var storyboard = new Storyboard();
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lj ??= keyFrame =>
+                    normalOuterBorderStrokeKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_6 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchStrokeOff");
                     },
-                    lk ??= animation =>
+                    normalOuterBorderStrokeAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "OuterBorder");
                         Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
@@ -32,12 +32,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    ll ??= keyFrame =>
+                    normalOuterBorderFillKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_8 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchFillOff");
                     },
-                    lm ??= animation =>
+                    normalOuterBorderFillAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "OuterBorder");
                         Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
@@ -45,12 +45,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    ln ??= keyFrame =>
+                    normalKnobOffFillKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_9 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchKnobFillOff");
                     },
-                    lo ??= animation =>
+                    normalKnobOffFillAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
@@ -58,12 +58,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lp ??= keyFrame =>
+                    normalKnobOnBackgroundKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_10 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchKnobFillOn");
                     },
-                    lq ??= animation =>
+                    normalKnobOnBackgroundAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
@@ -71,12 +71,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lr ??= keyFrame =>
+                    normalKnobBoundsFillKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_11 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchFillOn");
                     },
-                    ls ??= animation =>
+                    normalKnobBoundsFillAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobBounds");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -84,12 +84,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lt ??= keyFrame =>
+                    normalKnobBoundsStrokeKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_12 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchStrokeOn");
                     },
-                    lu ??= animation =>
+                    normalKnobBoundsStrokeAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobBounds");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -97,12 +97,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lv ??= keyFrame =>
+                    normalSwitchAreaBackgroundKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_13 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchContainerBackground");
                     },
-                    lw ??= animation =>
+                    normalSwitchAreaBackgroundAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchAreaGrid");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchAreaGridSubject);
@@ -110,12 +110,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateSizeAnimation(
-                    lx ??= keyFrame =>
+                    normalKnobOnWidthKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_14 = keyFrame;
                         ApplyAnimationTiming(keyFrame);
                     },
-                    ly ??= animation =>
+                    normalKnobOnWidthAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
@@ -123,12 +123,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateSizeAnimation(
-                    lz ??= keyFrame =>
+                    normalKnobOnHeightKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_15 = keyFrame;
                         ApplyAnimationTiming(keyFrame);
                     },
-                    ma ??= animation =>
+                    normalKnobOnHeightAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
@@ -136,12 +136,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateSizeAnimation(
-                    mb ??= keyFrame =>
+                    normalKnobOffWidthKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_16 = keyFrame;
                         ApplyAnimationTiming(keyFrame);
                     },
-                    mc ??= animation =>
+                    normalKnobOffWidthAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
@@ -149,12 +149,12 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                     }));
 
                 storyboard.Children.Add(CreateSizeAnimation(
-                    md ??= keyFrame =>
+                    normalKnobOffHeightKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_17 = keyFrame;
                         ApplyAnimationTiming(keyFrame);
                     },
-                    me ??= animation =>
+                    normalKnobOffHeightAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
                         Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
