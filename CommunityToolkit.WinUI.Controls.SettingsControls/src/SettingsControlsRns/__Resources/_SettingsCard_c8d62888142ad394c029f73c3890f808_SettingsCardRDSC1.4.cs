@@ -11,17 +11,17 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c273, () =>
 				{
 					global::Microsoft.UI.Xaml.VisualTransition e = c273;
-					global::Microsoft.UI.Xaml.Media.Animation.Storyboard o = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
-					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection s = o.Children;
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames @as = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection by = (@as.KeyFrames);
-					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame @do = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
-					@do.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = draggingToOffKnobBoundsOpacityKeyFrameHandler;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c;
-					if (@is == (null))
+					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
+					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobBoundsTimelines = storyboard.Children;
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobBoundsAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection knobBoundsKeyFrames = (knobBoundsAnimation.KeyFrames);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame knobBoundsKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
+					knobBoundsKeyFrame.Value = 0D;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobBoundsKeyFrameHandler = draggingToOffKnobBoundsOpacityKeyFrameHandler;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 keyFrameHandler;
+					if (knobBoundsKeyFrameHandler == (null))
 					{
-						draggingToOffKnobBoundsOpacityKeyFrameHandler = c = (c274) =>
+						draggingToOffKnobBoundsOpacityKeyFrameHandler = keyFrameHandler = (c274) =>
 						{
 							__that._component_58 = c274;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_58, nameScopeOwner.__nameScope);
@@ -29,14 +29,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c274, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						@is = c;
+						knobBoundsKeyFrameHandler = keyFrameHandler;
 					}
-					by.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(@do, @is));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = draggingToOffKnobBoundsOpacityAnimationHandler;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 d;
-					if (@add == (null))
+					knobBoundsKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsKeyFrame, knobBoundsKeyFrameHandler));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobBoundsAnimationHandler = draggingToOffKnobBoundsOpacityAnimationHandler;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 animationHandler;
+					if (knobBoundsAnimationHandler == (null))
 					{
-						draggingToOffKnobBoundsOpacityAnimationHandler = d = (c275) =>
+						draggingToOffKnobBoundsOpacityAnimationHandler = animationHandler = (c275) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c275, "SwitchKnobBounds");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c275, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -44,18 +44,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						@add = d;
+						knobBoundsAnimationHandler = animationHandler;
 					}
-					s.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(@as, @add));
-					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection aic = o.Children;
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames aid = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aie = (aid.KeyFrames);
-					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aif = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
-					aif.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = draggingToOffKnobOnOpacityKeyFrameHandler;
-					if (aii == (null))
+					knobBoundsTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsAnimation, knobBoundsAnimationHandler));
+					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOnTimelines = storyboard.Children;
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobOnAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection knobOnKeyFrames = (knobOnAnimation.KeyFrames);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame knobOnKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
+					knobOnKeyFrame.Value = 0D;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobOnKeyFrameHandler = draggingToOffKnobOnOpacityKeyFrameHandler;
+					if (knobOnKeyFrameHandler == (null))
 					{
-						draggingToOffKnobOnOpacityKeyFrameHandler = c = (c276) =>
+						draggingToOffKnobOnOpacityKeyFrameHandler = keyFrameHandler = (c276) =>
 						{
 							__that._component_59 = c276;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_59, nameScopeOwner.__nameScope);
@@ -63,13 +63,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c276, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						aii = c;
+						knobOnKeyFrameHandler = keyFrameHandler;
 					}
-					aie.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aif, aii));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = draggingToOffKnobOnOpacityAnimationHandler;
-					if (ail == (null))
+					knobOnKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnKeyFrame, knobOnKeyFrameHandler));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOnAnimationHandler = draggingToOffKnobOnOpacityAnimationHandler;
+					if (knobOnAnimationHandler == (null))
 					{
-						draggingToOffKnobOnOpacityAnimationHandler = d = (c277) =>
+						draggingToOffKnobOnOpacityAnimationHandler = animationHandler = (c277) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c277, "SwitchKnobOn");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, nameScopeOwner._SwitchKnobOnSubject);
@@ -77,18 +77,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						ail = d;
+						knobOnAnimationHandler = animationHandler;
 					}
-					aic.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aid, ail));
-					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection aim = o.Children;
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames ain = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aio = (ain.KeyFrames);
-					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aip = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
-					aip.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = draggingToOffKnobOffOpacityKeyFrameHandler;
-					if (ais == (null))
+					knobOnTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnAnimation, knobOnAnimationHandler));
+					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOffTimelines = storyboard.Children;
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobOffAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection knobOffKeyFrames = (knobOffAnimation.KeyFrames);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame knobOffKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
+					knobOffKeyFrame.Value = 1D;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobOffKeyFrameHandler = draggingToOffKnobOffOpacityKeyFrameHandler;
+					if (knobOffKeyFrameHandler == (null))
 					{
-						draggingToOffKnobOffOpacityKeyFrameHandler = c = (c278) =>
+						draggingToOffKnobOffOpacityKeyFrameHandler = keyFrameHandler = (c278) =>
 						{
 							__that._component_60 = c278;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_60, nameScopeOwner.__nameScope);
@@ -96,13 +96,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c278, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						ais = c;
+						knobOffKeyFrameHandler = keyFrameHandler;
 					}
-					aio.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aip, ais));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = draggingToOffKnobOffOpacityAnimationHandler;
-					if (aiv == (null))
+					knobOffKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffKeyFrame, knobOffKeyFrameHandler));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOffAnimationHandler = draggingToOffKnobOffOpacityAnimationHandler;
+					if (knobOffAnimationHandler == (null))
 					{
-						draggingToOffKnobOffOpacityAnimationHandler = d = (c279) =>
+						draggingToOffKnobOffOpacityAnimationHandler = animationHandler = (c279) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c279, "SwitchKnobOff");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c279, nameScopeOwner._SwitchKnobOffSubject);
@@ -110,10 +110,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						aiv = d;
+						knobOffAnimationHandler = animationHandler;
 					}
-					aim.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(ain, aiv));
-					e.Storyboard = o;
+					knobOffTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffAnimation, knobOffAnimationHandler));
+					e.Storyboard = storyboard;
 					return;
 				}
 				);
@@ -138,17 +138,17 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c281, () =>
 				{
 					global::Microsoft.UI.Xaml.VisualTransition e = c281;
-					global::Microsoft.UI.Xaml.Media.Animation.Storyboard o = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
-					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection s = o.Children;
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames @as = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection by = (@as.KeyFrames);
-					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame @do = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
-					@do.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 @is = offToOnKnobBoundsOpacityKeyFrameHandler;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c;
-					if (@is == (null))
+					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
+					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobBoundsTimelines = storyboard.Children;
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobBoundsAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection knobBoundsKeyFrames = (knobBoundsAnimation.KeyFrames);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame knobBoundsKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
+					knobBoundsKeyFrame.Value = 1D;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobBoundsKeyFrameHandler = offToOnKnobBoundsOpacityKeyFrameHandler;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 keyFrameHandler;
+					if (knobBoundsKeyFrameHandler == (null))
 					{
-						offToOnKnobBoundsOpacityKeyFrameHandler = c = (c282) =>
+						offToOnKnobBoundsOpacityKeyFrameHandler = keyFrameHandler = (c282) =>
 						{
 							__that._component_61 = c282;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_61, nameScopeOwner.__nameScope);
@@ -156,14 +156,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c282, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						@is = c;
+						knobBoundsKeyFrameHandler = keyFrameHandler;
 					}
-					by.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(@do, @is));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 @add = offToOnKnobBoundsOpacityAnimationHandler;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 d;
-					if (@add == (null))
+					knobBoundsKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsKeyFrame, knobBoundsKeyFrameHandler));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobBoundsAnimationHandler = offToOnKnobBoundsOpacityAnimationHandler;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 animationHandler;
+					if (knobBoundsAnimationHandler == (null))
 					{
-						offToOnKnobBoundsOpacityAnimationHandler = d = (c283) =>
+						offToOnKnobBoundsOpacityAnimationHandler = animationHandler = (c283) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c283, "SwitchKnobBounds");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c283, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -171,18 +171,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						@add = d;
+						knobBoundsAnimationHandler = animationHandler;
 					}
-					s.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(@as, @add));
-					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection aic = o.Children;
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames aid = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aie = (aid.KeyFrames);
-					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aif = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
-					aif.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 aii = offToOnOuterBorderOpacityKeyFrameHandler;
-					if (aii == (null))
+					knobBoundsTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsAnimation, knobBoundsAnimationHandler));
+					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection outerBorderTimelines = storyboard.Children;
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames outerBorderAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection outerBorderKeyFrames = (outerBorderAnimation.KeyFrames);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame outerBorderKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
+					outerBorderKeyFrame.Value = 0D;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 outerBorderKeyFrameHandler = offToOnOuterBorderOpacityKeyFrameHandler;
+					if (outerBorderKeyFrameHandler == (null))
 					{
-						offToOnOuterBorderOpacityKeyFrameHandler = c = (c284) =>
+						offToOnOuterBorderOpacityKeyFrameHandler = keyFrameHandler = (c284) =>
 						{
 							__that._component_62 = c284;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_62, nameScopeOwner.__nameScope);
@@ -190,13 +190,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c284, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						aii = c;
+						outerBorderKeyFrameHandler = keyFrameHandler;
 					}
-					aie.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aif, aii));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ail = offToOnOuterBorderOpacityAnimationHandler;
-					if (ail == (null))
+					outerBorderKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerBorderKeyFrame, outerBorderKeyFrameHandler));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 outerBorderAnimationHandler = offToOnOuterBorderOpacityAnimationHandler;
+					if (outerBorderAnimationHandler == (null))
 					{
-						offToOnOuterBorderOpacityAnimationHandler = d = (c285) =>
+						offToOnOuterBorderOpacityAnimationHandler = animationHandler = (c285) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c285, "OuterBorder");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c285, nameScopeOwner._OuterBorderSubject);
@@ -204,18 +204,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						ail = d;
+						outerBorderAnimationHandler = animationHandler;
 					}
-					aic.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aid, ail));
-					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection aim = o.Children;
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames ain = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aio = (ain.KeyFrames);
-					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aip = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
-					aip.Value = 1D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ais = offToOnKnobOnOpacityKeyFrameHandler;
-					if (ais == (null))
+					outerBorderTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerBorderAnimation, outerBorderAnimationHandler));
+					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOnTimelines = storyboard.Children;
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobOnAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection knobOnKeyFrames = (knobOnAnimation.KeyFrames);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame knobOnKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
+					knobOnKeyFrame.Value = 1D;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobOnKeyFrameHandler = offToOnKnobOnOpacityKeyFrameHandler;
+					if (knobOnKeyFrameHandler == (null))
 					{
-						offToOnKnobOnOpacityKeyFrameHandler = c = (c286) =>
+						offToOnKnobOnOpacityKeyFrameHandler = keyFrameHandler = (c286) =>
 						{
 							__that._component_63 = c286;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_63, nameScopeOwner.__nameScope);
@@ -223,13 +223,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c286, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						ais = c;
+						knobOnKeyFrameHandler = keyFrameHandler;
 					}
-					aio.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aip, ais));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 aiv = offToOnKnobOnOpacityAnimationHandler;
-					if (aiv == (null))
+					knobOnKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnKeyFrame, knobOnKeyFrameHandler));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOnAnimationHandler = offToOnKnobOnOpacityAnimationHandler;
+					if (knobOnAnimationHandler == (null))
 					{
-						offToOnKnobOnOpacityAnimationHandler = d = (c287) =>
+						offToOnKnobOnOpacityAnimationHandler = animationHandler = (c287) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c287, "SwitchKnobOn");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, nameScopeOwner._SwitchKnobOnSubject);
@@ -237,18 +237,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						aiv = d;
+						knobOnAnimationHandler = animationHandler;
 					}
-					aim.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(ain, aiv));
-					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection aiw = o.Children;
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames aix = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection aiy = (aix.KeyFrames);
-					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame aiz = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
-					aiz.Value = 0D;
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 ajc = offToOnKnobOffOpacityKeyFrameHandler;
-					if (ajc == (null))
+					knobOnTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnAnimation, knobOnAnimationHandler));
+					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOffTimelines = storyboard.Children;
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobOffAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrameCollection knobOffKeyFrames = (knobOffAnimation.KeyFrames);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame knobOffKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
+					knobOffKeyFrame.Value = 0D;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobOffKeyFrameHandler = offToOnKnobOffOpacityKeyFrameHandler;
+					if (knobOffKeyFrameHandler == (null))
 					{
-						offToOnKnobOffOpacityKeyFrameHandler = c = (c288) =>
+						offToOnKnobOffOpacityKeyFrameHandler = keyFrameHandler = (c288) =>
 						{
 							__that._component_64 = c288;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_64, nameScopeOwner.__nameScope);
@@ -256,13 +256,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c288, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						ajc = c;
+						knobOffKeyFrameHandler = keyFrameHandler;
 					}
-					aiy.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aiz, ajc));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ajf = offToOnKnobOffOpacityAnimationHandler;
-					if (ajf == (null))
+					knobOffKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffKeyFrame, knobOffKeyFrameHandler));
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOffAnimationHandler = offToOnKnobOffOpacityAnimationHandler;
+					if (knobOffAnimationHandler == (null))
 					{
-						offToOnKnobOffOpacityAnimationHandler = d = (c289) =>
+						offToOnKnobOffOpacityAnimationHandler = animationHandler = (c289) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c289, "SwitchKnobOff");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c289, nameScopeOwner._SwitchKnobOffSubject);
@@ -270,10 +270,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						ajf = d;
+						knobOffAnimationHandler = animationHandler;
 					}
-					aiw.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(aix, ajf));
-					e.Storyboard = o;
+					knobOffTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffAnimation, knobOffAnimationHandler));
+					e.Storyboard = storyboard;
 					return;
 				}
 				);
