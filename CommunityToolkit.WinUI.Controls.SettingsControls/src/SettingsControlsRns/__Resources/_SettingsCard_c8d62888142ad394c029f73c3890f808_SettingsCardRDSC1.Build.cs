@@ -76,35 +76,35 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 
 	public UIElement Build(object __ResourceOwner_1, TemplateMaterializationSettings __settings)
 	{
-		T M<T>(T member) where T : DependencyObject
+		T TemplateMember<T>(T member) where T : DependencyObject
 		{
 			MarkupHelper.OnTemplateMemberCreated(member, __settings);
 			return member;
 		}
 		var parts = new ToggleSwitchPartsScope { __that = this, nameScopeOwner = this };
-		var hs = new HeaderSwitchTemplateScope { __that = this, nameScopeOwner = this };
-		var switchArea = M(new Grid { IsParsing = true, Name = "SwitchAreaGrid", Margin = new Thickness(0, 5, 0, 5) });
-		hs.ApplySwitchAreaGrid(switchArea);
-		var offContent = M(new ContentPresenter { IsParsing = true, Name = "OffContentPresenter", IsHitTestVisible = false, Opacity = 0 });
-		hs.ApplyOffContentPresenter(offContent);
-		var onContent = M(new ContentPresenter { IsParsing = true, Name = "OnContentPresenter", IsHitTestVisible = false, Opacity = 0 });
-		hs.ApplyOnContentPresenter(onContent);
-		var outerBorder = M(new Rectangle { Name = "OuterBorder", Width = 40, Height = 20, RadiusX = 10, RadiusY = 10 });
+		var headerSwitch = new HeaderSwitchTemplateScope { __that = this, nameScopeOwner = this };
+		var switchArea = TemplateMember(new Grid { IsParsing = true, Name = "SwitchAreaGrid", Margin = new Thickness(0, 5, 0, 5) });
+		headerSwitch.ApplySwitchAreaGrid(switchArea);
+		var offContent = TemplateMember(new ContentPresenter { IsParsing = true, Name = "OffContentPresenter", IsHitTestVisible = false, Opacity = 0 });
+		headerSwitch.ApplyOffContentPresenter(offContent);
+		var onContent = TemplateMember(new ContentPresenter { IsParsing = true, Name = "OnContentPresenter", IsHitTestVisible = false, Opacity = 0 });
+		headerSwitch.ApplyOnContentPresenter(onContent);
+		var outerBorder = TemplateMember(new Rectangle { Name = "OuterBorder", Width = 40, Height = 20, RadiusX = 10, RadiusY = 10 });
 		parts.ApplyOuterBorder(outerBorder);
-		var knobBounds = M(new Rectangle { Name = "SwitchKnobBounds", Width = 40, Height = 20, Opacity = 0, RadiusX = 10, RadiusY = 10 });
+		var knobBounds = TemplateMember(new Rectangle { Name = "SwitchKnobBounds", Width = 40, Height = 20, Opacity = 0, RadiusX = 10, RadiusY = 10 });
 		parts.ApplySwitchKnobBounds(knobBounds);
-		var knobTransform = M(new TranslateTransform());
+		var knobTransform = TemplateMember(new TranslateTransform());
 		parts.ApplyKnobTranslateTransform(knobTransform);
-		var knobOn = M(new Border { Name = "SwitchKnobOn", Width = 12, Height = 12, Margin = new Thickness(0, 0, 3, 0), HorizontalAlignment = HorizontalAlignment.Right, BackgroundSizing = BackgroundSizing.OuterBorderEdge, CornerRadius = new CornerRadius(7), Opacity = 0, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
+		var knobOn = TemplateMember(new Border { Name = "SwitchKnobOn", Width = 12, Height = 12, Margin = new Thickness(0, 0, 3, 0), HorizontalAlignment = HorizontalAlignment.Right, BackgroundSizing = BackgroundSizing.OuterBorderEdge, CornerRadius = new CornerRadius(7), Opacity = 0, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
 		parts.ApplySwitchKnobOn(knobOn);
-		var knobOff = M(new Rectangle { Name = "SwitchKnobOff", Width = 12, Height = 12, Margin = new Thickness(3, 0, 0, 0), HorizontalAlignment = HorizontalAlignment.Left, RadiusX = 7, RadiusY = 7, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
+		var knobOff = TemplateMember(new Rectangle { Name = "SwitchKnobOff", Width = 12, Height = 12, Margin = new Thickness(3, 0, 0, 0), HorizontalAlignment = HorizontalAlignment.Left, RadiusX = 7, RadiusY = 7, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
 		parts.ApplySwitchKnobOff(knobOff);
-		var knob = M(new Grid { Name = "SwitchKnob", Width = 20, Height = 20, HorizontalAlignment = HorizontalAlignment.Left, RenderTransform = knobTransform, Children = { knobOn, knobOff } });
+		var knob = TemplateMember(new Grid { Name = "SwitchKnob", Width = 20, Height = 20, HorizontalAlignment = HorizontalAlignment.Left, RenderTransform = knobTransform, Children = { knobOn, knobOff } });
 		parts.ApplySwitchKnob(knob);
 		// The thumb only catches drags, so its template is a transparent hit area.
-		var thumb = M(new Thumb { Name = "SwitchThumb", Template = MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (_, s) => { var area = new Rectangle { Fill = new SolidColorBrush(Microsoft.UI.Colors.Transparent) }; MarkupHelper.OnTemplateMemberCreated(area, s); return area; }) });
+		var thumb = TemplateMember(new Thumb { Name = "SwitchThumb", Template = MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (_, s) => { var area = new Rectangle { Fill = new SolidColorBrush(Microsoft.UI.Colors.Transparent) }; MarkupHelper.OnTemplateMemberCreated(area, s); return area; }) });
 		parts.ApplySwitchThumb(thumb);
-		var switchRow = M(new Grid
+		var switchRow = TemplateMember(new Grid
 		{
 			HorizontalAlignment = HorizontalAlignment.Right,
 			VerticalAlignment = VerticalAlignment.Center,
@@ -113,8 +113,8 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 			Children = { switchArea, offContent, onContent, outerBorder, knobBounds, knob, thumb },
 		});
 		Grid.SetRow(switchRow, 1);
-		var header = M((ContentPresenter)hs.CreateHeaderContentPresenter());
-		var root = M(new Grid
+		var header = TemplateMember((ContentPresenter)headerSwitch.CreateHeaderContentPresenter());
+		var root = TemplateMember(new Grid
 		{
 			VerticalAlignment = VerticalAlignment.Stretch,
 			RowDefinitions = { new RowDefinition { Height = GridLength.Auto }, new RowDefinition { Height = new GridLength(1, GridUnitType.Star) } },
