@@ -31,16 +31,16 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
-		private sealed partial class aw
+		private sealed partial class ToggleButtonPartsScope
 		{
 			internal void agh(Microsoft.UI.Xaml.VisualState state)
 			{
-				abo.__nameScope.RegisterName("CheckedPointerOver", state);
+				nameScopeOwner.__nameScope.RegisterName("CheckedPointerOver", state);
 				__that.CheckedPointerOver = state;
 				Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "CheckedPointerOver");
-					state.Setters.Add(new Microsoft.UI.Xaml.Setter { Target = new Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "PointerOverOn" });
+					state.Setters.Add(new Microsoft.UI.Xaml.Setter { Target = new Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "PointerOverOn" });
 
 					var storyboard = new Microsoft.UI.Xaml.Media.Animation.Storyboard();
 
@@ -49,13 +49,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					headerAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(headerFrame, adh ??= frame =>
 					{
 						__that._component_23 = frame;
-						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_23, abo.__nameScope);
+						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_23, nameScopeOwner.__nameScope);
 						Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 					}));
 					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(headerAnimation, adi ??= animation =>
 					{
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
-						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ContentPresenterSubject);
+						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ContentPresenterSubject);
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 					}));
 
@@ -64,13 +64,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					chevronAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronFrame, adj ??= frame =>
 					{
 						__that._component_24 = frame;
-						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_24, abo.__nameScope);
+						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_24, nameScopeOwner.__nameScope);
 						Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPointerOverForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 					}));
 					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronAnimation, adk ??= animation =>
 					{
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
-						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronSubject);
+						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronSubject);
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 					}));
 
@@ -79,13 +79,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					borderAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderFrame, adl ??= frame =>
 					{
 						__that._component_25 = frame;
-						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_25, abo.__nameScope);
+						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_25, nameScopeOwner.__nameScope);
 						Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 					}));
 					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderAnimation, adm ??= animation =>
 					{
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
-						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ToggleButtonGridSubject);
+						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "BorderBrush");
 					}));
 
@@ -94,13 +94,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					backgroundAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundFrame, adn ??= frame =>
 					{
 						__that._component_26 = frame;
-						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_26, abo.__nameScope);
+						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_26, nameScopeOwner.__nameScope);
 						Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 					}));
 					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundAnimation, ado ??= animation =>
 					{
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
-						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ToggleButtonGridSubject);
+						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
 					}));
 

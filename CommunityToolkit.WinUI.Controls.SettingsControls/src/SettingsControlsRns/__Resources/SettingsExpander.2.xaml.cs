@@ -2,11 +2,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
-		private sealed partial class aw
+		private sealed partial class ToggleButtonPartsScope
 		{
 			internal void afy(Microsoft.UI.Xaml.VisualState visualState)
 			{
-				abo.__nameScope.RegisterName("Checked", visualState);
+				nameScopeOwner.__nameScope.RegisterName("Checked", visualState);
 				__that.Checked = visualState;
 				Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () =>
 				{
@@ -18,7 +18,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					#region Setters
 					s.Setters.Add(new Microsoft.UI.Xaml.Setter
 					{
-						Target = new Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, (Microsoft.UI.Xaml.PropertyPath)("(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")),
+						Target = new Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, (Microsoft.UI.Xaml.PropertyPath)("(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")),
 						Value = ("NormalOn")
 					});
 					#endregion
@@ -41,7 +41,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 											(keyFrame) =>
 											{
 												__that._component_19 = keyFrame;
-												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_19, abo.__nameScope);
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_19, nameScopeOwner.__nameScope);
 												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 											}
 										))
@@ -53,7 +53,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
-										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ContentPresenterSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ContentPresenterSubject);
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 									}
 								))
@@ -71,7 +71,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 											(keyFrame) =>
 											{
 												__that._component_20 = keyFrame;
-												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_20, abo.__nameScope);
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_20, nameScopeOwner.__nameScope);
 												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 											}
 										))
@@ -83,7 +83,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
-										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronSubject);
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 									}
 								))
@@ -101,7 +101,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 											(keyFrame) =>
 											{
 												__that._component_21 = keyFrame;
-												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_21, abo.__nameScope);
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_21, nameScopeOwner.__nameScope);
 												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronBorderBrush", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 											}
 										))
@@ -113,7 +113,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevronBorder");
-										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronBorderSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronBorderSubject);
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "BorderBrush");
 									}
 								))
@@ -131,7 +131,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 											(keyFrame) =>
 											{
 												__that._component_22 = keyFrame;
-												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_22, abo.__nameScope);
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_22, nameScopeOwner.__nameScope);
 												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronBackground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 											}
 										))
@@ -143,7 +143,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevronBorder");
-										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronBorderSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronBorderSubject);
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
 									}
 								))

@@ -3,11 +3,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
-		private sealed partial class aw
+		private sealed partial class ToggleButtonPartsScope
 		{
 			internal void ApplyPointerOverState(global::Microsoft.UI.Xaml.VisualState visualState)
 			{
-				abo.__nameScope.RegisterName(@"PointerOver", visualState);
+				nameScopeOwner.__nameScope.RegisterName(@"PointerOver", visualState);
 				__that.PointerOver = visualState;
 
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => {global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "PointerOver");
@@ -15,7 +15,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					visualState.Setters.Add(new global::Microsoft.UI.Xaml.Setter
 					{
 
-						Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"),
+						Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"),
 
 						Value = "PointerOverOff",
 
@@ -34,7 +34,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					},aby ?? (aby = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_8 = keyFrame;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_8, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_8, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
 						children.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
@@ -42,7 +42,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								timeline,abz ?? (abz = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ContentPresenterSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ContentPresenterSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 						}))));
 
@@ -58,7 +58,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					},aca ?? (aca = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_9 = keyFrame;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_9, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_9, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
 						children1.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
@@ -66,7 +66,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								timeline1,acb ?? (acb = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ToggleButtonGridSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "BorderBrush");
 						}))));
 
@@ -82,7 +82,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					},acc ?? (acc = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_10 = keyFrame;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_10, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_10, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPointerOverForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
 						children2.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
@@ -90,7 +90,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								timeline2,acd ?? (acd = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 						}))));
 
@@ -106,7 +106,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					},ace ?? (ace = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_11 = keyFrame;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_11, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_11, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
 						children3.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
@@ -114,7 +114,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								timeline3,acf ?? (acf = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ToggleButtonGridSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
 						}))));
 

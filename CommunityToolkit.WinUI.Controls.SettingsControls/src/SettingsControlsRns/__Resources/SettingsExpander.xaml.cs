@@ -62,9 +62,9 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		{
 		}
 
-		private sealed partial class aw
+		private sealed partial class ToggleButtonPartsScope
 		{
-			public global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2 abo;
+			public global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2 nameScopeOwner;
 			public global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources._SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2 __that;
 			public global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 abp;
 			public global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 abq;
@@ -142,7 +142,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 			internal void ApplyContentPresenter(global::Microsoft.UI.Xaml.Controls.ContentPresenter presenter)
 			{
-				abo.__nameScope.RegisterName(@"ContentPresenter", presenter);
+				nameScopeOwner.__nameScope.RegisterName(@"ContentPresenter", presenter);
 				__that.ContentPresenter = presenter;
 				presenter.SetBinding(
 					global::Microsoft.UI.Xaml.Controls.ContentPresenter.HorizontalContentAlignmentProperty,
@@ -175,7 +175,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			internal void ApplyChevronGlyphSource(global::Microsoft.UI.Xaml.Controls.FontIconSource glyphSource)
 			{
 				__that._component_0 = glyphSource;
-				global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_0, abo.__nameScope);
+				global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_0, nameScopeOwner.__nameScope);
 				global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(
 					glyphSource,
 					global::Microsoft.UI.Xaml.Controls.FontIconSource.FontFamilyProperty,
@@ -195,7 +195,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			internal void ApplyExpandCollapseChevron(global::Microsoft.UI.Xaml.Controls.AnimatedIcon chevron)
 			{
 				__that._component_1 = chevron;
-				abo.__nameScope.RegisterName(@"ExpandCollapseChevron", chevron);
+				nameScopeOwner.__nameScope.RegisterName(@"ExpandCollapseChevron", chevron);
 				__that.ExpandCollapseChevron = chevron;
 				global::Microsoft.UI.Xaml.Controls.AnimatedIcon.SetState(chevron, "NormalOff");
 				global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(
@@ -212,7 +212,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			internal void ApplyExpandCollapseChevronBorder(global::Microsoft.UI.Xaml.Controls.ContentControl chevronBorder)
 			{
 				__that._component_2 = chevronBorder;
-				abo.__nameScope.RegisterName(@"ExpandCollapseChevronBorder", chevronBorder);
+				nameScopeOwner.__nameScope.RegisterName(@"ExpandCollapseChevronBorder", chevronBorder);
 				__that.ExpandCollapseChevronBorder = chevronBorder;
 				global::Microsoft.UI.Xaml.Controls.Grid.SetColumn(chevronBorder, 1);
 				global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(

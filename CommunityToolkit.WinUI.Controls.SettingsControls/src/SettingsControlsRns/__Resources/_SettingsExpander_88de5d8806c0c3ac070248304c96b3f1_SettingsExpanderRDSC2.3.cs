@@ -2,19 +2,19 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
-		private sealed partial class aw
+		private sealed partial class ToggleButtonPartsScope
 		{
 			internal void agq(global::Microsoft.UI.Xaml.VisualState c164)
 			{
 				// Register the visual state to the name scope if it has a name.
-				abo.__nameScope.RegisterName("CheckedPressed", c164);
+				nameScopeOwner.__nameScope.RegisterName("CheckedPressed", c164);
 				__that.CheckedPressed = c164;
 				
 				// Lazy Initialization of 'VisualState'
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c164, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(c164, "CheckedPressed");
-					c164.Setters.Add(new global::Microsoft.UI.Xaml.Setter { Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "PressedOn"});
+					c164.Setters.Add(new global::Microsoft.UI.Xaml.Setter { Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "PressedOn"});
 					global::Microsoft.UI.Xaml.VisualState s = c164;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard6 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines30 = storyboard6.Children;
@@ -28,7 +28,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						adq = xamlApplyHandler187 = c166 =>
 						{
 							__that._component_27 = c166;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_27, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_27, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c166, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}
 						;
@@ -40,7 +40,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						adr = xamlApplyHandler188 = c167 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c167, "ContentPresenter");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c167, abo._ContentPresenterSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c167, nameScopeOwner._ContentPresenterSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c167, "Foreground");
 						}
 						;
@@ -57,7 +57,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						ads = xamlApplyHandler189 = c168 =>
 						{
 							__that._component_28 = c168;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_28, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_28, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c168, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPressedForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}
 						;
@@ -69,7 +69,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						adt = xamlApplyHandler190 = c169 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c169, "ExpandCollapseChevron");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c169, abo._ExpandCollapseChevronSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c169, nameScopeOwner._ExpandCollapseChevronSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c169, "Foreground");
 						}
 						;
@@ -86,7 +86,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						adu = xamlApplyHandler191 = c170 =>
 						{
 							__that._component_29 = c170;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_29, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_29, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c170, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}
 						;
@@ -98,7 +98,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						adv = xamlApplyHandler192 = c171 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c171, "ToggleButtonGrid");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c171, abo._ToggleButtonGridSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c171, nameScopeOwner._ToggleButtonGridSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c171, "BorderBrush");
 						}
 						;
@@ -115,7 +115,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						adw = xamlApplyHandler193 = c172 =>
 						{
 							__that._component_30 = c172;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_30, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_30, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c172, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}
 						;
@@ -127,7 +127,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						adx = xamlApplyHandler194 = c173 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c173, "ToggleButtonGrid");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c173, abo._ToggleButtonGridSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c173, nameScopeOwner._ToggleButtonGridSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c173, "Background");
 						}
 						;
@@ -140,14 +140,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			internal void agz(global::Microsoft.UI.Xaml.VisualState c174)
 			{
 				// Register the visual state to the name scope if it has a name.
-				abo.__nameScope.RegisterName("CheckedDisabled", c174);
+				nameScopeOwner.__nameScope.RegisterName("CheckedDisabled", c174);
 				__that.CheckedDisabled = c174;
 				
 				// Lazy Initialization of 'VisualState'
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c174, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(c174, "CheckedDisabled");
-					c174.Setters.Add(new global::Microsoft.UI.Xaml.Setter { Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "NormalOn"});
+					c174.Setters.Add(new global::Microsoft.UI.Xaml.Setter { Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "NormalOn"});
 					global::Microsoft.UI.Xaml.VisualState s = c174;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard7 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines34 = storyboard7.Children;
@@ -161,7 +161,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						adz = xamlApplyHandler195 = c176 =>
 						{
 							__that._component_31 = c176;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_31, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_31, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c176, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderDisabledForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}
 						;
@@ -173,7 +173,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aea = xamlApplyHandler196 = c177 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c177, "ContentPresenter");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c177, abo._ContentPresenterSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c177, nameScopeOwner._ContentPresenterSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c177, "Foreground");
 						}
 						;
@@ -190,7 +190,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aeb = xamlApplyHandler197 = c178 =>
 						{
 							__that._component_32 = c178;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_32, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_32, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c178, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderDisabledForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}
 						;
@@ -202,7 +202,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aec = xamlApplyHandler198 = c179 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c179, "ExpandCollapseChevron");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c179, abo._ExpandCollapseChevronSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c179, nameScopeOwner._ExpandCollapseChevronSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c179, "Foreground");
 						}
 						;
@@ -219,7 +219,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aed = xamlApplyHandler199 = c180 =>
 						{
 							__that._component_33 = c180;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_33, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_33, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c180, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}
 						;
@@ -231,7 +231,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						aee = xamlApplyHandler200 = c181 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c181, "ToggleButtonGrid");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c181, abo._ToggleButtonGridSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c181, nameScopeOwner._ToggleButtonGridSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c181, "BorderBrush");
 						}
 						;
@@ -244,31 +244,31 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			internal void ahg(global::Microsoft.UI.Xaml.VisualState c182)
 			{
 				// Register the visual state to the name scope if it has a name.
-				abo.__nameScope.RegisterName("Indeterminate", c182);
+				nameScopeOwner.__nameScope.RegisterName("Indeterminate", c182);
 				__that.Indeterminate = c182;
 			}
 			internal void ahh(global::Microsoft.UI.Xaml.VisualState c183)
 			{
 				// Register the visual state to the name scope if it has a name.
-				abo.__nameScope.RegisterName("IndeterminatePointerOver", c183);
+				nameScopeOwner.__nameScope.RegisterName("IndeterminatePointerOver", c183);
 				__that.IndeterminatePointerOver = c183;
 			}
 			internal void ahi(global::Microsoft.UI.Xaml.VisualState c184)
 			{
 				// Register the visual state to the name scope if it has a name.
-				abo.__nameScope.RegisterName("IndeterminatePressed", c184);
+				nameScopeOwner.__nameScope.RegisterName("IndeterminatePressed", c184);
 				__that.IndeterminatePressed = c184;
 			}
 			internal void ahj(global::Microsoft.UI.Xaml.VisualState c185)
 			{
 				// Register the visual state to the name scope if it has a name.
-				abo.__nameScope.RegisterName("IndeterminateDisabled", c185);
+				nameScopeOwner.__nameScope.RegisterName("IndeterminateDisabled", c185);
 				__that.IndeterminateDisabled = c185;
 			}
 			internal void ahk(global::Microsoft.UI.Xaml.VisualStateGroup c186)
 			{
 				// Register the visual state group to the name scope if it has a name.
-				abo.__nameScope.RegisterName("CommonStates", c186);
+				nameScopeOwner.__nameScope.RegisterName("CommonStates", c186);
 				__that.CommonStates = c186;
 			}
 		}

@@ -10,7 +10,7 @@ internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_Settin
 
 	private _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2 __that => this;
 
-	private sealed partial class aw
+	private sealed partial class ToggleButtonPartsScope
 	{
 		internal void aez(VisualState state) => ApplyPointerOverState(state);
 
