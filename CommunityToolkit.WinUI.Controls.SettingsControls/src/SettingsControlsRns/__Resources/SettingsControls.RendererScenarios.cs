@@ -33,7 +33,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	{
 		private sealed partial class ToggleButtonPartsScope
 		{
-			internal void agh(Microsoft.UI.Xaml.VisualState state)
+			internal void BuildCheckedPointerOverState(Microsoft.UI.Xaml.VisualState state)
 			{
 				nameScopeOwner.__nameScope.RegisterName("CheckedPointerOver", state);
 				__that.CheckedPointerOver = state;

@@ -4,7 +4,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	{
 		private sealed partial class ToggleButtonPartsScope
 		{
-			internal void afy(Microsoft.UI.Xaml.VisualState visualState)
+			internal void BuildCheckedState(Microsoft.UI.Xaml.VisualState visualState)
 			{
 				nameScopeOwner.__nameScope.RegisterName("Checked", visualState);
 				__that.Checked = visualState;

@@ -23,7 +23,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		public void _3D1486A67493713094C4D53F2D2F1496(global::Microsoft.UI.Xaml.VisualState c127)
+		public void BuildPressedState(global::Microsoft.UI.Xaml.VisualState c127)
 		{
 			this.__nameScope.RegisterName("Pressed", (object)c127);
 			__that.Pressed = c127;
@@ -113,7 +113,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			});
 		}
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		public void _BD8D99DFEABA3DB2FE82AE103ABC1FEB(global::Microsoft.UI.Xaml.VisualState c137)
+		public void BuildDisabledState(global::Microsoft.UI.Xaml.VisualState c137)
 		{
 			this.__nameScope.RegisterName("Disabled", (object)c137);
 			__that.Disabled = c137;

@@ -13,7 +13,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	{
 		private sealed partial class ToggleButtonPartsScope
 		{
-			internal void aep(global::Microsoft.UI.Xaml.Controls.Grid grid)
+			internal void ApplyToggleButtonGrid(global::Microsoft.UI.Xaml.Controls.Grid grid)
 			{
 				__that._component_3 = grid;
 				nameScopeOwner.__nameScope.RegisterName("ToggleButtonGrid", grid);
@@ -35,53 +35,53 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 				var _component_18_CommonStates_Normal = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Normal, "Normal");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Normal, abx ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(aeq)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Normal, abx ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildNormalState)));
 
 				var _component_18_CommonStates_PointerOver = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_PointerOver, "PointerOver");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_PointerOver, acg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(aez)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_PointerOver, acg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildPointerOverState)));
 
 				var _component_18_CommonStates_Pressed = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Pressed, "Pressed");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Pressed, acp ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(afi)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Pressed, acp ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildPressedState)));
 
 				var _component_18_CommonStates_Disabled = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Disabled, "Disabled");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Disabled, acw ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(afr)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Disabled, acw ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildDisabledState)));
 
 				var _component_18_CommonStates_Checked = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Checked, "Checked");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Checked, adg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(afy)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Checked, adg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedState)));
 
 				var _component_18_CommonStates_CheckedPointerOver = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedPointerOver, "CheckedPointerOver");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedPointerOver, adp ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(agh)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedPointerOver, adp ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedPointerOverState)));
 
 				var _component_18_CommonStates_CheckedPressed = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedPressed, "CheckedPressed");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedPressed, ady ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(agq)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedPressed, ady ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedPressedState)));
 
 				var _component_18_CommonStates_CheckedDisabled = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedDisabled, "CheckedDisabled");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedDisabled, aef ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(agz)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedDisabled, aef ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedDisabledState)));
 
 				var _component_18_CommonStates_Indeterminate = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Indeterminate, "Indeterminate");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Indeterminate, aeg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(ahg)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Indeterminate, aeg ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminateState)));
 
 				var _component_18_CommonStates_IndeterminatePointerOver = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminatePointerOver, "IndeterminatePointerOver");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminatePointerOver, aeh ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(ahh)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminatePointerOver, aeh ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminatePointerOverState)));
 
 				var _component_18_CommonStates_IndeterminatePressed = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminatePressed, "IndeterminatePressed");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminatePressed, aei ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(ahi)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminatePressed, aei ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminatePressedState)));
 
 				var _component_18_CommonStates_IndeterminateDisabled = new global::Microsoft.UI.Xaml.VisualState();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminateDisabled, "IndeterminateDisabled");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminateDisabled, aej ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(ahj)));
+				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminateDisabled, aej ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminateDisabledState)));
 
-				_component_17_Groups[0] = SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_17_CommonStates, aek ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler18(ahk));
+				_component_17_Groups[0] = SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_17_CommonStates, aek ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler18(RegisterCommonStates));
 				global::Microsoft.UI.Xaml.VisualStateManager.SetVisualStateGroups(_component_17, _component_17_Groups);
 				global::Uno.UI.FrameworkElementHelper.SetBaseUri(grid, __baseUri_SettingsExpander_88de5d8806c0c3ac070248304c96b3f1);
 				grid.CreationComplete();

@@ -4,7 +4,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 	{
 		private sealed partial class ToggleButtonPartsScope
 		{
-			internal void agq(global::Microsoft.UI.Xaml.VisualState c164)
+			internal void BuildCheckedPressedState(global::Microsoft.UI.Xaml.VisualState c164)
 			{
 				// Register the visual state to the name scope if it has a name.
 				nameScopeOwner.__nameScope.RegisterName("CheckedPressed", c164);
@@ -137,7 +137,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				}
 				);
 			}
-			internal void agz(global::Microsoft.UI.Xaml.VisualState c174)
+			internal void BuildCheckedDisabledState(global::Microsoft.UI.Xaml.VisualState c174)
 			{
 				// Register the visual state to the name scope if it has a name.
 				nameScopeOwner.__nameScope.RegisterName("CheckedDisabled", c174);
@@ -241,31 +241,31 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				}
 				);
 			}
-			internal void ahg(global::Microsoft.UI.Xaml.VisualState c182)
+			internal void RegisterIndeterminateState(global::Microsoft.UI.Xaml.VisualState c182)
 			{
 				// Register the visual state to the name scope if it has a name.
 				nameScopeOwner.__nameScope.RegisterName("Indeterminate", c182);
 				__that.Indeterminate = c182;
 			}
-			internal void ahh(global::Microsoft.UI.Xaml.VisualState c183)
+			internal void RegisterIndeterminatePointerOverState(global::Microsoft.UI.Xaml.VisualState c183)
 			{
 				// Register the visual state to the name scope if it has a name.
 				nameScopeOwner.__nameScope.RegisterName("IndeterminatePointerOver", c183);
 				__that.IndeterminatePointerOver = c183;
 			}
-			internal void ahi(global::Microsoft.UI.Xaml.VisualState c184)
+			internal void RegisterIndeterminatePressedState(global::Microsoft.UI.Xaml.VisualState c184)
 			{
 				// Register the visual state to the name scope if it has a name.
 				nameScopeOwner.__nameScope.RegisterName("IndeterminatePressed", c184);
 				__that.IndeterminatePressed = c184;
 			}
-			internal void ahj(global::Microsoft.UI.Xaml.VisualState c185)
+			internal void RegisterIndeterminateDisabledState(global::Microsoft.UI.Xaml.VisualState c185)
 			{
 				// Register the visual state to the name scope if it has a name.
 				nameScopeOwner.__nameScope.RegisterName("IndeterminateDisabled", c185);
 				__that.IndeterminateDisabled = c185;
 			}
-			internal void ahk(global::Microsoft.UI.Xaml.VisualStateGroup c186)
+			internal void RegisterCommonStates(global::Microsoft.UI.Xaml.VisualStateGroup c186)
 			{
 				// Register the visual state group to the name scope if it has a name.
 				nameScopeOwner.__nameScope.RegisterName("CommonStates", c186);

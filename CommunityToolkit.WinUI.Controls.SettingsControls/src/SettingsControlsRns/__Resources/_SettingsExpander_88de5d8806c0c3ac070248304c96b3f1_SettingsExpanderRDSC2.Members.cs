@@ -12,10 +12,10 @@ internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_Settin
 
 	private sealed partial class ToggleButtonPartsScope
 	{
-		internal void aez(VisualState state) => ApplyPointerOverState(state);
+		internal void BuildPointerOverState(VisualState state) => ApplyPointerOverState(state);
 
-		internal void afi(VisualState state) => __that._3D1486A67493713094C4D53F2D2F1496(state);
+		internal void BuildPressedState(VisualState state) => __that.BuildPressedState(state);
 
-		internal void afr(VisualState state) => __that._BD8D99DFEABA3DB2FE82AE103ABC1FEB(state);
+		internal void BuildDisabledState(VisualState state) => __that.BuildDisabledState(state);
 	}
 }

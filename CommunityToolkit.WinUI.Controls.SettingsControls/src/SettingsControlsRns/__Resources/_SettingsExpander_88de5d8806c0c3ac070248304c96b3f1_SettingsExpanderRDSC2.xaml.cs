@@ -16,7 +16,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		#region Resource
 		private sealed partial class ToggleButtonPartsScope
 		{
-			internal void aeq(global::Microsoft.UI.Xaml.VisualState visualState)
+			internal void BuildNormalState(global::Microsoft.UI.Xaml.VisualState visualState)
 			{
 				nameScopeOwner.__nameScope.RegisterName(@"Normal", (object)visualState); __that.Normal = visualState;global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => { global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "Normal");global::Microsoft.UI.Xaml.VisualState _owner = visualState;
 				global::Microsoft.UI.Xaml.Media.Animation.Storyboard _c2 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
