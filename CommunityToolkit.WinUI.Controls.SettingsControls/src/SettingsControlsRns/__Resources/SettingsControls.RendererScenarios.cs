@@ -46,13 +46,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 					var headerAnimation = new Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					var headerFrame = new Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame { KeyTime = System.TimeSpan.FromTicks(0) };
-					headerAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(headerFrame, adh ??= frame =>
+					headerAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(headerFrame, checkedPointerOverContentForegroundKeyFrameHandler ??= frame =>
 					{
 						__that._component_23 = frame;
 						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_23, nameScopeOwner.__nameScope);
 						Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 					}));
-					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(headerAnimation, adi ??= animation =>
+					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(headerAnimation, checkedPointerOverContentForegroundAnimationHandler ??= animation =>
 					{
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ContentPresenterSubject);
@@ -61,13 +61,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 					var chevronAnimation = new Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					var chevronFrame = new Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame { KeyTime = System.TimeSpan.FromTicks(0) };
-					chevronAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronFrame, adj ??= frame =>
+					chevronAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronFrame, checkedPointerOverChevronForegroundKeyFrameHandler ??= frame =>
 					{
 						__that._component_24 = frame;
 						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_24, nameScopeOwner.__nameScope);
 						Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPointerOverForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 					}));
-					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronAnimation, adk ??= animation =>
+					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronAnimation, checkedPointerOverChevronForegroundAnimationHandler ??= animation =>
 					{
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronSubject);
@@ -76,13 +76,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 					var borderAnimation = new Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					var borderFrame = new Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame { KeyTime = System.TimeSpan.FromTicks(0) };
-					borderAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderFrame, adl ??= frame =>
+					borderAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderFrame, checkedPointerOverGridBorderBrushKeyFrameHandler ??= frame =>
 					{
 						__that._component_25 = frame;
 						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_25, nameScopeOwner.__nameScope);
 						Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 					}));
-					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderAnimation, adm ??= animation =>
+					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderAnimation, checkedPointerOverGridBorderBrushAnimationHandler ??= animation =>
 					{
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);
@@ -91,13 +91,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 					var backgroundAnimation = new Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 					var backgroundFrame = new Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame { KeyTime = System.TimeSpan.FromTicks(0) };
-					backgroundAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundFrame, adn ??= frame =>
+					backgroundAnimation.KeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundFrame, checkedPointerOverGridBackgroundKeyFrameHandler ??= frame =>
 					{
 						__that._component_26 = frame;
 						Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_26, nameScopeOwner.__nameScope);
 						Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(frame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 					}));
-					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundAnimation, ado ??= animation =>
+					storyboard.Children.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundAnimation, checkedPointerOverGridBackgroundAnimationHandler ??= animation =>
 					{
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
 						Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);

@@ -37,7 +37,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 										KeyTime = global::System.TimeSpan.FromTicks(0),
 									}
 									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-										acx ?? (acx = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+										checkedContentForegroundKeyFrameHandler ?? (checkedContentForegroundKeyFrameHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
 											(keyFrame) =>
 											{
 												__that._component_19 = keyFrame;
@@ -49,7 +49,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								}
 							}
 							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								acy ?? (acy = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+								checkedContentForegroundAnimationHandler ?? (checkedContentForegroundAnimationHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
@@ -67,7 +67,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 										KeyTime = global::System.TimeSpan.FromTicks(0),
 									}
 									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-										acz ?? (acz = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+										checkedChevronForegroundKeyFrameHandler ?? (checkedChevronForegroundKeyFrameHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
 											(keyFrame) =>
 											{
 												__that._component_20 = keyFrame;
@@ -79,7 +79,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								}
 							}
 							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								ada ?? (ada = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+								checkedChevronForegroundAnimationHandler ?? (checkedChevronForegroundAnimationHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
@@ -97,7 +97,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 										KeyTime = global::System.TimeSpan.FromTicks(0),
 									}
 									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-										adb ?? (adb = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+										checkedChevronBorderBorderBrushKeyFrameHandler ?? (checkedChevronBorderBorderBrushKeyFrameHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
 											(keyFrame) =>
 											{
 												__that._component_21 = keyFrame;
@@ -109,7 +109,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								}
 							}
 							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								adc ?? (adc = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+								checkedChevronBorderBorderBrushAnimationHandler ?? (checkedChevronBorderBorderBrushAnimationHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevronBorder");
@@ -127,7 +127,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 										KeyTime = global::System.TimeSpan.FromTicks(0),
 									}
 									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-										ade ?? (ade = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+										checkedChevronBorderBackgroundKeyFrameHandler ?? (checkedChevronBorderBackgroundKeyFrameHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
 											(keyFrame) =>
 											{
 												__that._component_22 = keyFrame;
@@ -139,7 +139,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								}
 							}
 							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								adf ?? (adf = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+								checkedChevronBorderBackgroundAnimationHandler ?? (checkedChevronBorderBackgroundAnimationHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevronBorder");

@@ -31,7 +31,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},aby ?? (aby = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},pointerOverContentForegroundKeyFrameHandler ?? (pointerOverContentForegroundKeyFrameHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_8 = keyFrame;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_8, nameScopeOwner.__nameScope);
@@ -39,7 +39,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}))));
 						children.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline,abz ?? (abz = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+								timeline,pointerOverContentForegroundAnimationHandler ?? (pointerOverContentForegroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ContentPresenterSubject);
@@ -55,7 +55,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},aca ?? (aca = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},pointerOverGridBorderBrushKeyFrameHandler ?? (pointerOverGridBorderBrushKeyFrameHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_9 = keyFrame;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_9, nameScopeOwner.__nameScope);
@@ -63,7 +63,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}))));
 						children1.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline1,acb ?? (acb = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+								timeline1,pointerOverGridBorderBrushAnimationHandler ?? (pointerOverGridBorderBrushAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);
@@ -79,7 +79,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},acc ?? (acc = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},pointerOverChevronForegroundKeyFrameHandler ?? (pointerOverChevronForegroundKeyFrameHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_10 = keyFrame;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_10, nameScopeOwner.__nameScope);
@@ -87,7 +87,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}))));
 						children2.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline2,acd ?? (acd = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+								timeline2,pointerOverChevronForegroundAnimationHandler ?? (pointerOverChevronForegroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronSubject);
@@ -103,7 +103,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},ace ?? (ace = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},pointerOverGridBackgroundKeyFrameHandler ?? (pointerOverGridBackgroundKeyFrameHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_11 = keyFrame;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_11, nameScopeOwner.__nameScope);
@@ -111,7 +111,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						}))));
 						children3.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline3,acf ?? (acf = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+								timeline3,pointerOverGridBackgroundAnimationHandler ?? (pointerOverGridBackgroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);

@@ -38,14 +38,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i = o.KeyFrames;
 				var in1 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in1.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _ach1_W223 ?? (this._ach1_W223 = (c129) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _pressedContentForegroundKeyFrameHandler ?? (this._pressedContentForegroundKeyFrameHandler = (c129) =>
 				{
 					__that._component_12 = c129;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_12, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c129, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
 				i.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in1, contentForegroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _aci1_W223 ?? (this._aci1_W223 = (c130) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _pressedContentForegroundAnimationHandler ?? (this._pressedContentForegroundAnimationHandler = (c130) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c130, "ContentPresenter");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c130, _ContentPresenterSubject);
@@ -57,14 +57,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i133 = o132.KeyFrames;
 				var in2 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in2.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _acj1_W223 ?? (this._acj1_W223 = (c131) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _pressedGridBorderBrushKeyFrameHandler ?? (this._pressedGridBorderBrushKeyFrameHandler = (c131) =>
 				{
 					__that._component_13 = c131;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_13, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c131, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
 				i133.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in2, borderBrushFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _ack1_W223 ?? (this._ack1_W223 = (c132) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _pressedGridBorderBrushAnimationHandler ?? (this._pressedGridBorderBrushAnimationHandler = (c132) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c132, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c132, _ToggleButtonGridSubject);
@@ -76,14 +76,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i136 = o135.KeyFrames;
 				var in3 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in3.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _acl1_W223 ?? (this._acl1_W223 = (c133) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _pressedChevronForegroundKeyFrameHandler ?? (this._pressedChevronForegroundKeyFrameHandler = (c133) =>
 				{
 					__that._component_14 = c133;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_14, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c133, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPressedForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
 				i136.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in3, chevronForegroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _acm1_W223 ?? (this._acm1_W223 = (c134) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _pressedChevronForegroundAnimationHandler ?? (this._pressedChevronForegroundAnimationHandler = (c134) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c134, "ExpandCollapseChevron");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c134, _ExpandCollapseChevronSubject);
@@ -95,14 +95,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i139 = o138.KeyFrames;
 				var in4 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in4.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 backgroundFrame = _acn1_W223 ?? (this._acn1_W223 = (c135) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 backgroundFrame = _pressedGridBackgroundKeyFrameHandler ?? (this._pressedGridBackgroundKeyFrameHandler = (c135) =>
 				{
 					__that._component_15 = c135;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_15, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c135, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
 				i139.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in4, backgroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 backgroundTarget = _aco1_W223 ?? (this._aco1_W223 = (c136) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 backgroundTarget = _pressedGridBackgroundAnimationHandler ?? (this._pressedGridBackgroundAnimationHandler = (c136) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c136, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c136, _ToggleButtonGridSubject);
@@ -127,14 +127,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i = o.KeyFrames;
 				var in1 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in1.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _acq1_W224 ?? (this._acq1_W224 = (c138) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _disabledContentForegroundKeyFrameHandler ?? (this._disabledContentForegroundKeyFrameHandler = (c138) =>
 				{
 					__that._component_16 = c138;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_16, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c138, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderDisabledForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
 				i.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in1, contentForegroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _acr1_W224 ?? (this._acr1_W224 = (c139) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _disabledContentForegroundAnimationHandler ?? (this._disabledContentForegroundAnimationHandler = (c139) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c139, "ContentPresenter");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c139, _ContentPresenterSubject);
@@ -146,14 +146,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i143 = o142.KeyFrames;
 				var in2 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in2.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _acs1_W224 ?? (this._acs1_W224 = (c140) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _disabledGridBorderBrushKeyFrameHandler ?? (this._disabledGridBorderBrushKeyFrameHandler = (c140) =>
 				{
 					__that._component_17 = c140;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_17, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c140, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
 				i143.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in2, borderBrushFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _act1_W224 ?? (this._act1_W224 = (c141) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _disabledGridBorderBrushAnimationHandler ?? (this._disabledGridBorderBrushAnimationHandler = (c141) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c141, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c141, _ToggleButtonGridSubject);
@@ -165,14 +165,14 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var i146 = o145.KeyFrames;
 				var in3 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 				in3.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _acu1_W224 ?? (this._acu1_W224 = (c142) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _disabledChevronForegroundKeyFrameHandler ?? (this._disabledChevronForegroundKeyFrameHandler = (c142) =>
 				{
 					__that._component_18 = c142;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_18, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c142, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderDisabledForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
 				i146.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in3, chevronForegroundFrame));
-				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _acv1_W224 ?? (this._acv1_W224 = (c143) =>
+				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _disabledChevronForegroundAnimationHandler ?? (this._disabledChevronForegroundAnimationHandler = (c143) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c143, "ExpandCollapseChevron");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c143, _ExpandCollapseChevronSubject);

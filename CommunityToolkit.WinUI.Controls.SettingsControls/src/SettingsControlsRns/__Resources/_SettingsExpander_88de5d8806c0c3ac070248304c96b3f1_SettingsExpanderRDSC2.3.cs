@@ -22,10 +22,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames19 = objectAnimationUsingKeyFrames19.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame58 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame58.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler187 = adq;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler187 = checkedPressedContentForegroundKeyFrameHandler;
 					if (xamlApplyHandler187 == null)
 					{
-						adq = xamlApplyHandler187 = c166 =>
+						checkedPressedContentForegroundKeyFrameHandler = xamlApplyHandler187 = c166 =>
 						{
 							__that._component_27 = c166;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_27, nameScopeOwner.__nameScope);
@@ -34,10 +34,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					frames19.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame58, xamlApplyHandler187));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler188 = adr;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler188 = checkedPressedContentForegroundAnimationHandler;
 					if (xamlApplyHandler188 == null)
 					{
-						adr = xamlApplyHandler188 = c167 =>
+						checkedPressedContentForegroundAnimationHandler = xamlApplyHandler188 = c167 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c167, "ContentPresenter");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c167, nameScopeOwner._ContentPresenterSubject);
@@ -51,10 +51,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames20 = objectAnimationUsingKeyFrames20.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame59 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame59.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler189 = ads;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler189 = checkedPressedChevronForegroundKeyFrameHandler;
 					if (xamlApplyHandler189 == null)
 					{
-						ads = xamlApplyHandler189 = c168 =>
+						checkedPressedChevronForegroundKeyFrameHandler = xamlApplyHandler189 = c168 =>
 						{
 							__that._component_28 = c168;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_28, nameScopeOwner.__nameScope);
@@ -63,10 +63,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					frames20.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame59, xamlApplyHandler189));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler190 = adt;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler190 = checkedPressedChevronForegroundAnimationHandler;
 					if (xamlApplyHandler190 == null)
 					{
-						adt = xamlApplyHandler190 = c169 =>
+						checkedPressedChevronForegroundAnimationHandler = xamlApplyHandler190 = c169 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c169, "ExpandCollapseChevron");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c169, nameScopeOwner._ExpandCollapseChevronSubject);
@@ -80,10 +80,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames21 = objectAnimationUsingKeyFrames21.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame60 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame60.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler191 = adu;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler191 = checkedPressedGridBorderBrushKeyFrameHandler;
 					if (xamlApplyHandler191 == null)
 					{
-						adu = xamlApplyHandler191 = c170 =>
+						checkedPressedGridBorderBrushKeyFrameHandler = xamlApplyHandler191 = c170 =>
 						{
 							__that._component_29 = c170;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_29, nameScopeOwner.__nameScope);
@@ -92,10 +92,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					frames21.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame60, xamlApplyHandler191));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler192 = adv;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler192 = checkedPressedGridBorderBrushAnimationHandler;
 					if (xamlApplyHandler192 == null)
 					{
-						adv = xamlApplyHandler192 = c171 =>
+						checkedPressedGridBorderBrushAnimationHandler = xamlApplyHandler192 = c171 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c171, "ToggleButtonGrid");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c171, nameScopeOwner._ToggleButtonGridSubject);
@@ -109,10 +109,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames22 = objectAnimationUsingKeyFrames22.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame61 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame61.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler193 = adw;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler193 = checkedPressedGridBackgroundKeyFrameHandler;
 					if (xamlApplyHandler193 == null)
 					{
-						adw = xamlApplyHandler193 = c172 =>
+						checkedPressedGridBackgroundKeyFrameHandler = xamlApplyHandler193 = c172 =>
 						{
 							__that._component_30 = c172;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_30, nameScopeOwner.__nameScope);
@@ -121,10 +121,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					frames22.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame61, xamlApplyHandler193));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler194 = adx;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler194 = checkedPressedGridBackgroundAnimationHandler;
 					if (xamlApplyHandler194 == null)
 					{
-						adx = xamlApplyHandler194 = c173 =>
+						checkedPressedGridBackgroundAnimationHandler = xamlApplyHandler194 = c173 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c173, "ToggleButtonGrid");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c173, nameScopeOwner._ToggleButtonGridSubject);
@@ -155,10 +155,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames23 = objectAnimationUsingKeyFrames23.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame62 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame62.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler195 = adz;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler195 = checkedDisabledContentForegroundKeyFrameHandler;
 					if (xamlApplyHandler195 == null)
 					{
-						adz = xamlApplyHandler195 = c176 =>
+						checkedDisabledContentForegroundKeyFrameHandler = xamlApplyHandler195 = c176 =>
 						{
 							__that._component_31 = c176;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_31, nameScopeOwner.__nameScope);
@@ -167,10 +167,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					frames23.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame62, xamlApplyHandler195));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler196 = aea;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler196 = checkedDisabledContentForegroundAnimationHandler;
 					if (xamlApplyHandler196 == null)
 					{
-						aea = xamlApplyHandler196 = c177 =>
+						checkedDisabledContentForegroundAnimationHandler = xamlApplyHandler196 = c177 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c177, "ContentPresenter");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c177, nameScopeOwner._ContentPresenterSubject);
@@ -184,10 +184,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames24 = objectAnimationUsingKeyFrames24.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame63 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame63.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler197 = aeb;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler197 = checkedDisabledChevronForegroundKeyFrameHandler;
 					if (xamlApplyHandler197 == null)
 					{
-						aeb = xamlApplyHandler197 = c178 =>
+						checkedDisabledChevronForegroundKeyFrameHandler = xamlApplyHandler197 = c178 =>
 						{
 							__that._component_32 = c178;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_32, nameScopeOwner.__nameScope);
@@ -196,10 +196,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					frames24.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame63, xamlApplyHandler197));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler198 = aec;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler198 = checkedDisabledChevronForegroundAnimationHandler;
 					if (xamlApplyHandler198 == null)
 					{
-						aec = xamlApplyHandler198 = c179 =>
+						checkedDisabledChevronForegroundAnimationHandler = xamlApplyHandler198 = c179 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c179, "ExpandCollapseChevron");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c179, nameScopeOwner._ExpandCollapseChevronSubject);
@@ -213,10 +213,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrameCollection frames25 = objectAnimationUsingKeyFrames25.KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame discreteObjectKeyFrame64 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
 					discreteObjectKeyFrame64.KeyTime = global::System.TimeSpan.FromTicks(0);
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler199 = aed;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 xamlApplyHandler199 = checkedDisabledGridBorderBrushKeyFrameHandler;
 					if (xamlApplyHandler199 == null)
 					{
-						aed = xamlApplyHandler199 = c180 =>
+						checkedDisabledGridBorderBrushKeyFrameHandler = xamlApplyHandler199 = c180 =>
 						{
 							__that._component_33 = c180;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_33, nameScopeOwner.__nameScope);
@@ -225,10 +225,10 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					frames25.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(discreteObjectKeyFrame64, xamlApplyHandler199));
-					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler200 = aee;
+					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 xamlApplyHandler200 = checkedDisabledGridBorderBrushAnimationHandler;
 					if (xamlApplyHandler200 == null)
 					{
-						aee = xamlApplyHandler200 = c181 =>
+						checkedDisabledGridBorderBrushAnimationHandler = xamlApplyHandler200 = c181 =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c181, "ToggleButtonGrid");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c181, nameScopeOwner._ToggleButtonGridSubject);
