@@ -32,84 +32,84 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(c127, "Pressed");
 				c127.Setters.Add((global::Microsoft.UI.Xaml.SetterBase)new global::Microsoft.UI.Xaml.Setter{Target = (new global::Microsoft.UI.Xaml.TargetPropertyPath(_ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")), Value = (object)"PressedOff"});
 				var s = (global::Microsoft.UI.Xaml.VisualState)c127;
-				var s128 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
-				var by = s128.Children;
-				var o = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
-				var i = o.KeyFrames;
-				var in1 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				in1.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				var storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
+				var contentForegroundTimelines = storyboard.Children;
+				var contentForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+				var contentForegroundKeyFrames = contentForegroundAnimation.KeyFrames;
+				var contentForegroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
+				contentForegroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _pressedContentForegroundKeyFrameHandler ?? (this._pressedContentForegroundKeyFrameHandler = (c129) =>
 				{
 					__that._component_12 = c129;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_12, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c129, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in1, contentForegroundFrame));
+				contentForegroundKeyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(contentForegroundKeyFrame, contentForegroundFrame));
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _pressedContentForegroundAnimationHandler ?? (this._pressedContentForegroundAnimationHandler = (c130) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c130, "ContentPresenter");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c130, _ContentPresenterSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c130, "Foreground");
 				});
-				by.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o, contentForegroundTarget));
-				var by131 = s128.Children;
-				var o132 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
-				var i133 = o132.KeyFrames;
-				var in2 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				in2.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				contentForegroundTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(contentForegroundAnimation, contentForegroundTarget));
+				var borderBrushTimelines = storyboard.Children;
+				var borderBrushAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+				var borderBrushKeyFrames = borderBrushAnimation.KeyFrames;
+				var borderBrushKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
+				borderBrushKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _pressedGridBorderBrushKeyFrameHandler ?? (this._pressedGridBorderBrushKeyFrameHandler = (c131) =>
 				{
 					__that._component_13 = c131;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_13, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c131, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i133.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in2, borderBrushFrame));
+				borderBrushKeyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderBrushKeyFrame, borderBrushFrame));
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _pressedGridBorderBrushAnimationHandler ?? (this._pressedGridBorderBrushAnimationHandler = (c132) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c132, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c132, _ToggleButtonGridSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c132, "BorderBrush");
 				});
-				by131.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o132, borderBrushTarget));
-				var by134 = s128.Children;
-				var o135 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
-				var i136 = o135.KeyFrames;
-				var in3 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				in3.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				borderBrushTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderBrushAnimation, borderBrushTarget));
+				var chevronForegroundTimelines = storyboard.Children;
+				var chevronForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+				var chevronForegroundKeyFrames = chevronForegroundAnimation.KeyFrames;
+				var chevronForegroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
+				chevronForegroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _pressedChevronForegroundKeyFrameHandler ?? (this._pressedChevronForegroundKeyFrameHandler = (c133) =>
 				{
 					__that._component_14 = c133;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_14, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c133, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPressedForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i136.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in3, chevronForegroundFrame));
+				chevronForegroundKeyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronForegroundKeyFrame, chevronForegroundFrame));
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _pressedChevronForegroundAnimationHandler ?? (this._pressedChevronForegroundAnimationHandler = (c134) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c134, "ExpandCollapseChevron");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c134, _ExpandCollapseChevronSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c134, "Foreground");
 				});
-				by134.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o135, chevronForegroundTarget));
-				var by137 = s128.Children;
-				var o138 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
-				var i139 = o138.KeyFrames;
-				var in4 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				in4.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				chevronForegroundTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronForegroundAnimation, chevronForegroundTarget));
+				var backgroundTimelines = storyboard.Children;
+				var backgroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+				var backgroundKeyFrames = backgroundAnimation.KeyFrames;
+				var backgroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
+				backgroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 backgroundFrame = _pressedGridBackgroundKeyFrameHandler ?? (this._pressedGridBackgroundKeyFrameHandler = (c135) =>
 				{
 					__that._component_15 = c135;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_15, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c135, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPressed", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i139.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in4, backgroundFrame));
+				backgroundKeyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundKeyFrame, backgroundFrame));
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 backgroundTarget = _pressedGridBackgroundAnimationHandler ?? (this._pressedGridBackgroundAnimationHandler = (c136) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c136, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c136, _ToggleButtonGridSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c136, "Background");
 				});
-				by137.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o138, backgroundTarget));
-				s.Storyboard = s128;
+				backgroundTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundAnimation, backgroundTarget));
+				s.Storyboard = storyboard;
 			});
 		}
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
@@ -121,65 +121,65 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			{
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(c137, "Disabled");
 				var s = (global::Microsoft.UI.Xaml.VisualState)c137;
-				var s140 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
-				var by = s140.Children;
-				var o = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
-				var i = o.KeyFrames;
-				var in1 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				in1.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				var storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
+				var contentForegroundTimelines = storyboard.Children;
+				var contentForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+				var contentForegroundKeyFrames = contentForegroundAnimation.KeyFrames;
+				var contentForegroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
+				contentForegroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _disabledContentForegroundKeyFrameHandler ?? (this._disabledContentForegroundKeyFrameHandler = (c138) =>
 				{
 					__that._component_16 = c138;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_16, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c138, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderDisabledForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in1, contentForegroundFrame));
+				contentForegroundKeyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(contentForegroundKeyFrame, contentForegroundFrame));
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 contentForegroundTarget = _disabledContentForegroundAnimationHandler ?? (this._disabledContentForegroundAnimationHandler = (c139) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c139, "ContentPresenter");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c139, _ContentPresenterSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c139, "Foreground");
 				});
-				by.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o, contentForegroundTarget));
-				var by141 = s140.Children;
-				var o142 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
-				var i143 = o142.KeyFrames;
-				var in2 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				in2.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				contentForegroundTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(contentForegroundAnimation, contentForegroundTarget));
+				var borderBrushTimelines = storyboard.Children;
+				var borderBrushAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+				var borderBrushKeyFrames = borderBrushAnimation.KeyFrames;
+				var borderBrushKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
+				borderBrushKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _disabledGridBorderBrushKeyFrameHandler ?? (this._disabledGridBorderBrushKeyFrameHandler = (c140) =>
 				{
 					__that._component_17 = c140;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_17, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c140, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushDisabled", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i143.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in2, borderBrushFrame));
+				borderBrushKeyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderBrushKeyFrame, borderBrushFrame));
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 borderBrushTarget = _disabledGridBorderBrushAnimationHandler ?? (this._disabledGridBorderBrushAnimationHandler = (c141) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c141, "ToggleButtonGrid");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c141, _ToggleButtonGridSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c141, "BorderBrush");
 				});
-				by141.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o142, borderBrushTarget));
-				var by144 = s140.Children;
-				var o145 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
-				var i146 = o145.KeyFrames;
-				var in3 = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				in3.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				borderBrushTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(borderBrushAnimation, borderBrushTarget));
+				var chevronForegroundTimelines = storyboard.Children;
+				var chevronForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
+				var chevronForegroundKeyFrames = chevronForegroundAnimation.KeyFrames;
+				var chevronForegroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
+				chevronForegroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _disabledChevronForegroundKeyFrameHandler ?? (this._disabledChevronForegroundKeyFrameHandler = (c142) =>
 				{
 					__that._component_18 = c142;
 					global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_18, this.__nameScope);
 					global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c142, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderDisabledForeground", isThemeResourceExtension: true, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				});
-				i146.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(in3, chevronForegroundFrame));
+				chevronForegroundKeyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronForegroundKeyFrame, chevronForegroundFrame));
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 chevronForegroundTarget = _disabledChevronForegroundAnimationHandler ?? (this._disabledChevronForegroundAnimationHandler = (c143) =>
 				{
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c143, "ExpandCollapseChevron");
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c143, _ExpandCollapseChevronSubject);
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c143, "Foreground");
 				});
-				by144.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(o145, chevronForegroundTarget));
-				s.Storyboard = s140;
+				chevronForegroundTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronForegroundAnimation, chevronForegroundTarget));
+				s.Storyboard = storyboard;
 			});
 		}
 	}

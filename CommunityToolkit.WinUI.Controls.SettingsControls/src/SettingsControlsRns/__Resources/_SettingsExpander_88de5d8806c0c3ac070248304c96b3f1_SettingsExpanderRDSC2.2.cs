@@ -29,60 +29,60 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Grid.BorderThicknessProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "BorderThickness", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Grid.CornerRadiusProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "CornerRadius", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				var _component_17 = grid;
-				var _component_17_Groups = new global::Microsoft.UI.Xaml.VisualStateGroup[1];
-				var _component_17_CommonStates = new global::Microsoft.UI.Xaml.VisualStateGroup();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_17_CommonStates, "CommonStates");
+				var visualStateGroups = new global::Microsoft.UI.Xaml.VisualStateGroup[1];
+				var commonStates = new global::Microsoft.UI.Xaml.VisualStateGroup();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(commonStates, "CommonStates");
 
-				var _component_18_CommonStates_Normal = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Normal, "Normal");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Normal, normalStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildNormalState)));
+				var normalState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(normalState, "Normal");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(normalState, normalStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildNormalState)));
 
-				var _component_18_CommonStates_PointerOver = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_PointerOver, "PointerOver");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_PointerOver, pointerOverStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildPointerOverState)));
+				var pointerOverState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(pointerOverState, "PointerOver");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(pointerOverState, pointerOverStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildPointerOverState)));
 
-				var _component_18_CommonStates_Pressed = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Pressed, "Pressed");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Pressed, pressedStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildPressedState)));
+				var pressedState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(pressedState, "Pressed");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(pressedState, pressedStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildPressedState)));
 
-				var _component_18_CommonStates_Disabled = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Disabled, "Disabled");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Disabled, disabledStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildDisabledState)));
+				var disabledState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(disabledState, "Disabled");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(disabledState, disabledStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildDisabledState)));
 
-				var _component_18_CommonStates_Checked = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Checked, "Checked");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Checked, checkedStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedState)));
+				var checkedState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(checkedState, "Checked");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(checkedState, checkedStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedState)));
 
-				var _component_18_CommonStates_CheckedPointerOver = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedPointerOver, "CheckedPointerOver");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedPointerOver, checkedPointerOverStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedPointerOverState)));
+				var checkedPointerOverState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(checkedPointerOverState, "CheckedPointerOver");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(checkedPointerOverState, checkedPointerOverStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedPointerOverState)));
 
-				var _component_18_CommonStates_CheckedPressed = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedPressed, "CheckedPressed");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedPressed, checkedPressedStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedPressedState)));
+				var checkedPressedState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(checkedPressedState, "CheckedPressed");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(checkedPressedState, checkedPressedStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedPressedState)));
 
-				var _component_18_CommonStates_CheckedDisabled = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_CheckedDisabled, "CheckedDisabled");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_CheckedDisabled, checkedDisabledStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedDisabledState)));
+				var checkedDisabledState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(checkedDisabledState, "CheckedDisabled");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(checkedDisabledState, checkedDisabledStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(BuildCheckedDisabledState)));
 
-				var _component_18_CommonStates_Indeterminate = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_Indeterminate, "Indeterminate");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_Indeterminate, indeterminateStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminateState)));
+				var indeterminateState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(indeterminateState, "Indeterminate");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(indeterminateState, indeterminateStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminateState)));
 
-				var _component_18_CommonStates_IndeterminatePointerOver = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminatePointerOver, "IndeterminatePointerOver");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminatePointerOver, indeterminatePointerOverStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminatePointerOverState)));
+				var indeterminatePointerOverState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(indeterminatePointerOverState, "IndeterminatePointerOver");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(indeterminatePointerOverState, indeterminatePointerOverStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminatePointerOverState)));
 
-				var _component_18_CommonStates_IndeterminatePressed = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminatePressed, "IndeterminatePressed");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminatePressed, indeterminatePressedStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminatePressedState)));
+				var indeterminatePressedState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(indeterminatePressedState, "IndeterminatePressed");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(indeterminatePressedState, indeterminatePressedStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminatePressedState)));
 
-				var _component_18_CommonStates_IndeterminateDisabled = new global::Microsoft.UI.Xaml.VisualState();
-				global::Uno.UI.Helpers.MarkupHelper.SetXName(_component_18_CommonStates_IndeterminateDisabled, "IndeterminateDisabled");
-				_component_17_CommonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_18_CommonStates_IndeterminateDisabled, indeterminateDisabledStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminateDisabledState)));
+				var indeterminateDisabledState = new global::Microsoft.UI.Xaml.VisualState();
+				global::Uno.UI.Helpers.MarkupHelper.SetXName(indeterminateDisabledState, "IndeterminateDisabled");
+				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(indeterminateDisabledState, indeterminateDisabledStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminateDisabledState)));
 
-				_component_17_Groups[0] = SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(_component_17_CommonStates, commonStatesHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler18(RegisterCommonStates));
-				global::Microsoft.UI.Xaml.VisualStateManager.SetVisualStateGroups(_component_17, _component_17_Groups);
+				visualStateGroups[0] = SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(commonStates, commonStatesHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler18(RegisterCommonStates));
+				global::Microsoft.UI.Xaml.VisualStateManager.SetVisualStateGroups(_component_17, visualStateGroups);
 				global::Uno.UI.FrameworkElementHelper.SetBaseUri(grid, __baseUri_SettingsExpander_88de5d8806c0c3ac070248304c96b3f1);
 				grid.CreationComplete();
 			}
