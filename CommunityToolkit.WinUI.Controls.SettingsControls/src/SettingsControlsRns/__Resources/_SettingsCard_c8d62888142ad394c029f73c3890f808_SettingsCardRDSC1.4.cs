@@ -10,7 +10,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.DraggingToOffTransition = c273;
 				Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c273, () =>
 				{
-					global::Microsoft.UI.Xaml.VisualTransition e = c273;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobBoundsTimelines = storyboard.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobBoundsAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
@@ -18,10 +17,9 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame knobBoundsKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					knobBoundsKeyFrame.Value = 0D;
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobBoundsKeyFrameHandler = draggingToOffKnobBoundsOpacityKeyFrameHandler;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 keyFrameHandler;
 					if (knobBoundsKeyFrameHandler == (null))
 					{
-						draggingToOffKnobBoundsOpacityKeyFrameHandler = keyFrameHandler = (c274) =>
+						draggingToOffKnobBoundsOpacityKeyFrameHandler = knobBoundsKeyFrameHandler = (c274) =>
 						{
 							__that._component_58 = c274;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_58, nameScopeOwner.__nameScope);
@@ -29,14 +27,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c274, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						knobBoundsKeyFrameHandler = keyFrameHandler;
 					}
 					knobBoundsKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsKeyFrame, knobBoundsKeyFrameHandler));
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobBoundsAnimationHandler = draggingToOffKnobBoundsOpacityAnimationHandler;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 animationHandler;
 					if (knobBoundsAnimationHandler == (null))
 					{
-						draggingToOffKnobBoundsOpacityAnimationHandler = animationHandler = (c275) =>
+						draggingToOffKnobBoundsOpacityAnimationHandler = knobBoundsAnimationHandler = (c275) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c275, "SwitchKnobBounds");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c275, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -44,7 +40,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						knobBoundsAnimationHandler = animationHandler;
 					}
 					knobBoundsTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsAnimation, knobBoundsAnimationHandler));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOnTimelines = storyboard.Children;
@@ -55,7 +50,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobOnKeyFrameHandler = draggingToOffKnobOnOpacityKeyFrameHandler;
 					if (knobOnKeyFrameHandler == (null))
 					{
-						draggingToOffKnobOnOpacityKeyFrameHandler = keyFrameHandler = (c276) =>
+						draggingToOffKnobOnOpacityKeyFrameHandler = knobOnKeyFrameHandler = (c276) =>
 						{
 							__that._component_59 = c276;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_59, nameScopeOwner.__nameScope);
@@ -63,13 +58,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c276, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						knobOnKeyFrameHandler = keyFrameHandler;
 					}
 					knobOnKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnKeyFrame, knobOnKeyFrameHandler));
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOnAnimationHandler = draggingToOffKnobOnOpacityAnimationHandler;
 					if (knobOnAnimationHandler == (null))
 					{
-						draggingToOffKnobOnOpacityAnimationHandler = animationHandler = (c277) =>
+						draggingToOffKnobOnOpacityAnimationHandler = knobOnAnimationHandler = (c277) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c277, "SwitchKnobOn");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, nameScopeOwner._SwitchKnobOnSubject);
@@ -77,7 +71,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						knobOnAnimationHandler = animationHandler;
 					}
 					knobOnTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnAnimation, knobOnAnimationHandler));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOffTimelines = storyboard.Children;
@@ -88,7 +81,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobOffKeyFrameHandler = draggingToOffKnobOffOpacityKeyFrameHandler;
 					if (knobOffKeyFrameHandler == (null))
 					{
-						draggingToOffKnobOffOpacityKeyFrameHandler = keyFrameHandler = (c278) =>
+						draggingToOffKnobOffOpacityKeyFrameHandler = knobOffKeyFrameHandler = (c278) =>
 						{
 							__that._component_60 = c278;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_60, nameScopeOwner.__nameScope);
@@ -96,13 +89,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c278, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						knobOffKeyFrameHandler = keyFrameHandler;
 					}
 					knobOffKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffKeyFrame, knobOffKeyFrameHandler));
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOffAnimationHandler = draggingToOffKnobOffOpacityAnimationHandler;
 					if (knobOffAnimationHandler == (null))
 					{
-						draggingToOffKnobOffOpacityAnimationHandler = animationHandler = (c279) =>
+						draggingToOffKnobOffOpacityAnimationHandler = knobOffAnimationHandler = (c279) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c279, "SwitchKnobOff");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c279, nameScopeOwner._SwitchKnobOffSubject);
@@ -110,10 +102,9 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						knobOffAnimationHandler = animationHandler;
 					}
 					knobOffTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffAnimation, knobOffAnimationHandler));
-					e.Storyboard = storyboard;
+					c273.Storyboard = storyboard;
 					return;
 				}
 				);
@@ -137,7 +128,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.OffToOnTransition = c281;
 				Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c281, () =>
 				{
-					global::Microsoft.UI.Xaml.VisualTransition e = c281;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobBoundsTimelines = storyboard.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobBoundsAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames();
@@ -145,10 +135,9 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame knobBoundsKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame();
 					knobBoundsKeyFrame.Value = 1D;
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobBoundsKeyFrameHandler = offToOnKnobBoundsOpacityKeyFrameHandler;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 keyFrameHandler;
 					if (knobBoundsKeyFrameHandler == (null))
 					{
-						offToOnKnobBoundsOpacityKeyFrameHandler = keyFrameHandler = (c282) =>
+						offToOnKnobBoundsOpacityKeyFrameHandler = knobBoundsKeyFrameHandler = (c282) =>
 						{
 							__that._component_61 = c282;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_61, nameScopeOwner.__nameScope);
@@ -156,14 +145,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c282, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						knobBoundsKeyFrameHandler = keyFrameHandler;
 					}
 					knobBoundsKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsKeyFrame, knobBoundsKeyFrameHandler));
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobBoundsAnimationHandler = offToOnKnobBoundsOpacityAnimationHandler;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 animationHandler;
 					if (knobBoundsAnimationHandler == (null))
 					{
-						offToOnKnobBoundsOpacityAnimationHandler = animationHandler = (c283) =>
+						offToOnKnobBoundsOpacityAnimationHandler = knobBoundsAnimationHandler = (c283) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c283, "SwitchKnobBounds");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c283, nameScopeOwner._SwitchKnobBoundsSubject);
@@ -171,7 +158,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						knobBoundsAnimationHandler = animationHandler;
 					}
 					knobBoundsTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsAnimation, knobBoundsAnimationHandler));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection outerBorderTimelines = storyboard.Children;
@@ -182,7 +168,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 outerBorderKeyFrameHandler = offToOnOuterBorderOpacityKeyFrameHandler;
 					if (outerBorderKeyFrameHandler == (null))
 					{
-						offToOnOuterBorderOpacityKeyFrameHandler = keyFrameHandler = (c284) =>
+						offToOnOuterBorderOpacityKeyFrameHandler = outerBorderKeyFrameHandler = (c284) =>
 						{
 							__that._component_62 = c284;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_62, nameScopeOwner.__nameScope);
@@ -190,13 +176,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c284, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						outerBorderKeyFrameHandler = keyFrameHandler;
 					}
 					outerBorderKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerBorderKeyFrame, outerBorderKeyFrameHandler));
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 outerBorderAnimationHandler = offToOnOuterBorderOpacityAnimationHandler;
 					if (outerBorderAnimationHandler == (null))
 					{
-						offToOnOuterBorderOpacityAnimationHandler = animationHandler = (c285) =>
+						offToOnOuterBorderOpacityAnimationHandler = outerBorderAnimationHandler = (c285) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c285, "OuterBorder");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c285, nameScopeOwner._OuterBorderSubject);
@@ -204,7 +189,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						outerBorderAnimationHandler = animationHandler;
 					}
 					outerBorderTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerBorderAnimation, outerBorderAnimationHandler));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOnTimelines = storyboard.Children;
@@ -215,7 +199,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobOnKeyFrameHandler = offToOnKnobOnOpacityKeyFrameHandler;
 					if (knobOnKeyFrameHandler == (null))
 					{
-						offToOnKnobOnOpacityKeyFrameHandler = keyFrameHandler = (c286) =>
+						offToOnKnobOnOpacityKeyFrameHandler = knobOnKeyFrameHandler = (c286) =>
 						{
 							__that._component_63 = c286;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_63, nameScopeOwner.__nameScope);
@@ -223,13 +207,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c286, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						knobOnKeyFrameHandler = keyFrameHandler;
 					}
 					knobOnKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnKeyFrame, knobOnKeyFrameHandler));
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOnAnimationHandler = offToOnKnobOnOpacityAnimationHandler;
 					if (knobOnAnimationHandler == (null))
 					{
-						offToOnKnobOnOpacityAnimationHandler = animationHandler = (c287) =>
+						offToOnKnobOnOpacityAnimationHandler = knobOnAnimationHandler = (c287) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c287, "SwitchKnobOn");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, nameScopeOwner._SwitchKnobOnSubject);
@@ -237,7 +220,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						knobOnAnimationHandler = animationHandler;
 					}
 					knobOnTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnAnimation, knobOnAnimationHandler));
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOffTimelines = storyboard.Children;
@@ -248,7 +230,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 knobOffKeyFrameHandler = offToOnKnobOffOpacityKeyFrameHandler;
 					if (knobOffKeyFrameHandler == (null))
 					{
-						offToOnKnobOffOpacityKeyFrameHandler = keyFrameHandler = (c288) =>
+						offToOnKnobOffOpacityKeyFrameHandler = knobOffKeyFrameHandler = (c288) =>
 						{
 							__that._component_64 = c288;
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_64, nameScopeOwner.__nameScope);
@@ -256,13 +238,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c288, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						}
 						;
-						knobOffKeyFrameHandler = keyFrameHandler;
 					}
 					knobOffKeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffKeyFrame, knobOffKeyFrameHandler));
 					global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOffAnimationHandler = offToOnKnobOffOpacityAnimationHandler;
 					if (knobOffAnimationHandler == (null))
 					{
-						offToOnKnobOffOpacityAnimationHandler = animationHandler = (c289) =>
+						offToOnKnobOffOpacityAnimationHandler = knobOffAnimationHandler = (c289) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c289, "SwitchKnobOff");
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c289, nameScopeOwner._SwitchKnobOffSubject);
@@ -270,10 +251,9 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 
 						}
 						;
-						knobOffAnimationHandler = animationHandler;
 					}
 					knobOffTimelines.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffAnimation, knobOffAnimationHandler));
-					e.Storyboard = storyboard;
+					c281.Storyboard = storyboard;
 					return;
 				}
 				);
