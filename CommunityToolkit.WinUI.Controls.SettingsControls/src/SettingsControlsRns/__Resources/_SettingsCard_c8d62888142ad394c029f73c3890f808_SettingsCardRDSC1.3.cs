@@ -23,7 +23,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.DraggingToOnTransition = c257;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c257, () =>
 				{
-					var that = c257;
 					Storyboard storyboard;
 					storyboard = new Storyboard();
 					var c260 = storyboard.Children;
@@ -154,7 +153,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					}
 					var c306 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c297, c33);
 					c295.Add(c306);
-					that.Storyboard = storyboard;
+					c257.Storyboard = storyboard;
 				});
 			}
 
@@ -164,7 +163,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.OnToDraggingTransition = c268;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c268, () =>
 				{
-					var that = c268;
 					Storyboard storyboard;
 					storyboard = new Storyboard();
 					var c270 = storyboard.Children;
@@ -230,7 +228,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					}
 					var c300 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c293, c42);
 					c291.Add(c300);
-					that.Storyboard = storyboard;
+					c268.Storyboard = storyboard;
 				});
 			}
 

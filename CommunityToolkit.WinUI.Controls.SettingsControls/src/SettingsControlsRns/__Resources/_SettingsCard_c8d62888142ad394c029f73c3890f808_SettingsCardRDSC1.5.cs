@@ -14,7 +14,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "On");
-					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;
 					DoubleAnimation knobAnimation = new DoubleAnimation
@@ -149,7 +148,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						};
 					}
 					children3.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffAnimation, knobOffTarget));
-					visualState.Storyboard = storyboard;
+					state.Storyboard = storyboard;
 				});
 			}
 			internal void RegisterToggleStates(VisualStateGroup group)
@@ -164,7 +163,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "OffContent");
-					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;
 					DoubleAnimation opacityAnimation = new DoubleAnimation
@@ -203,7 +201,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						};
 					}
 					hitTestChildren.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(hitTestAnimation, hitTestTarget));
-					visualState.Storyboard = storyboard;
+					state.Storyboard = storyboard;
 				});
 			}
 			internal void BuildOnContentState(VisualState state)
@@ -213,7 +211,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "OnContent");
-					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;
 					DoubleAnimation opacityAnimation = new DoubleAnimation
@@ -252,7 +249,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						};
 					}
 					hitTestChildren.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(hitTestAnimation, hitTestTarget));
-					visualState.Storyboard = storyboard;
+					state.Storyboard = storyboard;
 				});
 			}
 			internal void RegisterContentStates(VisualStateGroup group)
