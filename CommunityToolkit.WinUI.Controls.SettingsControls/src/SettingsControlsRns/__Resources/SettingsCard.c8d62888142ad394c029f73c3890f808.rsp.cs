@@ -31,7 +31,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						@Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(templateScope._SwitchKnobOffSubject, "Margin"),
 						@Value = "3,0,0,0"
 					});
-					global::Microsoft.UI.Xaml.VisualState state = pressedState;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard
 					{
 					};
@@ -39,9 +38,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames outerStrokeAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames
 					{
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames outerStrokeAnimationTarget = outerStrokeAnimation;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerStrokeKeyFrames = outerStrokeAnimationTarget.@KeyFrames;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerStrokeKeyFramesTarget = outerStrokeKeyFrames;
+					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerStrokeKeyFrames = outerStrokeAnimation.@KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame outerStrokeKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame
 					{
 					};
@@ -53,7 +50,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchStrokeOffPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedOuterStrokeKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)outerStrokeKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeKeyFrameSetup);
-					outerStrokeKeyFramesTarget.@Add(appliedOuterStrokeKeyFrame);
+					outerStrokeKeyFrames.@Add(appliedOuterStrokeKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 outerStrokeAnimationSetup = animation =>
 					{
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
@@ -66,9 +63,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames outerFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames
 					{
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames outerFillAnimationTarget = outerFillAnimation;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerFillKeyFrames = outerFillAnimationTarget.@KeyFrames;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerFillKeyFramesTarget = outerFillKeyFrames;
+					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection outerFillKeyFrames = outerFillAnimation.@KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame outerFillKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame
 					{
 					};
@@ -80,7 +75,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchFillOffPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedOuterFillKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)outerFillKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillKeyFrameSetup);
-					outerFillKeyFramesTarget.@Add(appliedOuterFillKeyFrame);
+					outerFillKeyFrames.@Add(appliedOuterFillKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 outerFillAnimationSetup = animation =>
 					{
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "OuterBorder");
@@ -193,9 +188,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames switchAreaAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames
 					{
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames switchAreaAnimationTarget = switchAreaAnimation;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection switchAreaKeyFrames = switchAreaAnimationTarget.@KeyFrames;
-					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection switchAreaKeyFramesTarget = switchAreaKeyFrames;
+					global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrameCollection switchAreaKeyFrames = switchAreaAnimation.@KeyFrames;
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame switchAreaKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame
 					{
 					};
@@ -207,7 +200,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchContainerBackgroundPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedSwitchAreaKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)switchAreaKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(switchAreaKeyFrameSetup);
-					switchAreaKeyFramesTarget.@Add(appliedSwitchAreaKeyFrame);
+					switchAreaKeyFrames.@Add(appliedSwitchAreaKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 switchAreaAnimationSetup = animation =>
 					{
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "SwitchAreaGrid");
@@ -324,7 +317,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					};
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOffHeightAnimation = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames)knobOffHeightAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffHeightAnimationSetup);
 					knobOffHeightTimelines.@Add(appliedKnobOffHeightAnimation);
-					state.@Storyboard = storyboard;
+					pressedState.@Storyboard = storyboard;
 				});
 			}
 		}
