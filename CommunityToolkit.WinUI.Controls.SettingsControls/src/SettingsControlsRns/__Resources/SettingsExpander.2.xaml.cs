@@ -10,13 +10,12 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				__that.Checked = visualState;
 				Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () =>
 				{
-					Microsoft.UI.Xaml.VisualState s = visualState;
 					#region Name
-					global::Uno.UI.Helpers.MarkupHelper.SetXName(s, "Checked");
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "Checked");
 					#endregion
 
 					#region Setters
-					s.Setters.Add(new Microsoft.UI.Xaml.Setter
+					visualState.Setters.Add(new Microsoft.UI.Xaml.Setter
 					{
 						Target = new Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, (Microsoft.UI.Xaml.PropertyPath)("(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")),
 						Value = ("NormalOn")
@@ -24,7 +23,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					#endregion
 
 					#region Storyboard
-					s.Storyboard = new Microsoft.UI.Xaml.Media.Animation.Storyboard
+					visualState.Storyboard = new Microsoft.UI.Xaml.Media.Animation.Storyboard
 					{
 						Children =
 						{

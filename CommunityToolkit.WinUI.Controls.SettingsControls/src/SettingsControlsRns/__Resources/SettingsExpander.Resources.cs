@@ -20,7 +20,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						Value = "PointerOverOff",
 
 					});
-					var s = visualState;
 					var sb = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 					var children = sb.Children;
 
@@ -118,7 +117,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
 						}))));
 
-					s.Storyboard = sb;});
+					visualState.Storyboard = sb;});
 			}
 		}
 	}

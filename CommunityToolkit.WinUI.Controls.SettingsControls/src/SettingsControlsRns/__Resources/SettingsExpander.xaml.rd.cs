@@ -31,7 +31,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			{
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(c127, "Pressed");
 				c127.Setters.Add((global::Microsoft.UI.Xaml.SetterBase)new global::Microsoft.UI.Xaml.Setter{Target = (new global::Microsoft.UI.Xaml.TargetPropertyPath(_ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")), Value = (object)"PressedOff"});
-				var s = (global::Microsoft.UI.Xaml.VisualState)c127;
 				var storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 				var contentForegroundTimelines = storyboard.Children;
 				var contentForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
@@ -109,7 +108,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c136, "Background");
 				});
 				backgroundTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundAnimation, backgroundTarget));
-				s.Storyboard = storyboard;
+				c127.Storyboard = storyboard;
 			});
 		}
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
@@ -120,7 +119,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 			global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c137, () =>
 			{
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(c137, "Disabled");
-				var s = (global::Microsoft.UI.Xaml.VisualState)c137;
 				var storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 				var contentForegroundTimelines = storyboard.Children;
 				var contentForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
@@ -179,7 +177,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c143, "Foreground");
 				});
 				chevronForegroundTimelines.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(chevronForegroundAnimation, chevronForegroundTarget));
-				s.Storyboard = storyboard;
+				c137.Storyboard = storyboard;
 			});
 		}
 	}

@@ -28,7 +28,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(grid, global::Microsoft.UI.Xaml.Controls.Grid.BorderBrushProperty, "ExpanderHeaderBorderBrush", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Grid.BorderThicknessProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "BorderThickness", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
 				grid.SetBinding(global::Microsoft.UI.Xaml.Controls.Grid.CornerRadiusProperty, new global::Microsoft.UI.Xaml.Data.Binding { Path = "CornerRadius", RelativeSource = new global::Microsoft.UI.Xaml.Data.RelativeSource(global::Microsoft.UI.Xaml.Data.RelativeSourceMode.TemplatedParent) });
-				var _component_17 = grid;
 				var visualStateGroups = new global::Microsoft.UI.Xaml.VisualStateGroup[1];
 				var commonStates = new global::Microsoft.UI.Xaml.VisualStateGroup();
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(commonStates, "CommonStates");
@@ -82,7 +81,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				commonStates.States.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(indeterminateDisabledState, indeterminateDisabledStateHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler12(RegisterIndeterminateDisabledState)));
 
 				visualStateGroups[0] = SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(commonStates, commonStatesHandler ??= new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler18(RegisterCommonStates));
-				global::Microsoft.UI.Xaml.VisualStateManager.SetVisualStateGroups(_component_17, visualStateGroups);
+				global::Microsoft.UI.Xaml.VisualStateManager.SetVisualStateGroups(grid, visualStateGroups);
 				global::Uno.UI.FrameworkElementHelper.SetBaseUri(grid, __baseUri_SettingsExpander_88de5d8806c0c3ac070248304c96b3f1);
 				grid.CreationComplete();
 			}

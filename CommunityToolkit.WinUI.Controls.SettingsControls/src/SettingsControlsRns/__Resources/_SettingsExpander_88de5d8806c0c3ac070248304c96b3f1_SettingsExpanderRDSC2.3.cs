@@ -15,7 +15,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(c164, "CheckedPressed");
 					c164.Setters.Add(new global::Microsoft.UI.Xaml.Setter { Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "PressedOn"});
-					global::Microsoft.UI.Xaml.VisualState s = c164;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard6 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines30 = storyboard6.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames objectAnimationUsingKeyFrames19 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
@@ -133,7 +132,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					timelines33.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames22, xamlApplyHandler194));
-					s.Storyboard = storyboard6;
+					c164.Storyboard = storyboard6;
 				}
 				);
 			}
@@ -148,7 +147,6 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(c174, "CheckedDisabled");
 					c174.Setters.Add(new global::Microsoft.UI.Xaml.Setter { Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"), Value = "NormalOn"});
-					global::Microsoft.UI.Xaml.VisualState s = c174;
 					global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard7 = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection timelines34 = storyboard7.Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames objectAnimationUsingKeyFrames23 = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
@@ -237,7 +235,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						;
 					}
 					timelines36.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(objectAnimationUsingKeyFrames25, xamlApplyHandler200));
-					s.Storyboard = storyboard7;
+					c174.Storyboard = storyboard7;
 				}
 				);
 			}

@@ -18,7 +18,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		{
 			internal void BuildNormalState(global::Microsoft.UI.Xaml.VisualState visualState)
 			{
-				nameScopeOwner.__nameScope.RegisterName(@"Normal", (object)visualState); __that.Normal = visualState;global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => { global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "Normal");global::Microsoft.UI.Xaml.VisualState _owner = visualState;
+				nameScopeOwner.__nameScope.RegisterName(@"Normal", (object)visualState); __that.Normal = visualState;global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => { global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "Normal");
 				global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 				global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection contentForegroundTimelines = storyboard.Children;
 				global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames contentForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
@@ -56,7 +56,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				backgroundKeyFrames.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundKeyFrame, backgroundKeyFrameHandler));
 				SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14 backgroundAnimationHandler = normalGridBackgroundAnimationHandler ??= (animation => { global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, @"ToggleButtonGrid"); global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject); global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, @"Background"); });
 				backgroundTimelines.Add(SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(backgroundAnimation, backgroundAnimationHandler));
-				_owner.Storyboard = storyboard; }); }
+				visualState.Storyboard = storyboard; }); }
 		}
 		#endregion 
     }
