@@ -49,7 +49,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchStrokeOffPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedOuterStrokeKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)outerStrokeKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedOuterStrokeKeyFrame = outerStrokeKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeKeyFrameSetup);
 					outerStrokeKeyFrames.@Add(appliedOuterStrokeKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 outerStrokeAnimationSetup = animation =>
 					{
@@ -57,7 +57,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._OuterBorderSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Shapes:Shape.Stroke).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames appliedOuterStrokeAnimation = (global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames)outerStrokeAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames appliedOuterStrokeAnimation = outerStrokeAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerStrokeAnimationSetup);
 					outerStrokeTimelines.@Add(appliedOuterStrokeAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection outerFillTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames outerFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames
@@ -74,7 +74,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchFillOffPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedOuterFillKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)outerFillKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedOuterFillKeyFrame = outerFillKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillKeyFrameSetup);
 					outerFillKeyFrames.@Add(appliedOuterFillKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 outerFillAnimationSetup = animation =>
 					{
@@ -82,7 +82,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._OuterBorderSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Shapes:Shape.Fill).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames appliedOuterFillAnimation = (global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames)outerFillAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames appliedOuterFillAnimation = outerFillAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerFillAnimationSetup);
 					outerFillTimelines.@Add(appliedOuterFillAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobBoundsFillTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames knobBoundsFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames
@@ -99,7 +99,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_31, templateScope.__nameScope);
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchFillOnPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame appliedKnobBoundsFillKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame)knobBoundsFillKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsFillKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame appliedKnobBoundsFillKeyFrame = knobBoundsFillKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsFillKeyFrameSetup);
 					knobBoundsFillKeyFrames.@Add(appliedKnobBoundsFillKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 knobBoundsFillAnimationSetup = animation =>
 					{
@@ -107,7 +107,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchKnobBoundsSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Fill");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames appliedKnobBoundsFillAnimation = (global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames)knobBoundsFillAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsFillAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames appliedKnobBoundsFillAnimation = knobBoundsFillAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsFillAnimationSetup);
 					knobBoundsFillTimelines.@Add(appliedKnobBoundsFillAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobBoundsStrokeTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames knobBoundsStrokeAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames
@@ -124,7 +124,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_32, templateScope.__nameScope);
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchStrokeOnPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame appliedKnobBoundsStrokeKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame)knobBoundsStrokeKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsStrokeKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame appliedKnobBoundsStrokeKeyFrame = knobBoundsStrokeKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsStrokeKeyFrameSetup);
 					knobBoundsStrokeKeyFrames.@Add(appliedKnobBoundsStrokeKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 knobBoundsStrokeAnimationSetup = animation =>
 					{
@@ -132,7 +132,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchKnobBoundsSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Stroke");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames appliedKnobBoundsStrokeAnimation = (global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames)knobBoundsStrokeAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsStrokeAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames appliedKnobBoundsStrokeAnimation = knobBoundsStrokeAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsStrokeAnimationSetup);
 					knobBoundsStrokeTimelines.@Add(appliedKnobBoundsStrokeAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOffFillTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames knobOffFillAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames
@@ -149,7 +149,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_33, templateScope.__nameScope);
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOffPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame appliedKnobOffFillKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame)knobOffFillKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFillKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame appliedKnobOffFillKeyFrame = knobOffFillKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFillKeyFrameSetup);
 					knobOffFillKeyFrames.@Add(appliedKnobOffFillKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 knobOffFillAnimationSetup = animation =>
 					{
@@ -157,7 +157,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchKnobOffSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Fill");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames appliedKnobOffFillAnimation = (global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames)knobOffFillAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFillAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames appliedKnobOffFillAnimation = knobOffFillAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFillAnimationSetup);
 					knobOffFillTimelines.@Add(appliedKnobOffFillAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOnBackgroundTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames knobOnBackgroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames
@@ -174,7 +174,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_34, templateScope.__nameScope);
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ToggleSwitchKnobFillOnPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame appliedKnobOnBackgroundKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame)knobOnBackgroundKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnBackgroundKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame appliedKnobOnBackgroundKeyFrame = knobOnBackgroundKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnBackgroundKeyFrameSetup);
 					knobOnBackgroundKeyFrames.@Add(appliedKnobOnBackgroundKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 knobOnBackgroundAnimationSetup = animation =>
 					{
@@ -182,7 +182,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchKnobOnSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames appliedKnobOnBackgroundAnimation = (global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames)knobOnBackgroundAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnBackgroundAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames appliedKnobOnBackgroundAnimation = knobOnBackgroundAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnBackgroundAnimationSetup);
 					knobOnBackgroundTimelines.@Add(appliedKnobOnBackgroundAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection switchAreaTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames switchAreaAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames
@@ -199,7 +199,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ColorKeyFrame.ValueProperty, "ToggleSwitchContainerBackgroundPressed", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedSwitchAreaKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame)switchAreaKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(switchAreaKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.LinearColorKeyFrame appliedSwitchAreaKeyFrame = switchAreaKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(switchAreaKeyFrameSetup);
 					switchAreaKeyFrames.@Add(appliedSwitchAreaKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 switchAreaAnimationSetup = animation =>
 					{
@@ -207,7 +207,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchAreaGridSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "(Microsoft.UI.Xaml.Controls:Panel.Background).(Microsoft.UI.Xaml.Media:SolidColorBrush.Color)");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames appliedSwitchAreaAnimation = (global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames)switchAreaAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(switchAreaAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.ColorAnimationUsingKeyFrames appliedSwitchAreaAnimation = switchAreaAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(switchAreaAnimationSetup);
 					switchAreaTimelines.@Add(appliedSwitchAreaAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOnWidthTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobOnWidthAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames
@@ -226,7 +226,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame appliedKnobOnWidthKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame)knobOnWidthKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnWidthKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame appliedKnobOnWidthKeyFrame = knobOnWidthKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnWidthKeyFrameSetup);
 					knobOnWidthKeyFrames.@Add(appliedKnobOnWidthKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOnWidthAnimationSetup = animation =>
 					{
@@ -234,7 +234,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchKnobOnSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Width");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOnWidthAnimation = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames)knobOnWidthAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnWidthAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOnWidthAnimation = knobOnWidthAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnWidthAnimationSetup);
 					knobOnWidthTimelines.@Add(appliedKnobOnWidthAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOnHeightTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobOnHeightAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames
@@ -253,7 +253,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame appliedKnobOnHeightKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame)knobOnHeightKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnHeightKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame appliedKnobOnHeightKeyFrame = knobOnHeightKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnHeightKeyFrameSetup);
 					knobOnHeightKeyFrames.@Add(appliedKnobOnHeightKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOnHeightAnimationSetup = animation =>
 					{
@@ -261,7 +261,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchKnobOnSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Height");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOnHeightAnimation = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames)knobOnHeightAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnHeightAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOnHeightAnimation = knobOnHeightAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnHeightAnimationSetup);
 					knobOnHeightTimelines.@Add(appliedKnobOnHeightAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOffWidthTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobOffWidthAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames
@@ -280,7 +280,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame appliedKnobOffWidthKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame)knobOffWidthKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffWidthKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame appliedKnobOffWidthKeyFrame = knobOffWidthKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffWidthKeyFrameSetup);
 					knobOffWidthKeyFrames.@Add(appliedKnobOffWidthKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOffWidthAnimationSetup = animation =>
 					{
@@ -288,7 +288,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchKnobOffSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Width");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOffWidthAnimation = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames)knobOffWidthAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffWidthAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOffWidthAnimation = knobOffWidthAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffWidthAnimationSetup);
 					knobOffWidthTimelines.@Add(appliedKnobOffWidthAnimation);
 					global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection knobOffHeightTimelines = storyboard.@Children;
 					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames knobOffHeightAnimation = new global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames
@@ -307,7 +307,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame appliedKnobOffHeightKeyFrame = (global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame)knobOffHeightKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffHeightKeyFrameSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.SplineDoubleKeyFrame appliedKnobOffHeightKeyFrame = knobOffHeightKeyFrame.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffHeightKeyFrameSetup);
 					knobOffHeightKeyFrames.@Add(appliedKnobOffHeightKeyFrame);
 					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 knobOffHeightAnimationSetup = animation =>
 					{
@@ -315,7 +315,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, templateScope._SwitchKnobOffSubject);
 						global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Height");
 					};
-					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOffHeightAnimation = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames)knobOffHeightAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffHeightAnimationSetup);
+					global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames appliedKnobOffHeightAnimation = knobOffHeightAnimation.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffHeightAnimationSetup);
 					knobOffHeightTimelines.@Add(appliedKnobOffHeightAnimation);
 					pressedState.@Storyboard = storyboard;
 				});

@@ -19,7 +19,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		{
 			internal void BuildPointerOverState(global::Microsoft.UI.Xaml.VisualState c177)
 			{
-				nameScopeOwner.__nameScope.RegisterName("PointerOver", (object)c177);
+				nameScopeOwner.__nameScope.RegisterName("PointerOver", c177);
 
 				__that.PointerOver = c177;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(

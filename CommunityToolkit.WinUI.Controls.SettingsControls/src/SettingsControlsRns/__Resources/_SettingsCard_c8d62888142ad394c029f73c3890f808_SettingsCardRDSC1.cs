@@ -171,7 +171,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
         {
             var animation = new ObjectAnimationUsingKeyFrames();
             var keyFrame = new DiscreteObjectKeyFrame();
-            keyFrame.KeyTime = (KeyTime)TimeSpan.FromTicks(0L);
+            keyFrame.KeyTime = TimeSpan.FromTicks(0L);
             animation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(keyFrame, applyKeyFrame));
             return SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(animation, applyAnimation);
         }
@@ -189,13 +189,13 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 
         private void ApplyThemeValue(DiscreteObjectKeyFrame keyFrame, string resourceKey)
         {
-            NameScope.SetNameScope(keyFrame, (INameScope)nameScopeOwner.__nameScope);
+            NameScope.SetNameScope(keyFrame, nameScopeOwner.__nameScope);
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, ObjectKeyFrame.ValueProperty, resourceKey, true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
         }
 
         private void ApplyAnimationTiming(SplineDoubleKeyFrame keyFrame)
         {
-            NameScope.SetNameScope(keyFrame, (INameScope)nameScopeOwner.__nameScope);
+            NameScope.SetNameScope(keyFrame, nameScopeOwner.__nameScope);
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
         }
