@@ -17,7 +17,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					#region Setters
 					visualState.Setters.Add(new Microsoft.UI.Xaml.Setter
 					{
-						Target = new Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, (Microsoft.UI.Xaml.PropertyPath)("(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")),
+						Target = new Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"),
 						Value = ("NormalOn")
 					});
 					#endregion

@@ -36,7 +36,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_8, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
-						children.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
+						children.Add(
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 								timeline,pointerOverContentForegroundAnimationHandler ?? (pointerOverContentForegroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
@@ -60,7 +60,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_9, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
-						children1.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
+						children1.Add(
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 								timeline1,pointerOverGridBorderBrushAnimationHandler ?? (pointerOverGridBorderBrushAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
@@ -84,7 +84,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_10, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPointerOverForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
-						children2.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
+						children2.Add(
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 								timeline2,pointerOverChevronForegroundAnimationHandler ?? (pointerOverChevronForegroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
@@ -108,7 +108,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_11, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
-						children3.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
+						children3.Add(
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
 								timeline3,pointerOverGridBackgroundAnimationHandler ?? (pointerOverGridBackgroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{

@@ -25,18 +25,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 		public void BuildPressedState(global::Microsoft.UI.Xaml.VisualState c127)
 		{
-			this.__nameScope.RegisterName("Pressed", (object)c127);
+			this.__nameScope.RegisterName("Pressed", c127);
 			__that.Pressed = c127;
 			global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c127, () =>
 			{
 				global::Uno.UI.Helpers.MarkupHelper.SetXName(c127, "Pressed");
-				c127.Setters.Add((global::Microsoft.UI.Xaml.SetterBase)new global::Microsoft.UI.Xaml.Setter{Target = (new global::Microsoft.UI.Xaml.TargetPropertyPath(_ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")), Value = (object)"PressedOff"});
+				c127.Setters.Add(new global::Microsoft.UI.Xaml.Setter{Target = (new global::Microsoft.UI.Xaml.TargetPropertyPath(_ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")), Value = "PressedOff"});
 				var storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 				var contentForegroundTimelines = storyboard.Children;
 				var contentForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var contentForegroundKeyFrames = contentForegroundAnimation.KeyFrames;
 				var contentForegroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				contentForegroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				contentForegroundKeyFrame.KeyTime = global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _pressedContentForegroundKeyFrameHandler ?? (this._pressedContentForegroundKeyFrameHandler = (c129) =>
 				{
 					__that._component_12 = c129;
@@ -55,7 +55,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var borderBrushAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var borderBrushKeyFrames = borderBrushAnimation.KeyFrames;
 				var borderBrushKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				borderBrushKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				borderBrushKeyFrame.KeyTime = global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _pressedGridBorderBrushKeyFrameHandler ?? (this._pressedGridBorderBrushKeyFrameHandler = (c131) =>
 				{
 					__that._component_13 = c131;
@@ -74,7 +74,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var chevronForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var chevronForegroundKeyFrames = chevronForegroundAnimation.KeyFrames;
 				var chevronForegroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				chevronForegroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				chevronForegroundKeyFrame.KeyTime = global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _pressedChevronForegroundKeyFrameHandler ?? (this._pressedChevronForegroundKeyFrameHandler = (c133) =>
 				{
 					__that._component_14 = c133;
@@ -93,7 +93,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var backgroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var backgroundKeyFrames = backgroundAnimation.KeyFrames;
 				var backgroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				backgroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				backgroundKeyFrame.KeyTime = global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 backgroundFrame = _pressedGridBackgroundKeyFrameHandler ?? (this._pressedGridBackgroundKeyFrameHandler = (c135) =>
 				{
 					__that._component_15 = c135;
@@ -114,7 +114,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 		public void BuildDisabledState(global::Microsoft.UI.Xaml.VisualState c137)
 		{
-			this.__nameScope.RegisterName("Disabled", (object)c137);
+			this.__nameScope.RegisterName("Disabled", c137);
 			__that.Disabled = c137;
 			global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(c137, () =>
 			{
@@ -124,7 +124,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var contentForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var contentForegroundKeyFrames = contentForegroundAnimation.KeyFrames;
 				var contentForegroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				contentForegroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				contentForegroundKeyFrame.KeyTime = global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 contentForegroundFrame = _disabledContentForegroundKeyFrameHandler ?? (this._disabledContentForegroundKeyFrameHandler = (c138) =>
 				{
 					__that._component_16 = c138;
@@ -143,7 +143,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var borderBrushAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var borderBrushKeyFrames = borderBrushAnimation.KeyFrames;
 				var borderBrushKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				borderBrushKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				borderBrushKeyFrame.KeyTime = global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 borderBrushFrame = _disabledGridBorderBrushKeyFrameHandler ?? (this._disabledGridBorderBrushKeyFrameHandler = (c140) =>
 				{
 					__that._component_17 = c140;
@@ -162,7 +162,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 				var chevronForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
 				var chevronForegroundKeyFrames = chevronForegroundAnimation.KeyFrames;
 				var chevronForegroundKeyFrame = new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame();
-				chevronForegroundKeyFrame.KeyTime = (global::Microsoft.UI.Xaml.Media.Animation.KeyTime)global::System.TimeSpan.FromTicks(0L);
+				chevronForegroundKeyFrame.KeyTime = global::System.TimeSpan.FromTicks(0L);
 				global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13 chevronForegroundFrame = _disabledChevronForegroundKeyFrameHandler ?? (this._disabledChevronForegroundKeyFrameHandler = (c142) =>
 				{
 					__that._component_18 = c142;

@@ -18,7 +18,7 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		{
 			internal void BuildNormalState(global::Microsoft.UI.Xaml.VisualState visualState)
 			{
-				nameScopeOwner.__nameScope.RegisterName(@"Normal", (object)visualState); __that.Normal = visualState;global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => { global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "Normal");
+				nameScopeOwner.__nameScope.RegisterName(@"Normal", visualState); __that.Normal = visualState;global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => { global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "Normal");
 				global::Microsoft.UI.Xaml.Media.Animation.Storyboard storyboard = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 				global::Microsoft.UI.Xaml.Media.Animation.TimelineCollection contentForegroundTimelines = storyboard.Children;
 				global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames contentForegroundAnimation = new global::Microsoft.UI.Xaml.Media.Animation.ObjectAnimationUsingKeyFrames();
