@@ -3,11 +3,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
-		private sealed partial class aw
+		private sealed partial class ToggleButtonPartsScope
 		{
 			internal void ApplyPointerOverState(global::Microsoft.UI.Xaml.VisualState visualState)
 			{
-				abo.__nameScope.RegisterName(@"PointerOver", visualState);
+				nameScopeOwner.__nameScope.RegisterName(@"PointerOver", visualState);
 				__that.PointerOver = visualState;
 
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () => {global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "PointerOver");
@@ -15,12 +15,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					visualState.Setters.Add(new global::Microsoft.UI.Xaml.Setter
 					{
 
-						Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"),
+						Target = new global::Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"),
 
 						Value = "PointerOverOff",
 
 					});
-					var s = visualState;
 					var sb = new global::Microsoft.UI.Xaml.Media.Animation.Storyboard();
 					var children = sb.Children;
 
@@ -31,18 +30,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},aby ?? (aby = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},pointerOverContentForegroundKeyFrameHandler ?? (pointerOverContentForegroundKeyFrameHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_8 = keyFrame;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_8, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_8, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForegroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
-						children.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
+						children.Add(
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline,abz ?? (abz = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+								timeline,pointerOverContentForegroundAnimationHandler ?? (pointerOverContentForegroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ContentPresenterSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ContentPresenterSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 						}))));
 
@@ -55,18 +54,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},aca ?? (aca = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},pointerOverGridBorderBrushKeyFrameHandler ?? (pointerOverGridBorderBrushKeyFrameHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_9 = keyFrame;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_9, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_9, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBorderBrushPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
-						children1.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
+						children1.Add(
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline1,acb ?? (acb = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+								timeline1,pointerOverGridBorderBrushAnimationHandler ?? (pointerOverGridBorderBrushAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ToggleButtonGridSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "BorderBrush");
 						}))));
 
@@ -79,18 +78,18 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},acc ?? (acc = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},pointerOverChevronForegroundKeyFrameHandler ?? (pointerOverChevronForegroundKeyFrameHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_10 = keyFrame;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_10, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_10, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronPointerOverForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
-						children2.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
+						children2.Add(
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline2,acd ?? (acd = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+								timeline2,pointerOverChevronForegroundAnimationHandler ?? (pointerOverChevronForegroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 						}))));
 
@@ -103,22 +102,22 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								new global::Microsoft.UI.Xaml.Media.Animation.DiscreteObjectKeyFrame
 					{
 						KeyTime = global::System.TimeSpan.FromTicks(0),
-					},ace ?? (ace = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
+					},pointerOverGridBackgroundKeyFrameHandler ?? (pointerOverGridBackgroundKeyFrameHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(keyFrame => 
 						{
 							__that._component_11 = keyFrame;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_11, abo.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_11, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, global::Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "SettingsCardBackgroundPointerOver", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 						}))));
-						children3.Add((global::Microsoft.UI.Xaml.Media.Animation.Timeline)
+						children3.Add(
 							global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								timeline3,acf ?? (acf = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
+								timeline3,pointerOverGridBackgroundAnimationHandler ?? (pointerOverGridBackgroundAnimationHandler = new global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(animation =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ToggleButtonGrid");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ToggleButtonGridSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ToggleButtonGridSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
 						}))));
 
-					s.Storyboard = sb;});
+					visualState.Storyboard = sb;});
 			}
 		}
 	}

@@ -76,35 +76,35 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 
 	public UIElement Build(object __ResourceOwner_1, TemplateMaterializationSettings __settings)
 	{
-		T M<T>(T member) where T : DependencyObject
+		T TemplateMember<T>(T member) where T : DependencyObject
 		{
 			MarkupHelper.OnTemplateMemberCreated(member, __settings);
 			return member;
 		}
-		var z = new z { __that = this, lh = this };
-		var hs = new HeaderSwitchTemplateScope { __that = this, nameScopeOwner = this };
-		var switchArea = M(new Grid { IsParsing = true, Name = "SwitchAreaGrid", Margin = new Thickness(0, 5, 0, 5) });
-		hs.ApplySwitchAreaGrid(switchArea);
-		var offContent = M(new ContentPresenter { IsParsing = true, Name = "OffContentPresenter", IsHitTestVisible = false, Opacity = 0 });
-		hs.ApplyOffContentPresenter(offContent);
-		var onContent = M(new ContentPresenter { IsParsing = true, Name = "OnContentPresenter", IsHitTestVisible = false, Opacity = 0 });
-		hs.ApplyOnContentPresenter(onContent);
-		var outerBorder = M(new Rectangle { Name = "OuterBorder", Width = 40, Height = 20, RadiusX = 10, RadiusY = 10 });
-		z.ApplyOuterBorder(outerBorder);
-		var knobBounds = M(new Rectangle { Name = "SwitchKnobBounds", Width = 40, Height = 20, Opacity = 0, RadiusX = 10, RadiusY = 10 });
-		z.ApplySwitchKnobBounds(knobBounds);
-		var knobTransform = M(new TranslateTransform());
-		z.ApplyKnobTranslateTransform(knobTransform);
-		var knobOn = M(new Border { Name = "SwitchKnobOn", Width = 12, Height = 12, Margin = new Thickness(0, 0, 3, 0), HorizontalAlignment = HorizontalAlignment.Right, BackgroundSizing = BackgroundSizing.OuterBorderEdge, CornerRadius = new CornerRadius(7), Opacity = 0, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
-		z.ApplySwitchKnobOn(knobOn);
-		var knobOff = M(new Rectangle { Name = "SwitchKnobOff", Width = 12, Height = 12, Margin = new Thickness(3, 0, 0, 0), HorizontalAlignment = HorizontalAlignment.Left, RadiusX = 7, RadiusY = 7, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
-		z.ApplySwitchKnobOff(knobOff);
-		var knob = M(new Grid { Name = "SwitchKnob", Width = 20, Height = 20, HorizontalAlignment = HorizontalAlignment.Left, RenderTransform = knobTransform, Children = { knobOn, knobOff } });
-		z.ApplySwitchKnob(knob);
+		var parts = new ToggleSwitchPartsScope { __that = this, nameScopeOwner = this };
+		var headerSwitch = new HeaderSwitchTemplateScope { __that = this, nameScopeOwner = this };
+		var switchArea = TemplateMember(new Grid { IsParsing = true, Name = "SwitchAreaGrid", Margin = new Thickness(0, 5, 0, 5) });
+		headerSwitch.ApplySwitchAreaGrid(switchArea);
+		var offContent = TemplateMember(new ContentPresenter { IsParsing = true, Name = "OffContentPresenter", IsHitTestVisible = false, Opacity = 0 });
+		headerSwitch.ApplyOffContentPresenter(offContent);
+		var onContent = TemplateMember(new ContentPresenter { IsParsing = true, Name = "OnContentPresenter", IsHitTestVisible = false, Opacity = 0 });
+		headerSwitch.ApplyOnContentPresenter(onContent);
+		var outerBorder = TemplateMember(new Rectangle { Name = "OuterBorder", Width = 40, Height = 20, RadiusX = 10, RadiusY = 10 });
+		parts.ApplyOuterBorder(outerBorder);
+		var knobBounds = TemplateMember(new Rectangle { Name = "SwitchKnobBounds", Width = 40, Height = 20, Opacity = 0, RadiusX = 10, RadiusY = 10 });
+		parts.ApplySwitchKnobBounds(knobBounds);
+		var knobTransform = TemplateMember(new TranslateTransform());
+		parts.ApplyKnobTranslateTransform(knobTransform);
+		var knobOn = TemplateMember(new Border { Name = "SwitchKnobOn", Width = 12, Height = 12, Margin = new Thickness(0, 0, 3, 0), HorizontalAlignment = HorizontalAlignment.Right, BackgroundSizing = BackgroundSizing.OuterBorderEdge, CornerRadius = new CornerRadius(7), Opacity = 0, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
+		parts.ApplySwitchKnobOn(knobOn);
+		var knobOff = TemplateMember(new Rectangle { Name = "SwitchKnobOff", Width = 12, Height = 12, Margin = new Thickness(3, 0, 0, 0), HorizontalAlignment = HorizontalAlignment.Left, RadiusX = 7, RadiusY = 7, RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5), RenderTransform = new CompositeTransform() });
+		parts.ApplySwitchKnobOff(knobOff);
+		var knob = TemplateMember(new Grid { Name = "SwitchKnob", Width = 20, Height = 20, HorizontalAlignment = HorizontalAlignment.Left, RenderTransform = knobTransform, Children = { knobOn, knobOff } });
+		parts.ApplySwitchKnob(knob);
 		// The thumb only catches drags, so its template is a transparent hit area.
-		var thumb = M(new Thumb { Name = "SwitchThumb", Template = MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (_, s) => { var area = new Rectangle { Fill = new SolidColorBrush(Microsoft.UI.Colors.Transparent) }; MarkupHelper.OnTemplateMemberCreated(area, s); return area; }) });
-		z.ApplySwitchThumb(thumb);
-		var switchRow = M(new Grid
+		var thumb = TemplateMember(new Thumb { Name = "SwitchThumb", Template = MarkupHelper.CreateControlTemplate(__ResourceOwner_1, (_, s) => { var area = new Rectangle { Fill = new SolidColorBrush(Microsoft.UI.Colors.Transparent) }; MarkupHelper.OnTemplateMemberCreated(area, s); return area; }) });
+		parts.ApplySwitchThumb(thumb);
+		var switchRow = TemplateMember(new Grid
 		{
 			HorizontalAlignment = HorizontalAlignment.Right,
 			VerticalAlignment = VerticalAlignment.Center,
@@ -113,66 +113,66 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 			Children = { switchArea, offContent, onContent, outerBorder, knobBounds, knob, thumb },
 		});
 		Grid.SetRow(switchRow, 1);
-		var header = M((ContentPresenter)hs.CreateHeaderContentPresenter());
-		var root = M(new Grid
+		var header = TemplateMember((ContentPresenter)headerSwitch.CreateHeaderContentPresenter());
+		var root = TemplateMember(new Grid
 		{
 			VerticalAlignment = VerticalAlignment.Stretch,
 			RowDefinitions = { new RowDefinition { Height = GridLength.Auto }, new RowDefinition { Height = new GridLength(1, GridUnitType.Star) } },
 			Children = { header, switchRow },
 		});
-		z.ApplyRootGrid(root);
+		parts.ApplyRootGrid(root);
 		NameScope.SetNameScope(root, __nameScope);
 		__nameScope.Owner = root;
 		FrameworkElementHelper.AddObjectReference(root, this);
 		return root;
 	}
 
-	private sealed partial class z
+	private sealed partial class ToggleSwitchPartsScope
 	{
 		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 __that;
-		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 lh;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler10 lj, ll, ln, lp, lr, lt, lv;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 lk, lm, lo, lq, ls, lu, lw;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler21 lx, lz, mb, md;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ly, ma, mc, me;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler10 oa, oc, oe, ok, om, op, os;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 ob, od, of, ol, oo, oq, ot;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler23 og, oi, ou;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 oh, oj, ov;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler21 ow, oy, pa, pc;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ox, oz, pb, pd;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 pt, pv, px, qb, qd, qf, qh, qn, qp, qr, qt;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 pu, pw, py, qc, qe, qg, qi, qo, qq, qs, qu;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler3 qm, qx, ra;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 qy, rb;
+		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 nameScopeOwner;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler10 normalOuterBorderStrokeKeyFrameHandler, normalOuterBorderFillKeyFrameHandler, normalKnobOffFillKeyFrameHandler, normalKnobOnBackgroundKeyFrameHandler, normalKnobBoundsFillKeyFrameHandler, normalKnobBoundsStrokeKeyFrameHandler, normalSwitchAreaBackgroundKeyFrameHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 normalOuterBorderStrokeAnimationHandler, normalOuterBorderFillAnimationHandler, normalKnobOffFillAnimationHandler, normalKnobOnBackgroundAnimationHandler, normalKnobBoundsFillAnimationHandler, normalKnobBoundsStrokeAnimationHandler, normalSwitchAreaBackgroundAnimationHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler21 normalKnobOnWidthKeyFrameHandler, normalKnobOnHeightKeyFrameHandler, normalKnobOffWidthKeyFrameHandler, normalKnobOffHeightKeyFrameHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 normalKnobOnWidthAnimationHandler, normalKnobOnHeightAnimationHandler, normalKnobOffWidthAnimationHandler, normalKnobOffHeightAnimationHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler10 disabledHeaderForegroundKeyFrameHandler, disabledOffContentForegroundKeyFrameHandler, disabledOnContentForegroundKeyFrameHandler, disabledKnobBoundsFillKeyFrameHandler, disabledKnobBoundsStrokeKeyFrameHandler, disabledKnobOffFillKeyFrameHandler, disabledKnobOnBackgroundKeyFrameHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 disabledHeaderForegroundAnimationHandler, disabledOffContentForegroundAnimationHandler, disabledOnContentForegroundAnimationHandler, disabledKnobBoundsFillAnimationHandler, disabledKnobBoundsStrokeAnimationHandler, disabledKnobOffFillAnimationHandler, disabledKnobOnBackgroundAnimationHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler23 disabledOuterBorderStrokeKeyFrameHandler, disabledOuterBorderFillKeyFrameHandler, disabledSwitchAreaBackgroundKeyFrameHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler24 disabledOuterBorderStrokeAnimationHandler, disabledOuterBorderFillAnimationHandler, disabledSwitchAreaBackgroundAnimationHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler21 disabledKnobOnWidthKeyFrameHandler, disabledKnobOnHeightKeyFrameHandler, disabledKnobOffWidthKeyFrameHandler, disabledKnobOffHeightKeyFrameHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 disabledKnobOnWidthAnimationHandler, disabledKnobOnHeightAnimationHandler, disabledKnobOffWidthAnimationHandler, disabledKnobOffHeightAnimationHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 draggingToOffKnobBoundsOpacityKeyFrameHandler, draggingToOffKnobOnOpacityKeyFrameHandler, draggingToOffKnobOffOpacityKeyFrameHandler, offToOnKnobBoundsOpacityKeyFrameHandler, offToOnOuterBorderOpacityKeyFrameHandler, offToOnKnobOnOpacityKeyFrameHandler, offToOnKnobOffOpacityKeyFrameHandler, onStateKnobBoundsOpacityKeyFrameHandler, onStateOuterBorderOpacityKeyFrameHandler, onStateKnobOnOpacityKeyFrameHandler, onStateKnobOffOpacityKeyFrameHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 draggingToOffKnobBoundsOpacityAnimationHandler, draggingToOffKnobOnOpacityAnimationHandler, draggingToOffKnobOffOpacityAnimationHandler, offToOnKnobBoundsOpacityAnimationHandler, offToOnOuterBorderOpacityAnimationHandler, offToOnKnobOnOpacityAnimationHandler, offToOnKnobOffOpacityAnimationHandler, onStateKnobBoundsOpacityAnimationHandler, onStateOuterBorderOpacityAnimationHandler, onStateKnobOnOpacityAnimationHandler, onStateKnobOffOpacityAnimationHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler3 onStateKnobTranslateXAnimationHandler, offContentStateOpacityAnimationHandler, onContentStateOpacityAnimationHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler11 offContentStateHitTestAnimationHandler, onContentStateHitTestAnimationHandler;
 
-		private void ApplyNormalState(VisualState state) => rs(state);
-		private void ApplyPointerOverState(VisualState state) => sp(state);
-		private void ApplyPressedState(VisualState state) => new ToggleSwitchTemplateScope { __that = __that, templateScope = lh }.BuildPressedState(state);
-		private void ApplyDisabledState(VisualState state) => uj(state);
+		private void ApplyNormalState(VisualState state) => BuildNormalState(state);
+		private void ApplyPointerOverState(VisualState state) => BuildPointerOverState(state);
+		private void ApplyPressedState(VisualState state) => new ToggleSwitchTemplateScope { __that = __that, templateScope = nameScopeOwner }.BuildPressedState(state);
+		private void ApplyDisabledState(VisualState state) => BuildDisabledState(state);
 		private void ApplyCommonStates(VisualStateGroup group) => XamlApply().set_CommonStates(group);
 		private void ApplyDraggingToOnTransition(VisualTransition transition) => XamlApply().set_DraggingToOnTransition(transition);
 		private void ApplyOnToDraggingTransition(VisualTransition transition) => XamlApply().set_OnToDraggingTransition(transition);
-		private void ApplyDraggingToOffTransition(VisualTransition transition) => wa(transition);
-		private void ApplyOnToOffTransition(VisualTransition transition) => wh(transition);
-		private void ApplyOffToOnTransition(VisualTransition transition) => wi(transition);
-		private void ApplyDraggingState(VisualState state) => wr(state);
-		private void ApplyOffState(VisualState state) => ws(state);
-		private void ApplyOnState(VisualState state) => wt(state);
-		private void ApplyToggleStates(VisualStateGroup group) => xd(group);
-		private void ApplyOffContentState(VisualState state) => xe(state);
-		private void ApplyOnContentState(VisualState state) => xh(state);
-		private void ApplyContentStates(VisualStateGroup group) => xk(group);
+		private void ApplyDraggingToOffTransition(VisualTransition transition) => BuildDraggingToOffTransition(transition);
+		private void ApplyOnToOffTransition(VisualTransition transition) => BuildOnToOffTransition(transition);
+		private void ApplyOffToOnTransition(VisualTransition transition) => BuildOffToOnTransition(transition);
+		private void ApplyDraggingState(VisualState state) => RegisterDraggingState(state);
+		private void ApplyOffState(VisualState state) => RegisterOffState(state);
+		private void ApplyOnState(VisualState state) => BuildOnState(state);
+		private void ApplyToggleStates(VisualStateGroup group) => RegisterToggleStates(group);
+		private void ApplyOffContentState(VisualState state) => BuildOffContentState(state);
+		private void ApplyOnContentState(VisualState state) => BuildOnContentState(state);
+		private void ApplyContentStates(VisualStateGroup group) => RegisterContentStates(group);
 
-		private _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1_XamlApply XamlApply() => new() { __that = __that, lh = lh };
+		private _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1_XamlApply XamlApply() => new() { __that = __that, nameScopeOwner = nameScopeOwner };
 	}
 
 	private sealed partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1_XamlApply
 	{
 		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 __that;
-		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 lh;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 pg, pi, pk, pm;
-			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 ph, pj, pl, pn, pp, pq, pr;
+		public _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1 nameScopeOwner;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 draggingToOnKnobBoundsOpacityKeyFrameHandler, draggingToOnOuterBorderOpacityKeyFrameHandler, draggingToOnKnobOnOpacityKeyFrameHandler, draggingToOnKnobOffOpacityKeyFrameHandler;
+			public SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 draggingToOnKnobBoundsOpacityAnimationHandler, draggingToOnOuterBorderOpacityAnimationHandler, draggingToOnKnobOnOpacityAnimationHandler, draggingToOnKnobOffOpacityAnimationHandler, onToDraggingKnobBoundsOpacityAnimationHandler, onToDraggingKnobOnOpacityAnimationHandler, onToDraggingKnobOffOpacityAnimationHandler;
 	}
 
 	private sealed partial class ToggleSwitchTemplateScope

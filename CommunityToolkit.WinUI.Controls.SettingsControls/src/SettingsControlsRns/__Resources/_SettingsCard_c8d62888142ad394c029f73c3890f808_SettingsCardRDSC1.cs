@@ -7,11 +7,11 @@ using Uno.UI.Helpers;
 namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources;
 internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 {
-    private sealed partial class z
+    private sealed partial class ToggleSwitchPartsScope
     {
-        internal void rs(VisualState normalState)
+        internal void BuildNormalState(VisualState normalState)
         {
-            lh.__nameScope.RegisterName("Normal", normalState);
+            nameScopeOwner.__nameScope.RegisterName("Normal", normalState);
             __that.Normal = normalState;
             MarkupHelper.SetVisualStateLazy(normalState, () =>
             {
@@ -19,145 +19,145 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
                 var storyboard = new Storyboard();
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lj ??= keyFrame =>
+                    normalOuterBorderStrokeKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_6 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchStrokeOff");
                     },
-                    lk ??= animation =>
+                    normalOuterBorderStrokeAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "OuterBorder");
-                        Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
                         Storyboard.SetTargetProperty(animation, "Stroke");
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    ll ??= keyFrame =>
+                    normalOuterBorderFillKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_8 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchFillOff");
                     },
-                    lm ??= animation =>
+                    normalOuterBorderFillAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "OuterBorder");
-                        Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
                         Storyboard.SetTargetProperty(animation, "Fill");
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    ln ??= keyFrame =>
+                    normalKnobOffFillKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_9 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchKnobFillOff");
                     },
-                    lo ??= animation =>
+                    normalKnobOffFillAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
                         Storyboard.SetTargetProperty(animation, "Fill");
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lp ??= keyFrame =>
+                    normalKnobOnBackgroundKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_10 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchKnobFillOn");
                     },
-                    lq ??= animation =>
+                    normalKnobOnBackgroundAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
                         Storyboard.SetTargetProperty(animation, "Background");
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lr ??= keyFrame =>
+                    normalKnobBoundsFillKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_11 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchFillOn");
                     },
-                    ls ??= animation =>
+                    normalKnobBoundsFillAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobBounds");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
                         Storyboard.SetTargetProperty(animation, "Fill");
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lt ??= keyFrame =>
+                    normalKnobBoundsStrokeKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_12 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchStrokeOn");
                     },
-                    lu ??= animation =>
+                    normalKnobBoundsStrokeAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobBounds");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
                         Storyboard.SetTargetProperty(animation, "Stroke");
                     }));
 
                 storyboard.Children.Add(CreateObjectAnimation(
-                    lv ??= keyFrame =>
+                    normalSwitchAreaBackgroundKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_13 = keyFrame;
                         ApplyThemeValue(keyFrame, "ToggleSwitchContainerBackground");
                     },
-                    lw ??= animation =>
+                    normalSwitchAreaBackgroundAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchAreaGrid");
-                        Storyboard.SetTarget(animation, lh._SwitchAreaGridSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchAreaGridSubject);
                         Storyboard.SetTargetProperty(animation, "Background");
                     }));
 
                 storyboard.Children.Add(CreateSizeAnimation(
-                    lx ??= keyFrame =>
+                    normalKnobOnWidthKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_14 = keyFrame;
                         ApplyAnimationTiming(keyFrame);
                     },
-                    ly ??= animation =>
+                    normalKnobOnWidthAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
                         Storyboard.SetTargetProperty(animation, "Width");
                     }));
 
                 storyboard.Children.Add(CreateSizeAnimation(
-                    lz ??= keyFrame =>
+                    normalKnobOnHeightKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_15 = keyFrame;
                         ApplyAnimationTiming(keyFrame);
                     },
-                    ma ??= animation =>
+                    normalKnobOnHeightAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOn");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
                         Storyboard.SetTargetProperty(animation, "Height");
                     }));
 
                 storyboard.Children.Add(CreateSizeAnimation(
-                    mb ??= keyFrame =>
+                    normalKnobOffWidthKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_16 = keyFrame;
                         ApplyAnimationTiming(keyFrame);
                     },
-                    mc ??= animation =>
+                    normalKnobOffWidthAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
                         Storyboard.SetTargetProperty(animation, "Width");
                     }));
 
                 storyboard.Children.Add(CreateSizeAnimation(
-                    md ??= keyFrame =>
+                    normalKnobOffHeightKeyFrameHandler ??= keyFrame =>
                     {
                         __that._component_17 = keyFrame;
                         ApplyAnimationTiming(keyFrame);
                     },
-                    me ??= animation =>
+                    normalKnobOffHeightAnimationHandler ??= animation =>
                     {
                         Storyboard.SetTargetName(animation, "SwitchKnobOff");
-                        Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+                        Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
                         Storyboard.SetTargetProperty(animation, "Height");
                     }));
 
@@ -171,7 +171,7 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
         {
             var animation = new ObjectAnimationUsingKeyFrames();
             var keyFrame = new DiscreteObjectKeyFrame();
-            keyFrame.KeyTime = (KeyTime)TimeSpan.FromTicks(0L);
+            keyFrame.KeyTime = TimeSpan.FromTicks(0L);
             animation.KeyFrames.Add(SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(keyFrame, applyKeyFrame));
             return SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(animation, applyAnimation);
         }
@@ -189,13 +189,13 @@ internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCa
 
         private void ApplyThemeValue(DiscreteObjectKeyFrame keyFrame, string resourceKey)
         {
-            NameScope.SetNameScope(keyFrame, (INameScope)lh.__nameScope);
+            NameScope.SetNameScope(keyFrame, nameScopeOwner.__nameScope);
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, ObjectKeyFrame.ValueProperty, resourceKey, true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
         }
 
         private void ApplyAnimationTiming(SplineDoubleKeyFrame keyFrame)
         {
-            NameScope.SetNameScope(keyFrame, (INameScope)lh.__nameScope);
+            NameScope.SetNameScope(keyFrame, nameScopeOwner.__nameScope);
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, SplineDoubleKeyFrame.KeySplineProperty, "ControlFastOutSlowInKeySpline", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
             ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
         }

@@ -13,17 +13,16 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 		{
 			internal void set_CommonStates(VisualStateGroup c256)
 			{
-				lh.__nameScope.RegisterName(@"CommonStates", c256);
+				nameScopeOwner.__nameScope.RegisterName(@"CommonStates", c256);
 				__that.CommonStates = c256;
 			}
 
 			internal void set_DraggingToOnTransition(VisualTransition c257)
 			{
-				lh.__nameScope.RegisterName(@"DraggingToOnTransition", c257);
+				nameScopeOwner.__nameScope.RegisterName(@"DraggingToOnTransition", c257);
 				__that.DraggingToOnTransition = c257;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c257, () =>
 				{
-					var that = c257;
 					Storyboard storyboard;
 					storyboard = new Storyboard();
 					var c260 = storyboard.Children;
@@ -34,25 +33,25 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c264 = new LinearDoubleKeyFrame();
 					c264.Value = 1.0;
 					DoubleKeyFrame c266;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c25 = pg;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c25 = draggingToOnKnobBoundsOpacityKeyFrameHandler;
 					if (c25 == null)
 					{
-						pg = c25 = (c258) =>
+						draggingToOnKnobBoundsOpacityKeyFrameHandler = c25 = (c258) =>
 						{
 							__that._component_54 = c258;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_54, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_54, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c258, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
 					c266 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c264, c25);
 					c267.Add(c266);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c24 = ph;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c24 = draggingToOnKnobBoundsOpacityAnimationHandler;
 					if (c24 == null)
 					{
-						ph = c24 = (c261) =>
+						draggingToOnKnobBoundsOpacityAnimationHandler = c24 = (c261) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c261, "SwitchKnobBounds");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c261, lh._SwitchKnobBoundsSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c261, nameScopeOwner._SwitchKnobBoundsSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c261, "Opacity");
 						};
 					}
@@ -66,25 +65,25 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c275 = new LinearDoubleKeyFrame();
 					c275.Value = 0.0;
 					DoubleKeyFrame c277;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c28 = pi;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c28 = draggingToOnOuterBorderOpacityKeyFrameHandler;
 					if (c28 == null)
 					{
-						pi = c28 = (c272) =>
+						draggingToOnOuterBorderOpacityKeyFrameHandler = c28 = (c272) =>
 						{
 							__that._component_55 = c272;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_55, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_55, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c272, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
 					c277 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c275, c28);
 					c279.Add(c277);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c27 = pj;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c27 = draggingToOnOuterBorderOpacityAnimationHandler;
 					if (c27 == null)
 					{
-						pj = c27 = (c274) =>
+						draggingToOnOuterBorderOpacityAnimationHandler = c27 = (c274) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c274, "OuterBorder");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c274, lh._OuterBorderSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c274, nameScopeOwner._OuterBorderSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c274, "Opacity");
 						};
 					}
@@ -98,25 +97,25 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c287 = new LinearDoubleKeyFrame();
 					c287.Value = 1.0;
 					DoubleKeyFrame c289;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c31 = pk;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c31 = draggingToOnKnobOnOpacityKeyFrameHandler;
 					if (c31 == null)
 					{
-						pk = c31 = (c284) =>
+						draggingToOnKnobOnOpacityKeyFrameHandler = c31 = (c284) =>
 						{
 							__that._component_56 = c284;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_56, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_56, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c284, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
 					c289 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c287, c31);
 					c291.Add(c289);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c30 = pl;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c30 = draggingToOnKnobOnOpacityAnimationHandler;
 					if (c30 == null)
 					{
-						pl = c30 = (c286) =>
+						draggingToOnKnobOnOpacityAnimationHandler = c30 = (c286) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c286, "SwitchKnobOn");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c286, lh._SwitchKnobOnSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c286, nameScopeOwner._SwitchKnobOnSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c286, "Opacity");
 						};
 					}
@@ -130,41 +129,40 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c299 = new LinearDoubleKeyFrame();
 					c299.Value = 0.0;
 					DoubleKeyFrame c301;
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c34 = pm;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler26 c34 = draggingToOnKnobOffOpacityKeyFrameHandler;
 					if (c34 == null)
 					{
-						pm = c34 = (global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame c296) =>
+						draggingToOnKnobOffOpacityKeyFrameHandler = c34 = (global::Microsoft.UI.Xaml.Media.Animation.LinearDoubleKeyFrame c296) =>
 						{
 							__that._component_57 = c296;
-							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_57, lh.__nameScope);
+							global::Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_57, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(c296, global::Microsoft.UI.Xaml.Media.Animation.DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", isThemeResourceExtension: false, isHotReloadSupported: false, context: GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
 					c301 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c299, c34);
 					c303.Add(c301);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c33 = pn;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c33 = draggingToOnKnobOffOpacityAnimationHandler;
 					if (c33 == null)
 					{
-						pn = c33 = (c298) =>
+						draggingToOnKnobOffOpacityAnimationHandler = c33 = (c298) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c298, "SwitchKnobOff");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c298, lh._SwitchKnobOffSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c298, nameScopeOwner._SwitchKnobOffSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c298, "Opacity");
 						};
 					}
 					var c306 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c297, c33);
 					c295.Add(c306);
-					that.Storyboard = storyboard;
+					c257.Storyboard = storyboard;
 				});
 			}
 
 			internal void set_OnToDraggingTransition(VisualTransition c268)
 			{
-				lh.__nameScope.RegisterName(@"OnToDraggingTransition", c268);
+				nameScopeOwner.__nameScope.RegisterName(@"OnToDraggingTransition", c268);
 				__that.OnToDraggingTransition = c268;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualTransitionLazy(c268, () =>
 				{
-					var that = c268;
 					Storyboard storyboard;
 					storyboard = new Storyboard();
 					var c270 = storyboard.Children;
@@ -176,13 +174,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c276.KeyTime = global::System.TimeSpan.FromTicks(0);
 					c276.Value = 1.0;
 					c275.Add(c276);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c34 = pp;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c34 = onToDraggingKnobBoundsOpacityAnimationHandler;
 					if (c34 == null)
 					{
-						pp = c34 = (c277) =>
+						onToDraggingKnobBoundsOpacityAnimationHandler = c34 = (c277) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c277, "SwitchKnobBounds");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, lh._SwitchKnobBoundsSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c277, nameScopeOwner._SwitchKnobBoundsSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c277, "Opacity");
 						};
 					}
@@ -197,13 +195,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c286.KeyTime = global::System.TimeSpan.FromTicks(0);
 					c286.Value = 1.0;
 					c285.Add(c286);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c38 = pq;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c38 = onToDraggingKnobOnOpacityAnimationHandler;
 					if (c38 == null)
 					{
-						pq = c38 = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames c287) =>
+						onToDraggingKnobOnOpacityAnimationHandler = c38 = (global::Microsoft.UI.Xaml.Media.Animation.DoubleAnimationUsingKeyFrames c287) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c287, "SwitchKnobOn");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, lh._SwitchKnobOnSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c287, nameScopeOwner._SwitchKnobOnSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c287, "Opacity");
 						};
 					}
@@ -218,19 +216,19 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					c296.KeyTime = global::System.TimeSpan.FromTicks(0);
 					c296.Value = 0.0;
 					c295.Add(c296);
-					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c42 = pr;
+					SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.XamlApplyHandler22 c42 = onToDraggingKnobOffOpacityAnimationHandler;
 					if (c42 == null)
 					{
-						pr = c42 = (c297) =>
+						onToDraggingKnobOffOpacityAnimationHandler = c42 = (c297) =>
 						{
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(c297, "SwitchKnobOff");
-							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c297, lh._SwitchKnobOffSubject);
+							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(c297, nameScopeOwner._SwitchKnobOffSubject);
 							global::Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(c297, "Opacity");
 						};
 					}
 					var c300 = SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(c293, c42);
 					c291.Add(c300);
-					that.Storyboard = storyboard;
+					c268.Storyboard = storyboard;
 				});
 			}
 

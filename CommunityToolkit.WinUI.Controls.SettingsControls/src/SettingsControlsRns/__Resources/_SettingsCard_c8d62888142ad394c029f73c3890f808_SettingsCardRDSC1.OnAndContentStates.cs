@@ -5,16 +5,15 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsCard_c8d62888142ad394c029f73c3890f808_SettingsCardRDSC1
 	{
-		private sealed partial class z
+		private sealed partial class ToggleSwitchPartsScope
 		{
-			internal void wt(VisualState state)
+			internal void BuildOnState(VisualState state)
 			{
-				lh.__nameScope.RegisterName(@"On", state);
+				nameScopeOwner.__nameScope.RegisterName(@"On", state);
 				__that.On = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "On");
-					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;
 					DoubleAnimation knobAnimation = new DoubleAnimation
@@ -22,13 +21,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						To = 20,
 					};
 					knobAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
-					var knobTarget = qm;
+					var knobTarget = onStateKnobTranslateXAnimationHandler;
 					if (knobTarget == null)
 					{
-						knobTarget = qm = animation =>
+						knobTarget = onStateKnobTranslateXAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "KnobTranslateTransform");
-							Storyboard.SetTarget(animation, lh._KnobTranslateTransformSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._KnobTranslateTransformSubject);
 							Storyboard.SetTargetProperty(animation, "X");
 						};
 					}
@@ -40,24 +39,24 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 						Value = 1,
 					};
-					var knobBoundsFrameSetup = qn;
+					var knobBoundsFrameSetup = onStateKnobBoundsOpacityKeyFrameHandler;
 					if (knobBoundsFrameSetup == null)
 					{
-						knobBoundsFrameSetup = qn = keyFrame =>
+						knobBoundsFrameSetup = onStateKnobBoundsOpacityKeyFrameHandler = keyFrame =>
 						{
 							__that._component_65 = keyFrame;
-							NameScope.SetNameScope(__that._component_65, lh.__nameScope);
+							NameScope.SetNameScope(__that._component_65, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
 					keyFrames.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobBoundsFrame, knobBoundsFrameSetup));
-					var knobBoundsTarget = qo;
+					var knobBoundsTarget = onStateKnobBoundsOpacityAnimationHandler;
 					if (knobBoundsTarget == null)
 					{
-						knobBoundsTarget = qo = animation =>
+						knobBoundsTarget = onStateKnobBoundsOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobBounds");
-							Storyboard.SetTarget(animation, lh._SwitchKnobBoundsSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobBoundsSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -69,24 +68,24 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 						Value = 0,
 					};
-					var outerBorderFrameSetup = qp;
+					var outerBorderFrameSetup = onStateOuterBorderOpacityKeyFrameHandler;
 					if (outerBorderFrameSetup == null)
 					{
-						outerBorderFrameSetup = qp = keyFrame =>
+						outerBorderFrameSetup = onStateOuterBorderOpacityKeyFrameHandler = keyFrame =>
 						{
 							__that._component_66 = keyFrame;
-							NameScope.SetNameScope(__that._component_66, lh.__nameScope);
+							NameScope.SetNameScope(__that._component_66, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
 					keyFrames0.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(outerBorderFrame, outerBorderFrameSetup));
-					var outerBorderTarget = qq;
+					var outerBorderTarget = onStateOuterBorderOpacityAnimationHandler;
 					if (outerBorderTarget == null)
 					{
-						outerBorderTarget = qq = animation =>
+						outerBorderTarget = onStateOuterBorderOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OuterBorder");
-							Storyboard.SetTarget(animation, lh._OuterBorderSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OuterBorderSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -98,24 +97,24 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 						Value = 1,
 					};
-					var knobOnFrameSetup = qr;
+					var knobOnFrameSetup = onStateKnobOnOpacityKeyFrameHandler;
 					if (knobOnFrameSetup == null)
 					{
-						knobOnFrameSetup = qr = keyFrame =>
+						knobOnFrameSetup = onStateKnobOnOpacityKeyFrameHandler = keyFrame =>
 						{
 							__that._component_67 = keyFrame;
-							NameScope.SetNameScope(__that._component_67, lh.__nameScope);
+							NameScope.SetNameScope(__that._component_67, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
 					keyFrames1.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOnFrame, knobOnFrameSetup));
-					var knobOnTarget = qs;
+					var knobOnTarget = onStateKnobOnOpacityAnimationHandler;
 					if (knobOnTarget == null)
 					{
-						knobOnTarget = qs = animation =>
+						knobOnTarget = onStateKnobOnOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobOn");
-							Storyboard.SetTarget(animation, lh._SwitchKnobOnSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOnSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -127,44 +126,43 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 					{
 						Value = 0,
 					};
-					var knobOffFrameSetup = qt;
+					var knobOffFrameSetup = onStateKnobOffOpacityKeyFrameHandler;
 					if (knobOffFrameSetup == null)
 					{
-						knobOffFrameSetup = qt = keyFrame =>
+						knobOffFrameSetup = onStateKnobOffOpacityKeyFrameHandler = keyFrame =>
 						{
 							__that._component_68 = keyFrame;
-							NameScope.SetNameScope(__that._component_68, lh.__nameScope);
+							NameScope.SetNameScope(__that._component_68, nameScopeOwner.__nameScope);
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, DoubleKeyFrame.KeyTimeProperty, "ControlFasterAnimationDuration", false, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsCard_c8d62888142ad394c029f73c3890f808.GetParseContext());
 						};
 					}
 					keyFrames2.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffFrame, knobOffFrameSetup));
-					var knobOffTarget = qu;
+					var knobOffTarget = onStateKnobOffOpacityAnimationHandler;
 					if (knobOffTarget == null)
 					{
-						knobOffTarget = qu = animation =>
+						knobOffTarget = onStateKnobOffOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "SwitchKnobOff");
-							Storyboard.SetTarget(animation, lh._SwitchKnobOffSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._SwitchKnobOffSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
 					children3.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(knobOffAnimation, knobOffTarget));
-					visualState.Storyboard = storyboard;
+					state.Storyboard = storyboard;
 				});
 			}
-			internal void xd(VisualStateGroup group)
+			internal void RegisterToggleStates(VisualStateGroup group)
 			{
-				lh.__nameScope.RegisterName(@"ToggleStates", group);
+				nameScopeOwner.__nameScope.RegisterName(@"ToggleStates", group);
 				__that.ToggleStates = group;
 			}
-			internal void xe(VisualState state)
+			internal void BuildOffContentState(VisualState state)
 			{
-				lh.__nameScope.RegisterName(@"OffContent", state);
+				nameScopeOwner.__nameScope.RegisterName(@"OffContent", state);
 				__that.OffContent = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "OffContent");
-					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;
 					DoubleAnimation opacityAnimation = new DoubleAnimation
@@ -172,13 +170,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						To = 1,
 					};
 					opacityAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
-					var opacityTarget = qx;
+					var opacityTarget = offContentStateOpacityAnimationHandler;
 					if (opacityTarget == null)
 					{
-						opacityTarget = qx = animation =>
+						opacityTarget = offContentStateOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OffContentPresenter");
-							Storyboard.SetTarget(animation, lh._OffContentPresenterSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OffContentPresenterSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -192,28 +190,27 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						Value = true,
 					};
 					hitTestKeyFrames.Add(hitTestVisibleObjectKeyFrame);
-					var hitTestTarget = qy;
+					var hitTestTarget = offContentStateHitTestAnimationHandler;
 					if (hitTestTarget == null)
 					{
-						hitTestTarget = qy = animation =>
+						hitTestTarget = offContentStateHitTestAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OffContentPresenter");
-							Storyboard.SetTarget(animation, lh._OffContentPresenterSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OffContentPresenterSubject);
 							Storyboard.SetTargetProperty(animation, "IsHitTestVisible");
 						};
 					}
 					hitTestChildren.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(hitTestAnimation, hitTestTarget));
-					visualState.Storyboard = storyboard;
+					state.Storyboard = storyboard;
 				});
 			}
-			internal void xh(VisualState state)
+			internal void BuildOnContentState(VisualState state)
 			{
-				lh.__nameScope.RegisterName(@"OnContent", state);
+				nameScopeOwner.__nameScope.RegisterName(@"OnContent", state);
 				__that.OnContent = state;
 				global::Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(state, () =>
 				{
 					global::Uno.UI.Helpers.MarkupHelper.SetXName(state, "OnContent");
-					VisualState visualState = state;
 					Storyboard storyboard = new Storyboard();
 					var children = storyboard.Children;
 					DoubleAnimation opacityAnimation = new DoubleAnimation
@@ -221,13 +218,13 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						To = 1,
 					};
 					opacityAnimation.Duration = new Duration(TimeSpan.FromTicks(0L));
-					var opacityTarget = ra;
+					var opacityTarget = onContentStateOpacityAnimationHandler;
 					if (opacityTarget == null)
 					{
-						opacityTarget = ra = animation =>
+						opacityTarget = onContentStateOpacityAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OnContentPresenter");
-							Storyboard.SetTarget(animation, lh._OnContentPresenterSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OnContentPresenterSubject);
 							Storyboard.SetTargetProperty(animation, "Opacity");
 						};
 					}
@@ -241,23 +238,23 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 						Value = true,
 					};
 					hitTestKeyFrames.Add(hitTestVisibleObjectKeyFrame0);
-					var hitTestTarget = rb;
+					var hitTestTarget = onContentStateHitTestAnimationHandler;
 					if (hitTestTarget == null)
 					{
-						hitTestTarget = rb = animation =>
+						hitTestTarget = onContentStateHitTestAnimationHandler = animation =>
 						{
 							Storyboard.SetTargetName(animation, "OnContentPresenter");
-							Storyboard.SetTarget(animation, lh._OnContentPresenterSubject);
+							Storyboard.SetTarget(animation, nameScopeOwner._OnContentPresenterSubject);
 							Storyboard.SetTargetProperty(animation, "IsHitTestVisible");
 						};
 					}
 					hitTestChildren.Add(global::CommunityToolkit.WinUI.Controls.SettingsControlsRns.SettingsCard_c8d62888142ad394c029f73c3890f808XamlApplyExtensions.SettingsCard_c8d62888142ad394c029f73c3890f808_XamlApply(hitTestAnimation, hitTestTarget));
-					visualState.Storyboard = storyboard;
+					state.Storyboard = storyboard;
 				});
 			}
-			internal void xk(VisualStateGroup group)
+			internal void RegisterContentStates(VisualStateGroup group)
 			{
-				lh.__nameScope.RegisterName(@"ContentStates", group);
+				nameScopeOwner.__nameScope.RegisterName(@"ContentStates", group);
 				__that.ContentStates = group;
 			}
 		}

@@ -2,29 +2,28 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 {
 	internal partial class _SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_SettingsExpanderRDSC2
 	{
-		private sealed partial class aw
+		private sealed partial class ToggleButtonPartsScope
 		{
-			internal void afy(Microsoft.UI.Xaml.VisualState visualState)
+			internal void BuildCheckedState(Microsoft.UI.Xaml.VisualState visualState)
 			{
-				abo.__nameScope.RegisterName("Checked", visualState);
+				nameScopeOwner.__nameScope.RegisterName("Checked", visualState);
 				__that.Checked = visualState;
 				Uno.UI.Helpers.MarkupHelper.SetVisualStateLazy(visualState, () =>
 				{
-					Microsoft.UI.Xaml.VisualState s = visualState;
 					#region Name
-					global::Uno.UI.Helpers.MarkupHelper.SetXName(s, "Checked");
+					global::Uno.UI.Helpers.MarkupHelper.SetXName(visualState, "Checked");
 					#endregion
 
 					#region Setters
-					s.Setters.Add(new Microsoft.UI.Xaml.Setter
+					visualState.Setters.Add(new Microsoft.UI.Xaml.Setter
 					{
-						Target = new Microsoft.UI.Xaml.TargetPropertyPath(abo._ExpandCollapseChevronSubject, (Microsoft.UI.Xaml.PropertyPath)("(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)")),
+						Target = new Microsoft.UI.Xaml.TargetPropertyPath(nameScopeOwner._ExpandCollapseChevronSubject, "(Microsoft.UI.Xaml.Controls:AnimatedIcon.State)"),
 						Value = ("NormalOn")
 					});
 					#endregion
 
 					#region Storyboard
-					s.Storyboard = new Microsoft.UI.Xaml.Media.Animation.Storyboard
+					visualState.Storyboard = new Microsoft.UI.Xaml.Media.Animation.Storyboard
 					{
 						Children =
 						{
@@ -37,11 +36,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 										KeyTime = global::System.TimeSpan.FromTicks(0),
 									}
 									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-										acx ?? (acx = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+										checkedContentForegroundKeyFrameHandler ?? (checkedContentForegroundKeyFrameHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
 											(keyFrame) =>
 											{
 												__that._component_19 = keyFrame;
-												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_19, abo.__nameScope);
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_19, nameScopeOwner.__nameScope);
 												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderHeaderForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 											}
 										))
@@ -49,11 +48,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								}
 							}
 							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								acy ?? (acy = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+								checkedContentForegroundAnimationHandler ?? (checkedContentForegroundAnimationHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ContentPresenter");
-										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ContentPresenterSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ContentPresenterSubject);
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 									}
 								))
@@ -67,11 +66,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 										KeyTime = global::System.TimeSpan.FromTicks(0),
 									}
 									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-										acz ?? (acz = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+										checkedChevronForegroundKeyFrameHandler ?? (checkedChevronForegroundKeyFrameHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
 											(keyFrame) =>
 											{
 												__that._component_20 = keyFrame;
-												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_20, abo.__nameScope);
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_20, nameScopeOwner.__nameScope);
 												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronForeground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 											}
 										))
@@ -79,11 +78,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								}
 							}
 							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								ada ?? (ada = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+								checkedChevronForegroundAnimationHandler ?? (checkedChevronForegroundAnimationHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevron");
-										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronSubject);
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Foreground");
 									}
 								))
@@ -97,11 +96,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 										KeyTime = global::System.TimeSpan.FromTicks(0),
 									}
 									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-										adb ?? (adb = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+										checkedChevronBorderBorderBrushKeyFrameHandler ?? (checkedChevronBorderBorderBrushKeyFrameHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
 											(keyFrame) =>
 											{
 												__that._component_21 = keyFrame;
-												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_21, abo.__nameScope);
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_21, nameScopeOwner.__nameScope);
 												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronBorderBrush", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 											}
 										))
@@ -109,11 +108,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								}
 							}
 							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								adc ?? (adc = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+								checkedChevronBorderBorderBrushAnimationHandler ?? (checkedChevronBorderBorderBrushAnimationHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevronBorder");
-										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronBorderSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronBorderSubject);
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "BorderBrush");
 									}
 								))
@@ -127,11 +126,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 										KeyTime = global::System.TimeSpan.FromTicks(0),
 									}
 									.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-										ade ?? (ade = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
+										checkedChevronBorderBackgroundKeyFrameHandler ?? (checkedChevronBorderBackgroundKeyFrameHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler13(
 											(keyFrame) =>
 											{
 												__that._component_22 = keyFrame;
-												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_22, abo.__nameScope);
+												Microsoft.UI.Xaml.NameScope.SetNameScope(__that._component_22, nameScopeOwner.__nameScope);
 												Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(keyFrame, Microsoft.UI.Xaml.Media.Animation.ObjectKeyFrame.ValueProperty, "ExpanderChevronBackground", true, false, GlobalStaticResources.ResourceDictionarySingleton__SettingsExpander_88de5d8806c0c3ac070248304c96b3f1.GetParseContext());
 											}
 										))
@@ -139,11 +138,11 @@ namespace CommunityToolkit.WinUI.Controls.SettingsControlsRns.__Resources
 								}
 							}
 							.SettingsExpander_88de5d8806c0c3ac070248304c96b3f1_XamlApply(
-								adf ?? (adf = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
+								checkedChevronBorderBackgroundAnimationHandler ?? (checkedChevronBorderBackgroundAnimationHandler = new SettingsExpander_88de5d8806c0c3ac070248304c96b3f1XamlApplyExtensions.XamlApplyHandler14(
 									(animation) =>
 									{
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetName(animation, "ExpandCollapseChevronBorder");
-										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, abo._ExpandCollapseChevronBorderSubject);
+										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTarget(animation, nameScopeOwner._ExpandCollapseChevronBorderSubject);
 										Microsoft.UI.Xaml.Media.Animation.Storyboard.SetTargetProperty(animation, "Background");
 									}
 								))
