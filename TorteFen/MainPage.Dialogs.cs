@@ -221,6 +221,7 @@ public sealed partial class MainPage
         var result = await dialog.ShowAsync();
         if (grabRequested)
         {
+            if (result == ContentDialogResult.Primary) await SubmitAddAsync(urls, mirrorMode, tags);
             _addDialogOpen = false;   // the continuation reopens Add pre-filled
             await ShowGrabLinksDialogAsync(null);
             return;
