@@ -77,10 +77,12 @@ public sealed partial class MainPage
                     var lines = (trackers.Text ?? string.Empty).Split('\n', '\r')
                         .Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
                     status.Opacity = 1; status.Text = Loc.Get("CreateTorrent_Working");
+                    // The controls are read here, on the UI thread; the worker gets their values.
+                    var pieceLength = ((ComboBoxItem)pieceSize.SelectedItem) is { Tag: int pl and > 0 } ? pl : 0;
+                    var isPrivate = privateFlag.IsChecked == true;
+                    var commentText = comment.Text;
                     var path = await Task.Run(() => TorrentCreator.Create(sourcePath!,
-                        lines.Count > 0 ? new[] { lines } : null,
-                        ((ComboBoxItem)pieceSize.SelectedItem) is { Tag: int pl and > 0 } ? pl : 0,
-                        privateFlag.IsChecked == true, comment.Text));
+                        lines.Count > 0 ? new[] { lines } : null, pieceLength, isPrivate, commentText));
                     _queue.AddTorrentFile(path, sourcePath);
                     TrySay(Loc.Get("Say_Tor_Created"));
                     return true;
