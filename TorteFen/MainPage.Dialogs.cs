@@ -219,15 +219,12 @@ public sealed partial class MainPage
         };
 
         var result = await dialog.ShowAsync();
+        if (result == ContentDialogResult.Primary) await SubmitAddAsync(urls, mirrorMode, tags);
         if (grabRequested)
         {
-            if (result == ContentDialogResult.Primary) await SubmitAddAsync(urls, mirrorMode, tags);
             _addDialogOpen = false;   // the continuation reopens Add pre-filled
             await ShowGrabLinksDialogAsync(null);
-            return;
         }
-        if (result != ContentDialogResult.Primary) return;
-        await SubmitAddAsync(urls, mirrorMode, tags);
         }
         finally { _addDialogOpen = false; }
     }
